@@ -8,6 +8,6 @@ public class SideParticleEnableDisable : MonoBehaviour {
 	void Update () {
         // Hides the side effects only while the rear-view camera mode is active; this is
         // re-checked every frame.
-        EnableDisableObject.gameObject.SetActive(CameraModes.RearView != (CameraModes)DRAVATROSingletone<PlayerData>.Instance.CameraMode); 
+        EnableDisableObject.gameObject.SetActive(CameraController.ECameraMode.Outside != (CameraController.ECameraMode)DRAVATROSingletone<PlayerData>.Instance.CameraMode); 
 	}
 }

@@ -104,11 +104,11 @@ public class VehicleManager : MonoBehaviour
     {
         get
         {
-            if (mCameraMode == (int)CameraControl.ECameraMode.eTFixed)
+            if (mCameraMode == (int)CameraController.ECameraMode.TrafficRacer)
                 return ClosePlayerVehicleFrontTFCam;
-            else if (mCameraMode == (int)CameraControl.ECameraMode.eFront)
+            else if (mCameraMode == (int)CameraController.ECameraMode.Outside)
                 return ClosePlayerVehicleFront;
-            else if (mCameraMode == (int)CameraControl.ECameraMode.eIn || mCameraMode == (int)CameraControl.ECameraMode.eFreeLook1)
+            else if (mCameraMode == (int)CameraController.ECameraMode.Inside || mCameraMode == (int)CameraController.ECameraMode.Hood)
                 return ClosePlayerVehicleFrontInCam;
 
             // Any camera mode not listed falls back to the fixed-camera front distance.
@@ -120,11 +120,11 @@ public class VehicleManager : MonoBehaviour
     {
         get
         {
-            if (mCameraMode == (int)CameraControl.ECameraMode.eTFixed)
+            if (mCameraMode == (int)CameraController.ECameraMode.TrafficRacer)
                 return ClosePlayerVehicleBackTFCam;
-            else if (mCameraMode == (int)CameraControl.ECameraMode.eFront || mCameraMode == (int)CameraControl.ECameraMode.eFreeLook1)
+            else if (mCameraMode == (int)CameraController.ECameraMode.Outside || mCameraMode == (int)CameraController.ECameraMode.Hood)
                 return ClosePlayerVehicleBack;
-            else if (mCameraMode == (int)CameraControl.ECameraMode.eIn)
+            else if (mCameraMode == (int)CameraController.ECameraMode.Inside)
                 return ClosePlayerVehicleBackInCam;
 
             // The fallback returns the fixed-camera front distance, not a back distance.
