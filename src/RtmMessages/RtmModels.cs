@@ -13,7 +13,7 @@ namespace RtmMessages
 	public struct RoomSetup : Message
 	{
 		/// <summary>
-		/// Type numbers must stay unique across all records here; 6 is not used by any of them.
+		/// Type numbers must stay unique across all records here; 6 is StartInfo's, in its own file.
 		/// </summary>
 		public const byte MESSAGEID = 1;
         public int MultiplayerRaceWins;

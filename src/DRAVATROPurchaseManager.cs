@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The store as the game sees it: product ids, the loaded inventory, buying and restoring. A
+/// subclass talks to the real billing service; Instance holds the one in use.
+/// </summary>
+public abstract class DRAVATROPurchaseManager
+{
+	/// <summary>
+	/// What the store tells about one product. Value is the cash or gold it grants; negative values
+	/// mark the other items.
+	/// </summary>
+	public class ProductDetails
+	{
+		public bool isConsumable;
+		public string SKU;
+		public string title;
+		public string description;
+		public string price;
+		public long priceAmountMicros;
+		public string priceCurrencyCode;
+		public int Value;
+		public bool Valid;
+
+		public ProductDetails(bool aIsConsumable)
+		{
+			isConsumable = aIsConsumable;
+		}
+	}
+
+	private static DRAVATROPurchaseManager mInstance;
+
+	public static string _25kItemProductId;
+	public static string _75kItemProductId;
+	public static string _250kItemProductId;
+	public static string _750kItemProductId;
+	public static string _2000kItemProductId;
+
+	public static string _25GoldProductId;
+	public static string _75GoldProductId;
+	public static string _250GoldProductId;
+	public static string _750GoldProductId;
+	public static string _2000GoldProductId;
+
+	public static string _keyItemPoductID;
+
+	public static string _cashDoublerItemProductId;
+	public static string _removeAdsItemProductId;
+	public static string _extraLifeItemProductId;
+	public static string _starterKit;
+
+	protected bool mInitialized;
+	protected bool mInventoryLoaded;
+	protected bool mBillingSupported;
+	protected Dictionary<string, ProductDetails> mProductInventory;
+
+	public static DRAVATROPurchaseManager Instance
+	{
+		get
+		{
+			return mInstance;
+		}
+		set
+		{
+			mInstance = value;
+		}
+	}
+
+	public bool InventoryLoaded
+	{
+		get
+		{
+			return mInventoryLoaded;
+		}
+	}
+
+	public ProductDetails GetProductDetails(string aProductId)
+	{
+		return null;
+	}
+
+	public abstract void BuyItem(string aProductId);
+
+	public abstract void RestorePurchases();
+
+	protected abstract void InitializeAbstract();
+
+	protected void ThrowOnInventoryLoadedEvent(bool aLoaded)
+	{
+	}
+
+	protected void ThrowOnProductPurchaseFailedEvent()
+	{
+	}
+
+	protected void handleConsumablePurchasedProduct(string aProductId)
+	{
+	}
+
+	protected void handleNonConsumablePurchasedProduct(string aProductId, bool aRestored)
+	{
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// The program's start, in scene "Entrence": it opens the menu. It also hosts delayed calls of the
+/// store that must outlive a scene load, so it keeps itself across loads.
+/// </summary>
+public class GameLoader : DRAVATROSingleManager<GameLoader>
+{
+	private void Awake()
+	{
+		DontDestroyOnLoad(gameObject);
+	}
+
+	private void Start()
+	{
+		SceneManager.LoadScene("Menu");
+	}
+}

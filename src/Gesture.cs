@@ -1,0 +1,9 @@
+/// <summary>
+/// Hands the gestures the widgets detect to whoever listens.
+/// </summary>
+public static class Gesture
+{
+	public static void Dragging(DragInfo aDrag)
+	{
+	}
+}

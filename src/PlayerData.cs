@@ -1,0 +1,103 @@
+using UnityEngine;
+
+/// <summary>
+/// What the player owns, has set and has done: money, settings, unlocked tracks, carrier stages
+/// and statistics. A new player starts with the defaults below.
+/// </summary>
+public class PlayerData : DRAVATROSingletone<PlayerData>
+{
+	/// <summary>
+	/// Upgrades, tuning and paint of one vehicle, loaded into its setup and saved back from it.
+	/// </summary>
+	public class VehicleInfo
+	{
+		public int EngineUpgrade = 0;
+		public int BrakeUpgrade = 0;
+		public float HandlingUpgrade = 0f;
+		public int GearRatios = 0;
+		public int RideHeight = 0;
+		public float FrontCamber = 0f;
+		public float RearCamber = 0f;
+		public string Plate = string.Empty;
+		public Color BodyColor = new Color(1f, 1f, 1f, 1f);
+		public Color RimColor = new Color(1f, 1f, 1f, 1f);
+		public Vector2 BodyColorThumbPos;
+		public Vector2 RimColorThumbPos;
+	}
+
+	/// <summary>
+	/// Totals over all races. Distances are kilometres, speeds km/h and times seconds.
+	/// </summary>
+	public class GameStatInfo
+	{
+		public float TotalDistanceTravelled = 0f;
+		public int TotalOvertakesTaken = 0;
+		public int MaxOvertakeCombo = 0;
+		public float ReverseDirTime = 0f;
+		public float HighSpeedTime = 0f;
+		public int MoneyEarned = 0;
+		public int MoneySpend = 0;
+		public int GoldEarned = 0;
+		public int NumberOfGamesPlayed = 0;
+		public float TotalRaceTime = 0f;
+		public float MaxSpeed = 0f;
+		public float AverageSpeed = 0f;
+		public int NumberOfCrashes = 0;
+		public int NumberOfNitroUsed = 0;
+	}
+
+	/// <summary>
+	/// One stage of the carrier mode.
+	/// </summary>
+	public class CarrierInfo
+	{
+		public enum ECarrierInfoType
+		{
+			eOvertake,
+		}
+
+		public int Index;
+		public ECarrierInfoType Type;
+
+		public static CarrierInfo GetCarrierInfoByName(string aName)
+		{
+			return null;
+		}
+	}
+
+	public int Cash = 0;
+	/// <summary>
+	/// Column of the localization tables, 0 to 7.
+	/// </summary>
+	public int Language = 0;
+	/// <summary>
+	/// 0 for kilometres, 1 for miles.
+	/// </summary>
+	public int Units = 0;
+	public float MusicLevel = 1f;
+	public float SoundLevel = 1f;
+	public bool MusicEnabled = true;
+	public bool SoundEnabled = true;
+	public float ControllerSensitivity = 0.5f;
+	/// <summary>
+	/// A value of CameraController.ECameraMode.
+	/// </summary>
+	public int CameraMode = (int)CameraController.ECameraMode.TrafficRacer;
+	public int MultiplayerRaceWins = 0;
+	public string CurrentCarrierStage = string.Empty;
+	public string SelectedCarrierStage = string.Empty;
+
+	/// <summary>
+	/// The morning highway is always open; these are the tracks and times of day bought later.
+	/// </summary>
+	public bool DesertTrackEnabled = false;
+	public bool CityTrackEnabled = false;
+	public bool HighwayEveningEnabled = false;
+	public bool HighwayNightEnabled = false;
+	public bool DesertEveningEnabled = false;
+	public bool DesertNightEnabled = false;
+	public bool CityEveningEnabled = false;
+	public bool CityNightEnabled = false;
+
+	public GameStatInfo GameStat = new GameStatInfo();
+}

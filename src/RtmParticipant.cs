@@ -1,0 +1,6 @@
+/// <summary>
+/// A player in a real-time multiplayer room, as the game services report it.
+/// </summary>
+public class RtmParticipant
+{
+}

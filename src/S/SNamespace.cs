@@ -1,0 +1,10 @@
+namespace S
+{
+	/// <summary>
+	/// Holds nothing: the UI scripts name this namespace in a using line only, and a namespace
+	/// exists once a type is declared in it.
+	/// </summary>
+	internal static class SNamespace
+	{
+	}
+}

@@ -1,0 +1,50 @@
+// Part of the stand-in for the Unity engine: the host's controls, for the example and the tests (nothing in src/ calls them).
+using System;
+
+namespace UnityEngine
+{
+	public static class EngineHost
+	{
+		// Destroys every object (no messages run), forgets the registered scenes and prefabs; no scene is active; the clock starts again.
+		public static void Reset()
+		{
+			Engine.Reset();
+		}
+
+		// aBuild creates the scene's objects with new GameObject(...) and AddComponent when SceneManager loads it.
+		public static void RegisterScene(string aName, int aBuildIndex, Action aBuild)
+		{
+			SceneManagement.SceneManager.Register(aName, aBuildIndex, aBuild);
+		}
+
+		// aBuild creates the prefab's objects; Resources.Load(aName) and Instantiate build a fresh copy with it.
+		public static void RegisterPrefab(string aName, Func<GameObject> aBuild)
+		{
+			Engine.RegisterPrefab(aName, aBuild);
+		}
+
+		// One frame: the clock advances, pending scene loads go on, then Start where due, Update, coroutines, LateUpdate, triggers.
+		public static void Step(float aDeltaTime = 1f / 60f)
+		{
+			Engine.Step(aDeltaTime);
+		}
+
+		public static void Steps(int aFrames, float aDeltaTime = 1f / 60f)
+		{
+			for (int i = 0; i < aFrames; i++)
+			{
+				Engine.Step(aDeltaTime);
+			}
+		}
+
+		// Steps frames until aSeconds of real (unscaled) time have passed.
+		public static void RunFor(float aSeconds, float aDeltaTime = 1f / 60f)
+		{
+			float end = Time.unscaledTime + aSeconds - aDeltaTime * 0.5f;
+			while (Time.unscaledTime < end)
+			{
+				Engine.Step(aDeltaTime);
+			}
+		}
+	}
+}

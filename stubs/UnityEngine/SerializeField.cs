@@ -1,0 +1,10 @@
+// Part of the stand-in for the Unity engine: marks a private field the editor shows and saves.
+using System;
+
+namespace UnityEngine
+{
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class SerializeField : Attribute
+	{
+	}
+}
