@@ -122,7 +122,9 @@ public class Common
 						}
 
 					}
-					else if (Mathf.Abs(target - current) < Mathf.Abs(mAccDistance))
+					// Brakes within v * v / 2a of the target: the distance spent speeding up can hold a
+					// step past full speed, so braking there stopped short and rocked about the target.
+					else if (Mathf.Abs(target - current) < speed * speed / (2 * Mathf.Abs(acc)))
 					{
 						offset -= acc * dt * dt * 0.5f;
 						mCurrentSpeed = - acc * dt + mCurrentSpeed;

@@ -77,9 +77,8 @@ public class CoroutineThread
 				action();
 			}
 			
-			// Only unscaled frame time is added, so with a delta wait the counted time runs slower
-			// than real time.
-			mRunTime += Time.unscaledDeltaTime;
+			// Real time: the wait that follows, or the frame's unscaled time.
+			mRunTime += mTargetDeltaTime > 0 ? mTargetDeltaTime : Time.unscaledDeltaTime;
 			
 			mIsRunning = true;
 			

@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 
 /// <summary>
 /// The store as the game sees it: product ids, the loaded inventory, buying and restoring. A
-/// subclass talks to the real billing service; Instance holds the one in use.
+/// subclass talks to the real billing service; Instance holds the one in use. A completed purchase
+/// reaches the player through the IPlayerPurchaseData given to Initialize.
 /// </summary>
 public abstract class DRAVATROPurchaseManager
 {
@@ -54,6 +56,14 @@ public abstract class DRAVATROPurchaseManager
 	protected bool mBillingSupported;
 	protected Dictionary<string, ProductDetails> mProductInventory;
 
+	private IPlayerPurchaseData mPlayerPurchaseData;
+
+	/// <summary>
+	/// Raised when the store has answered about its inventory; true once the details are loaded.
+	/// </summary>
+	public event Action<bool> OnInventoryLoaded;
+	public event Action OnProductPurchaseFailed;
+
 	public static DRAVATROPurchaseManager Instance
 	{
 		get
@@ -74,9 +84,28 @@ public abstract class DRAVATROPurchaseManager
 		}
 	}
 
+	/// <summary>
+	/// Null for an id the inventory doesn't hold, or before InitializeAbstract has built it.
+	/// </summary>
 	public ProductDetails GetProductDetails(string aProductId)
 	{
-		return null;
+		ProductDetails details = null;
+		if (mProductInventory != null && aProductId != null)
+		{
+			mProductInventory.TryGetValue(aProductId, out details);
+		}
+		return details;
+	}
+
+	/// <summary>
+	/// Starts the store: the subclass sets the product ids and asks for the inventory; purchases
+	/// then go to aPlayerPurchaseData.
+	/// </summary>
+	public void Initialize(IPlayerPurchaseData aPlayerPurchaseData)
+	{
+		mPlayerPurchaseData = aPlayerPurchaseData;
+		mInitialized = true;
+		InitializeAbstract();
 	}
 
 	public abstract void BuyItem(string aProductId);
@@ -87,17 +116,33 @@ public abstract class DRAVATROPurchaseManager
 
 	protected void ThrowOnInventoryLoadedEvent(bool aLoaded)
 	{
+		if (OnInventoryLoaded != null)
+		{
+			OnInventoryLoaded(aLoaded);
+		}
 	}
 
 	protected void ThrowOnProductPurchaseFailedEvent()
 	{
+		if (OnProductPurchaseFailed != null)
+		{
+			OnProductPurchaseFailed();
+		}
 	}
 
+	/// <summary>
+	/// A cash or gold pack: the player gets the pack's Value.
+	/// </summary>
 	protected void handleConsumablePurchasedProduct(string aProductId)
 	{
+		mPlayerPurchaseData.AddConsumable(aProductId, mProductInventory[aProductId].Value);
 	}
 
+	/// <summary>
+	/// Bought now or restored from an earlier purchase, the item is the player's either way.
+	/// </summary>
 	protected void handleNonConsumablePurchasedProduct(string aProductId, bool aRestored)
 	{
+		mPlayerPurchaseData.PurchaseNonConsumable(aProductId);
 	}
 }

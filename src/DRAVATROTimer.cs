@@ -1,37 +1,49 @@
 using System;
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
 /// Countdown run on a host behaviour: OnTick when the interval has passed, OnIntegerSubTick with
-/// the whole seconds left as they change.
+/// the whole seconds left at each sub-tick. Timer does the counting, in unscaled seconds.
 /// </summary>
 public class DRAVATROTimer
 {
-	private float mInterval;
-	private float mValue;
-	private bool mRunning;
-	private bool mPaused;
+	private Timer mTimer;
+	private Timer mSubTimer;
+	private bool mIntegerSubTicks;
 
 	public event Action OnTick;
 	public event Action<int> OnIntegerSubTick;
 
-	public DRAVATROTimer(float aInterval, string aName, float aSubTickInterval, bool aRealTime)
+	/// <summary>
+	/// Every aSubTickInterval seconds the time left is checked; with aIntegerSubTicks it goes to
+	/// OnIntegerSubTick in whole seconds, rounded up. A sub-tick a little longer than a second
+	/// gives each whole second once: 4 s with 1.1 s reads 3, 2 and 1.
+	/// </summary>
+	public DRAVATROTimer(float aInterval, string aName, float aSubTickInterval, bool aIntegerSubTicks)
 	{
+		mTimer = new Timer(aInterval, false, aName);
+		mSubTimer = new Timer(aSubTickInterval, false, aName);
+		mSubTimer.AutoStart = true;
+		mIntegerSubTicks = aIntegerSubTicks;
 	}
 
 	public float Interval
 	{
 		get
 		{
-			return mInterval;
+			return mTimer.Interval;
 		}
 	}
 
+	/// <summary>
+	/// The time left, from Interval down to 0.
+	/// </summary>
 	public float Value
 	{
 		get
 		{
-			return mValue;
+			return Mathf.Max(0f, mTimer.Value);
 		}
 	}
 
@@ -39,7 +51,7 @@ public class DRAVATROTimer
 	{
 		get
 		{
-			return mRunning;
+			return mTimer.IsRunning;
 		}
 	}
 
@@ -47,11 +59,45 @@ public class DRAVATROTimer
 	{
 		get
 		{
-			return mPaused;
+			return mTimer.IsPaused;
 		}
 	}
 
+	/// <summary>
+	/// Counts down on aHost's coroutines, from the full interval; a running timer goes on as it is.
+	/// </summary>
 	public void Start(MonoBehaviour aHost)
 	{
+		if (mTimer.IsRunning)
+		{
+			return;
+		}
+
+		mTimer.Start();
+		mSubTimer.Start();
+		aHost.StartCoroutine(_Run());
+	}
+
+	private IEnumerator _Run()
+	{
+		while (true)
+		{
+			yield return null;
+
+			if (mTimer.Tick())
+			{
+				mSubTimer.Stop();
+				if (OnTick != null)
+				{
+					OnTick();
+				}
+				yield break;
+			}
+
+			if (mSubTimer.Tick() && mIntegerSubTicks && OnIntegerSubTick != null)
+			{
+				OnIntegerSubTick(Mathf.CeilToInt(mTimer.Value));
+			}
+		}
 	}
 }

@@ -5,7 +5,18 @@ using UnityEngine;
 /// </summary>
 public class DragInfo
 {
+	public Vector2 Position;
+	public Vector2 Delta;
+	public int FingerCount;
+	public int FingerIndex;
+	public bool IsMouse;
+
 	public DragInfo(Vector2 aPosition, Vector2 aDelta, int aFingerCount, int aFingerIndex, bool aIsMouse)
 	{
+		Position = aPosition;
+		Delta = aDelta;
+		FingerCount = aFingerCount;
+		FingerIndex = aFingerIndex;
+		IsMouse = aIsMouse;
 	}
 }

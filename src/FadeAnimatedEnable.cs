@@ -76,8 +76,9 @@ public class FadeAnimatedEnable
 		{
 			mShowAnimation.Cancel();
 		}
-		// Requires a non-null Rect. A cancelled tween's completion does not run here, so mState
-		// keeps its last value.
+		// Requires a non-null Rect. A cancelled tween's completion does not run, so the state is
+		// cleared here for the next Show or Hide.
+		mState = 0;
 		Rect.gameObject.SetActive(aOnEnabledState);
 	}
 	

@@ -10,6 +10,9 @@ public class GameLoader : DRAVATROSingleManager<GameLoader>
 	private void Awake()
 	{
 		DontDestroyOnLoad(gameObject);
+		NetworkUtils.Rtm = new GameServices();
+		DRAVATROPurchaseManager.Instance = new DeviceStorePurchase();
+		DRAVATROPurchaseManager.Instance.Initialize(DRAVATROSingletone<PlayerData>.Instance);
 	}
 
 	private void Start()

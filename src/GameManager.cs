@@ -1,18 +1,82 @@
 using System;
+using System.Collections.Generic;
+using Config;
 using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Runs a race scene: joins the race's parts, starts, pauses and ends the race, and feeds the HUD.
 /// </summary>
 public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInterface
 {
+	/// <summary>
+	/// The HUD's channels, for the OutputNodes of the gauges and labels: speed and distance in the
+	/// player's units (km/h and km, or mph and miles), RPM, the gear's text and the score. The
+	/// loading screen keeps TWENTY.
+	/// </summary>
+	public const OutputManager.EOutputChannel SpeedChannel = OutputManager.EOutputChannel.ZERO;
+	public const OutputManager.EOutputChannel RPMChannel = OutputManager.EOutputChannel.ONE;
+	public const OutputManager.EOutputChannel GearChannel = OutputManager.EOutputChannel.TWO;
+	public const OutputManager.EOutputChannel DistanceChannel = OutputManager.EOutputChannel.THREE;
+	public const OutputManager.EOutputChannel ScoreChannel = OutputManager.EOutputChannel.FOUR;
+
+	/// <summary>
+	/// The ads service's placement of the rewarded video.
+	/// </summary>
+	public const string VideoPlacement = "rewardedVideo";
+	public const string GameOverText = "GAME OVER";
+
+	public PlayerVehicleController PlayerVehicle;
+	public VehicleManager VehicleManager;
+	public CameraController CameraController;
+	public UIManager UIManager;
+
+	/// <summary>
+	/// Points per meter driven, times the multiplier: 2 at high speed, 2 in the opposite lane, 4
+	/// with both. An overtake gives OvertakePoints times the combo.
+	/// </summary>
+	public float PointsPerMeter = 1f;
+	public int OvertakePoints = 50;
+	/// <summary>
+	/// Seconds from a combo's first overtake within which the next ones add to it.
+	/// </summary>
+	public float ComboTime = 3f;
+	public float GameOverFlyVelocity = 20f;
+	public float GameOverFlyDuration = 1.5f;
+	public float GameOverMenuDuration = 0.3f;
+	public float GameOverMenuDelay = 0.1f;
+	/// <summary>
+	/// A nitro refill offered for gold while the car has none; the offer waits this many seconds.
+	/// </summary>
+	public int NitroGoldPrice = 5;
+	public float BuyNitroTimeOut = 5f;
+
 	public event Action<int> OnScoreMultiplied;
 
+	private IVehicleControlInterface mVehicle;
+	private DRAVATROTimer mComboTimer;
+	private bool mStarted;
+	private bool mRunning;
+	private bool mGameOver;
+	private float mRaceTime;
+	private float mScore;
+	private int mLastMeters;
+	private int mOvertakeCombo;
+	private int mMaxOvertakeCombo;
+	private int mNitroUses;
+	private bool mHighSpeed;
+	private bool mReverseLine;
+	private int mMultiplier = 1;
+
+	/// <summary>
+	/// An endless race has no time limit.
+	/// </summary>
 	public float RemainingRaceTime
 	{
 		get
 		{
-			return 0f;
+			return Mathf.Infinity;
 		}
 	}
 
@@ -20,15 +84,18 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	{
 		get
 		{
-			return 0f;
+			return mRaceTime;
 		}
 	}
 
+	/// <summary>
+	/// GameScenario's EModeType.
+	/// </summary>
 	public int RaceMode
 	{
 		get
 		{
-			return 0;
+			return (int)DRAVATROSingletone<GameScenario>.Instance.ModeType;
 		}
 	}
 
@@ -36,7 +103,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	{
 		get
 		{
-			return 0;
+			return (int)mScore;
 		}
 	}
 
@@ -44,36 +111,131 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	{
 		get
 		{
-			return 0;
+			return mOvertakeCombo;
 		}
 	}
 
-	public void ChangeCamera()
+	private void Start()
 	{
+		int lCameraMode = DRAVATROSingletone<PlayerData>.Instance.CameraMode;
+		mVehicle = PlayerVehicle;
+
+		VehicleManager.Init(PlayerVehicle.transform, mVehicle, null);
+		VehicleManager.SetCameraMode(lCameraMode);
+		CameraController.Init(mVehicle.GetTopCamTransform(), mVehicle.GetDriverTransform(), mVehicle.GetHoodTransform(), mVehicle.GetBackTransform(), mVehicle);
+		CameraController.SetCameraFollowData(mVehicle.GetCameraFollowData());
+		CameraController.SetCameraMode(lCameraMode);
+		mVehicle.CameraMode = lCameraMode;
+		DRAVATROSingleManager<DRAVATROAchievementManager>.Instance.Run(this, mVehicle);
+
+		foreach (RoadInfo lRoad in FindObjectsOfType<RoadInfo>())
+		{
+			VehicleManager.OnRoadCreated(lRoad);
+		}
+
+		mComboTimer = new DRAVATROTimer(ComboTime, "Combo", ComboTime, false);
+		mComboTimer.OnTick += OnComboTimeOut;
+		OnScoreMultiplied += UIManager.ScoreMultiplied.SetMultiplier;
+		mVehicle.OnOverTakeEvent += OnOverTake;
+		mVehicle.OnHighSpeedEvent += OnHighSpeed;
+		mVehicle.OnReverseLineEvent += OnReverseLine;
+		mVehicle.OnNitroEvent += OnNitro;
+		mVehicle.OnNitroAvailableEvent += OnNitroAvailable;
+		mVehicle.OnCrashEvent += OnCrash;
+
+		StartRace();
+		OnNitroAvailable(mVehicle.GetNitroLevel() > 0f);
 	}
 
+	private void Update()
+	{
+		if (mVehicle == null)
+		{
+			return;
+		}
+
+		if (mRunning)
+		{
+			mRaceTime += Time.deltaTime;
+		}
+		// The distance is counted by the car, so a paused car adds nothing.
+		int lMeters = mVehicle.GetDistanceMeters();
+		mScore += (lMeters - mLastMeters) * PointsPerMeter * mMultiplier;
+		mLastMeters = lMeters;
+
+		float lUnit = DRAVATROSingletone<PlayerData>.Instance.Units == 1 ? 1.6f : 1f;
+		OutputManager lOutput = DRAVATROSingleManager<OutputManager>.Instance;
+		lOutput.SetData(SpeedChannel, mVehicle.GetSpeed() / lUnit);
+		lOutput.SetData(RPMChannel, mVehicle.GetRPM());
+		lOutput.SetData(GearChannel, mVehicle.GetGearStr());
+		lOutput.SetData(DistanceChannel, lMeters / 1000f / lUnit);
+		lOutput.SetData(ScoreChannel, Score);
+	}
+
+	/// <summary>
+	/// The next camera view, as the HUD's camera button gives it.
+	/// </summary>
+	public void ChangeCamera()
+	{
+		DRAVATROSingleManager<IOManager>.Instance.ChangeNextCamera();
+	}
+
+	/// <summary>
+	/// Starts the car, the traffic and the camera, or resumes them after a pause; the distance
+	/// counts from the first start.
+	/// </summary>
 	public void StartRace()
 	{
+		mVehicle.StartRace(!mStarted);
+		mStarted = true;
+		mRunning = !mGameOver;
+		VehicleManager.SetPausedState(false);
+		CameraController.SetPausedState(false);
 	}
 
 	public void PauseRace(bool aPause)
 	{
+		if (!aPause)
+		{
+			StartRace();
+			return;
+		}
+		mVehicle.PauseRace();
+		mRunning = false;
+		VehicleManager.SetPausedState(true);
+		CameraController.SetPausedState(true);
 	}
 
+	/// <summary>
+	/// Shows or hides the pause menu and holds or frees the camera.
+	/// </summary>
 	public void SetPausedState(bool aPaused)
 	{
+		UIManager.SetPauseMenuState(aPaused);
+		CameraController.SetPausedState(aPaused);
 	}
 
+	/// <summary>
+	/// aCarrierContinue comes from the game over's carrier button; the menu opens the same way.
+	/// </summary>
 	public void LoadMainMenu(bool aCarrierContinue = false)
 	{
+		SceneManager.LoadScene("Menu");
 	}
 
 	public void ReloadGame()
 	{
+		SceneManager.LoadScene(DRAVATROSingletone<GameScenario>.Instance.Level);
 	}
 
+	/// <summary>
+	/// A rewarded video watched to the end doubles the race's earnings, once.
+	/// </summary>
 	public void OnGameOverWatchVideoButtonClicked()
 	{
+		ShowOptions lOptions = new ShowOptions();
+		lOptions.resultCallback = OnVideoResult;
+		Advertisement.Show(VideoPlacement, lOptions);
 	}
 
 	public void EndMultiplayerGame(bool aQuit, bool aCancelled, bool aWin)
@@ -82,5 +244,179 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 
 	public void OnRaceAgainButtonClicked()
 	{
+	}
+
+	private void OnVideoResult(ShowResult aResult)
+	{
+		if (aResult != ShowResult.Finished)
+		{
+			return;
+		}
+		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
+		lPlayer.Cash += Game.GameOverInfo.TotalMoneyEarned;
+		lPlayer.GameStat.MoneyEarned += Game.GameOverInfo.TotalMoneyEarned;
+		Game.GameOverInfo.TotalMoneyEarned *= 2;
+		UIManager.GameOverManager.DuplicateEarning(GameOverMenuDuration);
+		UIManager.GameOverManager.HideWatchVideoButton(GameOverMenuDuration);
+	}
+
+	/// <summary>
+	/// A combo counts the overtakes made within ComboTime of its first one.
+	/// </summary>
+	private void OnOverTake(bool aOnTheRight)
+	{
+		if (mComboTimer.IsRunning)
+		{
+			mOvertakeCombo++;
+		}
+		else
+		{
+			mOvertakeCombo = 1;
+			mComboTimer.Start(this);
+		}
+		mMaxOvertakeCombo = Mathf.Max(mMaxOvertakeCombo, mOvertakeCombo);
+
+		int lPoints = OvertakePoints * mOvertakeCombo;
+		mScore += lPoints;
+		UIManager.Overtake.Overtake(aOnTheRight ? 1 : -1, lPoints.ToString());
+		UIManager.OvertakeCombo.SetCombo(mOvertakeCombo, mComboTimer);
+	}
+
+	private void OnComboTimeOut()
+	{
+		mOvertakeCombo = 0;
+	}
+
+	private void OnHighSpeed(bool aHighSpeed)
+	{
+		mHighSpeed = aHighSpeed;
+		SetMultiplier();
+	}
+
+	private void OnReverseLine(bool aReverseLine)
+	{
+		mReverseLine = aReverseLine;
+		SetMultiplier();
+	}
+
+	private void SetMultiplier()
+	{
+		int lMultiplier = (mHighSpeed ? 2 : 1) * (mReverseLine ? 2 : 1);
+		if (lMultiplier != mMultiplier)
+		{
+			mMultiplier = lMultiplier;
+			if (OnScoreMultiplied != null)
+			{
+				OnScoreMultiplied(mMultiplier);
+			}
+		}
+	}
+
+	private void OnNitro(bool aActive)
+	{
+		if (aActive)
+		{
+			mNitroUses++;
+		}
+	}
+
+	/// <summary>
+	/// With no nitro left, a refill is offered where the player has the gold (once a race: the
+	/// menu shows once).
+	/// </summary>
+	private void OnNitroAvailable(bool aAvailable)
+	{
+		if (aAvailable || mGameOver || DRAVATROSingletone<PlayerData>.Instance.Gold < NitroGoldPrice)
+		{
+			return;
+		}
+		UIManager.BuyNitro.ShowBuyNitroMenu(BuyNitroTimeOut, delegate
+		{
+			DRAVATROSingletone<PlayerData>.Instance.Gold -= NitroGoldPrice;
+			mVehicle.SetNitroLevel(1f);
+		}, null);
+	}
+
+	private void OnCrash(Vector3 aPosition, List<CollisionInfo> aCollisions, bool aOncoming)
+	{
+		if (mGameOver)
+		{
+			return;
+		}
+		mGameOver = true;
+		mRunning = false;
+		FillGameOverInfo();
+
+		CameraController.GameOver(GameOverFlyVelocity, GameOverFlyDuration, delegate
+		{
+			bool lVideo = Game.GameOverInfo.TotalMoneyEarned > 0 && Advertisement.IsReady(VideoPlacement);
+			UIManager.GameOverManager.Show(GameOverMenuDuration, GameOverMenuDelay, lVideo, true);
+		});
+	}
+
+	/// <summary>
+	/// The results of a single-player race and their money at Config.Game.MoneyRates; the
+	/// earnings go to the player's cash (doubled with the cash doubler) and the race to GameStat.
+	/// The opposite lane counts only on a two-way road (-1 marks it not applicable).
+	/// </summary>
+	private void FillGameOverInfo()
+	{
+		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
+		PlayerData.GameStatInfo lStat = lPlayer.GameStat;
+		bool lTwoWay = DRAVATROSingletone<GameScenario>.Instance.WayType == GameScenario.EWayType.eTWO_WAY;
+		float lKm = mVehicle.GetDistanceMeters() / 1000f;
+		float lDriverScoreBefore = DriverScore(lPlayer);
+
+		Game.GameOverInfo.isMultiplayerRace = false;
+		Game.GameOverInfo.GameOverType = GameOverText;
+		Game.GameOverInfo.MissionCompleted = "--";
+		Game.GameOverInfo.Score = Score;
+		Game.GameOverInfo.DistanceTraveled = lKm;
+		Game.GameOverInfo.SpeedingSeconds = mVehicle.GetTotalHighSpeedSeconds();
+		Game.GameOverInfo.CloseOvertakes = mVehicle.GetTotalOvertake();
+		Game.GameOverInfo.OppositeLineSeconds = lTwoWay ? mVehicle.GetTotalReverseLineSeconds() : -1f;
+
+		Game.GameOverInfo.DistanceTravelledMoney = Mathf.RoundToInt(lKm * Game.MoneyRates.PerKilometer);
+		Game.GameOverInfo.SpeedingMoney = Mathf.RoundToInt(Game.GameOverInfo.SpeedingSeconds * Game.MoneyRates.PerSpeedingSecond);
+		Game.GameOverInfo.CloseOvertakeMoney = Game.GameOverInfo.CloseOvertakes * Game.MoneyRates.PerCloseOvertake;
+		Game.GameOverInfo.OppositeLineMoney = lTwoWay ? Mathf.RoundToInt(Game.GameOverInfo.OppositeLineSeconds * Game.MoneyRates.PerOppositeLineSecond) : 0;
+		Game.GameOverInfo.MissionCompletedMoney = 0;
+		Game.GameOverInfo.TotalMoney = Game.GameOverInfo.DistanceTravelledMoney + Game.GameOverInfo.SpeedingMoney
+			+ Game.GameOverInfo.CloseOvertakeMoney + Game.GameOverInfo.OppositeLineMoney + Game.GameOverInfo.MissionCompletedMoney;
+		Game.GameOverInfo.TotalMoneyBonus1 = 0;
+		Game.GameOverInfo.TotalMoneyBonus2 = 0;
+		Game.GameOverInfo.CashDoubler = lPlayer.OwnedItems.Contains(DRAVATROPurchaseManager._cashDoublerItemProductId);
+		Game.GameOverInfo.TotalMoneyEarned = Game.GameOverInfo.TotalMoney * (Game.GameOverInfo.CashDoubler ? 2 : 1);
+
+		lPlayer.Cash += Game.GameOverInfo.TotalMoneyEarned;
+		lStat.MoneyEarned += Game.GameOverInfo.TotalMoneyEarned;
+		lStat.TotalDistanceTravelled += lKm;
+		lStat.TotalOvertakesTaken += Game.GameOverInfo.CloseOvertakes;
+		lStat.MaxOvertakeCombo = Mathf.Max(lStat.MaxOvertakeCombo, mMaxOvertakeCombo);
+		lStat.ReverseDirTime += mVehicle.GetTotalReverseLineSeconds();
+		lStat.HighSpeedTime += Game.GameOverInfo.SpeedingSeconds;
+		lStat.NumberOfGamesPlayed++;
+		lStat.NumberOfCrashes++;
+		lStat.NumberOfNitroUsed += mNitroUses;
+		lStat.TotalRaceTime += mRaceTime;
+		lStat.MaxSpeed = Mathf.Max(lStat.MaxSpeed, mVehicle.GetMaxReachedSpeed());
+		if (lStat.TotalRaceTime > 0f)
+		{
+			lStat.AverageSpeed = lStat.TotalDistanceTravelled / (lStat.TotalRaceTime / 3600f);
+		}
+
+		Game.GameOverInfo.DriverScore = DriverScore(lPlayer);
+		Game.GameOverInfo.DriverScoreForRace = Game.GameOverInfo.DriverScore - lDriverScoreBefore;
+	}
+
+	/// <summary>
+	/// The driver's points from the totals, as the stats menu counts them.
+	/// </summary>
+	private static float DriverScore(PlayerData aPlayer)
+	{
+		PlayerData.CarrierInfo lStage = PlayerData.CarrierInfo.GetCarrierInfoByName(aPlayer.CurrentCarrierStage);
+		return GameUtils.DrivePoint.CalculateDriverPoint(aPlayer.GameStat.TotalDistanceTravelled, aPlayer.GameStat.TotalOvertakesTaken,
+			aPlayer.GameStat.MaxOvertakeCombo, aPlayer.GameStat.ReverseDirTime, aPlayer.MultiplayerRaceWins,
+			aPlayer.GameStat.MoneyEarned, aPlayer.GameStat.GoldEarned, lStage != null ? lStage.Index : 0).Total;
 	}
 }

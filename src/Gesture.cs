@@ -3,7 +3,16 @@
 /// </summary>
 public static class Gesture
 {
+	/// <summary>
+	/// Raised with each step of a drag.
+	/// </summary>
+	public static event System.Action<DragInfo> OnDragging;
+
 	public static void Dragging(DragInfo aDrag)
 	{
+		if (OnDragging != null)
+		{
+			OnDragging(aDrag);
+		}
 	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 /// What the player owns, has set and has done: money, settings, unlocked tracks, carrier stages
 /// and statistics. A new player starts with the defaults below.
 /// </summary>
-public class PlayerData : DRAVATROSingletone<PlayerData>
+public class PlayerData : DRAVATROSingletone<PlayerData>, IPlayerPurchaseData
 {
 	/// <summary>
 	/// Upgrades, tuning and paint of one vehicle, loaded into its setup and saved back from it.
@@ -47,21 +47,42 @@ public class PlayerData : DRAVATROSingletone<PlayerData>
 	}
 
 	/// <summary>
-	/// One stage of the carrier mode.
+	/// One stage of the carrier mode: its name, its level (Index, from 1) and its objective.
 	/// </summary>
 	public class CarrierInfo
 	{
 		public enum ECarrierInfoType
 		{
 			eOvertake,
+			eWinTheRace,
 		}
 
 		public int Index;
 		public ECarrierInfoType Type;
+		private string mName;
 
+		private static readonly CarrierInfo[] mStages = new CarrierInfo[]
+		{
+			new CarrierInfo("Level1", 1, ECarrierInfoType.eOvertake),
+			new CarrierInfo("Level2", 2, ECarrierInfoType.eWinTheRace),
+			new CarrierInfo("Level3", 3, ECarrierInfoType.eOvertake),
+			new CarrierInfo("Level4", 4, ECarrierInfoType.eWinTheRace),
+			new CarrierInfo("Level5", 5, ECarrierInfoType.eOvertake),
+		};
+
+		private CarrierInfo(string aName, int aIndex, ECarrierInfoType aType)
+		{
+			mName = aName;
+			Index = aIndex;
+			Type = aType;
+		}
+
+		/// <summary>
+		/// The stage of that name, or null where no stage has it.
+		/// </summary>
 		public static CarrierInfo GetCarrierInfoByName(string aName)
 		{
-			return null;
+			return System.Array.Find(mStages, aStage => aStage.mName == aName);
 		}
 	}
 
@@ -100,4 +121,40 @@ public class PlayerData : DRAVATROSingletone<PlayerData>
 	public bool CityNightEnabled = false;
 
 	public GameStatInfo GameStat = new GameStatInfo();
+
+	public int Gold = 0;
+	/// <summary>
+	/// Product ids of the store's non-consumable items the player owns.
+	/// </summary>
+	public System.Collections.Generic.List<string> OwnedItems = new System.Collections.Generic.List<string>();
+
+	/// <summary>
+	/// A bought pack of the store: a cash pack adds to the cash, a gold pack to the gold.
+	/// </summary>
+	public void AddConsumable(string aItem, int aAmount)
+	{
+		if (aItem == DRAVATROPurchaseManager._25kItemProductId || aItem == DRAVATROPurchaseManager._75kItemProductId || aItem == DRAVATROPurchaseManager._250kItemProductId
+			|| aItem == DRAVATROPurchaseManager._750kItemProductId || aItem == DRAVATROPurchaseManager._2000kItemProductId)
+		{
+			Cash += aAmount;
+		}
+		else if (aItem == DRAVATROPurchaseManager._25GoldProductId || aItem == DRAVATROPurchaseManager._75GoldProductId || aItem == DRAVATROPurchaseManager._250GoldProductId
+			|| aItem == DRAVATROPurchaseManager._750GoldProductId || aItem == DRAVATROPurchaseManager._2000GoldProductId)
+		{
+			Gold += aAmount;
+		}
+	}
+
+	public void PurchaseNonConsumable(string aItem)
+	{
+		if (!OwnedItems.Contains(aItem))
+		{
+			OwnedItems.Add(aItem);
+		}
+	}
+
+	public int GetLanguageIndex()
+	{
+		return Language;
+	}
 }

@@ -589,9 +589,21 @@ public class PlayerVehicleSetup : MonoBehaviour, IVehicleSetupInterface
 		}
 	}
 	
+	/// <summary>
+	/// Writes back what Load reads, but the colours, which can't be read here.
+	/// </summary>
 	public void Save(PlayerData.VehicleInfo aVehicleInfo)
 	{
-
+		aVehicleInfo.EngineUpgrade = EngineUpgrade;
+		aVehicleInfo.BrakeUpgrade = BrakeUpgrade;
+		aVehicleInfo.HandlingUpgrade = HandlingUpgrade;
+		aVehicleInfo.GearRatios = FinalDriveAdjustment;
+		aVehicleInfo.RideHeight = RideHeightAdjusment;
+		aVehicleInfo.FrontCamber = FrontCamberAdjustment;
+		aVehicleInfo.RearCamber = RearCamberAdjustment;
+		aVehicleInfo.Plate = Plate;
+		aVehicleInfo.BodyColorThumbPos = BodyColorThumbPosition;
+		aVehicleInfo.RimColorThumbPos = RimColorThumbPosition;
 	}
 	
 	/// <summary>

@@ -15,4 +15,9 @@ public interface RtmInterface
 	void ShowLeaderboardUI();
 
 	void ShowAchievementsUI();
+
+	/// <summary>
+	/// Reports an achievement's progress, 100 when it is unlocked.
+	/// </summary>
+	void ReportAchievement(string aAchievementId, float aProgress);
 }

@@ -55,7 +55,7 @@ public class SBKFPS : DRAVATROSingletone<SBKFPS>
 				// filled slots for averaging.
 				for (int i = this.mFPSArray.Length - 1; i > 0; i--)
 				{
-					if (this.mFPSArray[i] != 0f)
+					if (this.mFPSArray[i - 1] != 0f)
 					{
 						num2++;
 						num3 += this.mFPSArray[i - 1];

@@ -35,7 +35,7 @@ public class UISteeringWheel : MonoBehaviour
         if (mSteerWheelReleased)
         {
             mTargetAngle = 0.0f;
-            mAngle = Mathf.MoveTowards(mAngle, mTargetAngle, Time.deltaTime * 300.0f);
+            mAngle = Mathf.MoveTowards(mAngle, mTargetAngle, Time.deltaTime * CenterSpeed);
             UpdateSteeringWheelAngle();
         }
 

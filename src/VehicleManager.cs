@@ -127,8 +127,8 @@ public class VehicleManager : MonoBehaviour
             else if (mCameraMode == (int)CameraController.ECameraMode.Inside)
                 return ClosePlayerVehicleBackInCam;
 
-            // The fallback returns the fixed-camera front distance, not a back distance.
-            return ClosePlayerVehicleFrontTFCam;
+            // Any camera mode not listed falls back to the fixed-camera back distance.
+            return ClosePlayerVehicleBackTFCam;
         }
     }
 
@@ -324,7 +324,7 @@ public class VehicleManager : MonoBehaviour
                     lMainCollider = lAIVeh.ColliderTransform.GetComponent<UnityEngine.BoxCollider>();
 
                 if (lMainCollider == null)
-                    lMainCollider = GetComponentInChildren<UnityEngine.BoxCollider>();
+                    lMainCollider = lVehicle.GetComponentInChildren<UnityEngine.BoxCollider>();
 
                 if (lMainCollider != null)
                 {
@@ -467,7 +467,7 @@ public class VehicleManager : MonoBehaviour
         }
         else 
         {
-            lDistance = mPlayerVehicle.transform.position.z - aInfo.transform.position.z + aInfo.Length / 2;
+            lDistance = mPlayerVehicle.transform.position.z - aInfo.transform.position.z - aInfo.Length / 2;
         }
 
         if (mIsMultiplayer)

@@ -70,9 +70,8 @@ public class VehiclePerformanceData {
 	}
 
 	/// <summary>
-	/// Writes one line per distance, merging both series. Fields not listed below, such as the
-	/// 1000-metre time and the summary values, are not written. Example: 41.5 seconds at 800 metres
-	/// becomes "800 METER : " followed by a tab and "41.50".
+	/// Writes one line per distance, merging both series; the summary values are not written.
+	/// Example: 41.5 seconds at 800 metres becomes "800 METER : " followed by a tab and "41.50".
 	/// </summary>
 	public void SerializeToFile(string fileName){
 		string toWrite;
@@ -82,6 +81,8 @@ public class VehiclePerformanceData {
 		toWrite = "800 METER : \t"; 
 		// F2 rounds to two decimals and uses the current culture's decimal separator.
 		toWrite += _800MeterSeconds.ToString ("F2") + "\n";
+		toWrite += "1000 METER : \t"; 
+		toWrite += _1000MeterSeconds.ToString ("F2") + "\n";
 		toWrite += "1600 METER : \t"; 
 		toWrite += _1600MeterSeconds.ToString ("F2") + "\n";
 		toWrite += "2000 METER : \t"; 

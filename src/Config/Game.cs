@@ -38,15 +38,30 @@ namespace Config
 			public const float RaceDistance = 4000f;
 		}
 
+		/// <summary>
+		/// Cash prices of the tracks and of their evening and night variants; the morning highway is
+		/// free. The City evening variant is charged DesertEveningPrice.
+		/// </summary>
 		public static class Prices
 		{
-			public static int DesertTrackPrice;
-			public static int CityTrackPrice;
-			public static int HighwayEveningPrice;
-			public static int HighwayNightPrice;
-			public static int DesertEveningPrice;
-			public static int DesertNightPrice;
-			public static int CityNightPrice;
+			public static int DesertTrackPrice = 50000;
+			public static int CityTrackPrice = 100000;
+			public static int HighwayEveningPrice = 20000;
+			public static int HighwayNightPrice = 30000;
+			public static int DesertEveningPrice = 60000;
+			public static int DesertNightPrice = 80000;
+			public static int CityNightPrice = 120000;
+		}
+
+		/// <summary>
+		/// Money a single-player race pays per unit of each result on the game over screen.
+		/// </summary>
+		public static class MoneyRates
+		{
+			public static int PerKilometer = 100;
+			public static int PerSpeedingSecond = 5;
+			public static int PerCloseOvertake = 20;
+			public static int PerOppositeLineSecond = 10;
 		}
 
 		/// <summary>

@@ -6,6 +6,12 @@ public class SpringPanel : MonoBehaviour
 	private Vector3 mTarget;
 	private float mStrength = 10f;
 
+	// Where the panel is springing to.
+	public Vector3 target
+	{
+		get { return mTarget; }
+	}
+
 	public static SpringPanel Begin(GameObject aGameObject, Vector3 aPosition, float aStrength)
 	{
 		SpringPanel spring = aGameObject.GetComponent<SpringPanel>();

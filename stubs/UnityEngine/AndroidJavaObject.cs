@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		private readonly string mClassName;
 
@@ -20,30 +20,16 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void Call(string methodName, params object[] args)
-		{
-			Log(mClassName + "." + methodName, args);
-		}
-
-		public T CallStatic<T>(string methodName, params object[] args)
-		{
-			Log(mClassName + "." + methodName, args);
-			return default(T);
-		}
-
 		public void CallStatic(string methodName, params object[] args)
 		{
 			Log(mClassName + "." + methodName, args);
 		}
 
+		// Returns default(T): null for an object.
 		public T GetStatic<T>(string fieldName)
 		{
 			Log(mClassName + "." + fieldName, null);
 			return default(T);
-		}
-
-		public void Dispose()
-		{
 		}
 
 		private static void Log(string aWhat, object[] aArgs)

@@ -10,24 +10,6 @@ namespace UnityEngine
 		public float m02, m12, m22, m32;
 		public float m03, m13, m23, m33;
 
-		public Matrix4x4(Vector4 column0, Vector4 column1, Vector4 column2, Vector4 column3)
-		{
-			m00 = column0.x; m10 = column0.y; m20 = column0.z; m30 = column0.w;
-			m01 = column1.x; m11 = column1.y; m21 = column1.z; m31 = column1.w;
-			m02 = column2.x; m12 = column2.y; m22 = column2.z; m32 = column2.w;
-			m03 = column3.x; m13 = column3.y; m23 = column3.z; m33 = column3.w;
-		}
-
-		public static Matrix4x4 identity
-		{
-			get
-			{
-				return new Matrix4x4(new Vector4(1f, 0f, 0f, 0f), new Vector4(0f, 1f, 0f, 0f), new Vector4(0f, 0f, 1f, 0f), new Vector4(0f, 0f, 0f, 1f));
-			}
-		}
-
-		public static Matrix4x4 zero { get { return new Matrix4x4(); } }
-
 		public float this[int row, int column]
 		{
 			get { return this[row + column * 4]; }
@@ -85,24 +67,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector4 GetColumn(int index)
-		{
-			return new Vector4(this[0, index], this[1, index], this[2, index], this[3, index]);
-		}
-
-		public Vector4 GetRow(int index)
-		{
-			return new Vector4(this[index, 0], this[index, 1], this[index, 2], this[index, 3]);
-		}
-
-		public void SetColumn(int index, Vector4 column)
-		{
-			this[0, index] = column.x;
-			this[1, index] = column.y;
-			this[2, index] = column.z;
-			this[3, index] = column.w;
-		}
-
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
 			float lXX = q.x * q.x, lYY = q.y * q.y, lZZ = q.z * q.z;
@@ -132,15 +96,10 @@ namespace UnityEngine
 				System.Numerics.Matrix4x4 lInverse;
 				if (!System.Numerics.Matrix4x4.Invert(ToNumerics(this), out lInverse))
 				{
-					return zero;
+					return new Matrix4x4();
 				}
 				return FromNumerics(lInverse);
 			}
-		}
-
-		public Matrix4x4 transpose
-		{
-			get { return FromNumerics(System.Numerics.Matrix4x4.Transpose(ToNumerics(this))); }
 		}
 
 		// System.Numerics keeps the same element at the same (row, column) place.
@@ -163,29 +122,12 @@ namespace UnityEngine
 			return lResult;
 		}
 
-		public Vector3 MultiplyPoint(Vector3 point)
-		{
-			float lX = m00 * point.x + m01 * point.y + m02 * point.z + m03;
-			float lY = m10 * point.x + m11 * point.y + m12 * point.z + m13;
-			float lZ = m20 * point.x + m21 * point.y + m22 * point.z + m23;
-			float lW = m30 * point.x + m31 * point.y + m32 * point.z + m33;
-			return new Vector3(lX / lW, lY / lW, lZ / lW);
-		}
-
 		public Vector3 MultiplyPoint3x4(Vector3 point)
 		{
 			return new Vector3(
 				m00 * point.x + m01 * point.y + m02 * point.z + m03,
 				m10 * point.x + m11 * point.y + m12 * point.z + m13,
 				m20 * point.x + m21 * point.y + m22 * point.z + m23);
-		}
-
-		public Vector3 MultiplyVector(Vector3 vector)
-		{
-			return new Vector3(
-				m00 * vector.x + m01 * vector.y + m02 * vector.z,
-				m10 * vector.x + m11 * vector.y + m12 * vector.z,
-				m20 * vector.x + m21 * vector.y + m22 * vector.z);
 		}
 
 		public static Matrix4x4 operator *(Matrix4x4 lhs, Matrix4x4 rhs)
@@ -204,15 +146,6 @@ namespace UnityEngine
 				}
 			}
 			return lResult;
-		}
-
-		public static Vector4 operator *(Matrix4x4 lhs, Vector4 vector)
-		{
-			return new Vector4(
-				lhs.m00 * vector.x + lhs.m01 * vector.y + lhs.m02 * vector.z + lhs.m03 * vector.w,
-				lhs.m10 * vector.x + lhs.m11 * vector.y + lhs.m12 * vector.z + lhs.m13 * vector.w,
-				lhs.m20 * vector.x + lhs.m21 * vector.y + lhs.m22 * vector.z + lhs.m23 * vector.w,
-				lhs.m30 * vector.x + lhs.m31 * vector.y + lhs.m32 * vector.z + lhs.m33 * vector.w);
 		}
 
 		public static bool operator ==(Matrix4x4 lhs, Matrix4x4 rhs)
@@ -244,7 +177,12 @@ namespace UnityEngine
 
 		public override int GetHashCode()
 		{
-			return HashCode.Combine(GetColumn(0).GetHashCode(), GetColumn(1).GetHashCode(), GetColumn(2).GetHashCode(), GetColumn(3).GetHashCode());
+			HashCode lHash = new HashCode();
+			for (int i = 0; i < 16; i++)
+			{
+				lHash.Add(this[i]);
+			}
+			return lHash.ToHashCode();
 		}
 
 		public override string ToString()

@@ -88,11 +88,6 @@ namespace UnityEngine
 			return new Quaternion(lAxis.x * lSin, lAxis.y * lSin, lAxis.z * lSin, (float)Math.Cos(lHalf));
 		}
 
-		public static Quaternion LookRotation(Vector3 forward)
-		{
-			return LookRotation(forward, Vector3.up);
-		}
-
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
 			Vector3 lForward = forward.normalized;
@@ -106,12 +101,12 @@ namespace UnityEngine
 				// Up and forward are parallel: take the shortest turn from the z axis.
 				return FromToRotation(Vector3.forward, lForward);
 			}
-			lRight.Normalize();
+			lRight = lRight.normalized;
 			Vector3 lUp = Vector3.Cross(lForward, lRight);
 			return FromBasis(lRight, lUp, lForward);
 		}
 
-		public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
+		private static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
 		{
 			Vector3 lAxis = Vector3.Cross(fromDirection, toDirection);
 			float lAngle = Vector3.Angle(fromDirection, toDirection);
@@ -157,7 +152,7 @@ namespace UnityEngine
 			return Normalize(lResult);
 		}
 
-		public static Quaternion Normalize(Quaternion q)
+		private static Quaternion Normalize(Quaternion q)
 		{
 			float lLength = (float)Math.Sqrt(Dot(q, q));
 			if (lLength < Mathf.Epsilon)
@@ -177,15 +172,9 @@ namespace UnityEngine
 			return new Quaternion(-rotation.x / lLengthSq, -rotation.y / lLengthSq, -rotation.z / lLengthSq, rotation.w / lLengthSq);
 		}
 
-		public static float Dot(Quaternion a, Quaternion b)
+		private static float Dot(Quaternion a, Quaternion b)
 		{
 			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-		}
-
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float lDot = Math.Min(Math.Abs(Dot(a, b)), 1f);
-			return lDot > 0.999999f ? 0f : (float)Math.Acos(lDot) * 2f * Mathf.Rad2Deg;
 		}
 
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
@@ -196,16 +185,6 @@ namespace UnityEngine
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
 		{
 			return FromNumerics(System.Numerics.Quaternion.Lerp(ToNumerics(a), ToNumerics(b), Mathf.Clamp01(t)));
-		}
-
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float lAngle = Angle(from, to);
-			if (lAngle == 0f)
-			{
-				return to;
-			}
-			return FromNumerics(System.Numerics.Quaternion.Slerp(ToNumerics(from), ToNumerics(to), Math.Min(1f, maxDegreesDelta / lAngle)));
 		}
 
 		private static System.Numerics.Quaternion ToNumerics(Quaternion q)

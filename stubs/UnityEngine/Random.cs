@@ -5,11 +5,6 @@ namespace UnityEngine
 	{
 		private static System.Random mRandom = new System.Random();
 
-		public static void InitState(int seed)
-		{
-			mRandom = new System.Random(seed);
-		}
-
 		// In [0, 1], both ends included.
 		public static float value
 		{

@@ -5,11 +5,8 @@ namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
 	{
-		public static bool isInitialized { get; private set; }
-
 		public static void Initialize(string gameId, bool testMode)
 		{
-			isInitialized = true;
 			Console.WriteLine("Advertisement: initialized " + gameId);
 		}
 

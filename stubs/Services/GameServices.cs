@@ -1,0 +1,63 @@
+// Stand-in for the game services (sign-in, leaderboards, achievements, real-time multiplayer):
+// signing in succeeds on this machine; their screens are only written to the log.
+using UnityEngine;
+
+/// <summary>
+/// The game services GameLoader gives to NetworkUtils.Rtm.
+/// </summary>
+public class GameServices : RtmInterface
+{
+	private bool mAuthenticated;
+
+	public event BoolParameterHandler OnAuthenticatedEvent;
+
+	public bool IsAuthenticated()
+	{
+		return mAuthenticated;
+	}
+
+	/// <summary>
+	/// Succeeds, silent or not, and also when already signed in: aCallback and the authenticated
+	/// event both hear true.
+	/// </summary>
+	public void SignIn(BoolParameterHandler aCallback, bool aSilent)
+	{
+		mAuthenticated = true;
+		Debug.Log("GameServices: signed in");
+		if (aCallback != null)
+		{
+			aCallback(true);
+		}
+		if (OnAuthenticatedEvent != null)
+		{
+			OnAuthenticatedEvent(true);
+		}
+	}
+
+	public void SignOut()
+	{
+		mAuthenticated = false;
+		Debug.Log("GameServices: signed out");
+	}
+
+	public void ShowLeaderboardUI()
+	{
+		Debug.Log("GameServices: leaderboard screen");
+	}
+
+	public void ShowAchievementsUI()
+	{
+		Debug.Log("GameServices: achievements screen");
+	}
+
+	/// <summary>
+	/// Achievements reported so far, by id, with their progress; tests read them here.
+	/// </summary>
+	public readonly System.Collections.Generic.Dictionary<string, float> Achievements = new System.Collections.Generic.Dictionary<string, float>();
+
+	public void ReportAchievement(string aAchievementId, float aProgress)
+	{
+		Achievements[aAchievementId] = aProgress;
+		Debug.Log("GameServices: achievement " + aAchievementId + " " + aProgress);
+	}
+}
