@@ -54,6 +54,9 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 	public Transform HoodTransform;
 	public Transform BackTransform;
 	public Transform TopCamTransform;
+	/// <summary>
+	/// A trigger, so that the traffic's colliders send it their contacts.
+	/// </summary>
 	public BoxCollider MainCollider;
 	public PlayerVehiclePartEnabler PartEnabler;
 	public GameObject[] Lights = new GameObject[0];
@@ -322,6 +325,7 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 			mLateralSpeed = 0f;
 		}
 		transform.position = position;
+		// At low speeds the sideways motion turns the car no more than at MaxLateralSpeedMs.
 		float heading = Mathf.Atan2(mSpeed < 0f ? -mLateralSpeed : mLateralSpeed, Mathf.Max(Mathf.Abs(mSpeed), MaxLateralSpeedMs));
 		transform.rotation = Quaternion.Euler(0f, heading * Mathf.Rad2Deg, 0f);
 

@@ -20,4 +20,14 @@ public interface RtmInterface
 	/// Reports an achievement's progress, 100 when it is unlocked.
 	/// </summary>
 	void ReportAchievement(string aAchievementId, float aProgress);
+
+	/// <summary>
+	/// Raised for each message that comes from the other player of the race.
+	/// </summary>
+	event MessageIncomeHandler OnMessageIncomeEvent;
+
+	/// <summary>
+	/// Sends aMessage to the other player; a reliable one is sure to come, and in order.
+	/// </summary>
+	void SendMessageToAll(bool aReliable, RtmMessages.Message aMessage);
 }

@@ -102,10 +102,7 @@ public class TrafficTests : WorldTest
 	public void OncomingCarsOfATwoWayRoadAreOnlyAheadOfThePlayerAndDriveBackwards()
 	{
 		GameScenario.Instance.TrafficDensity = 40f;
-		Traffic(GameScenario.EWayType.eTWO_WAY);
-		Road(0f, 800f).SendMessage("Start");
-		VehicleManager lTraffic = UnityEngine.Object.FindObjectOfType<VehicleManager>();
-		lTraffic.OnRoadCreated(UnityEngine.Object.FindObjectOfType<RoadInfo>());
+		Traffic(GameScenario.EWayType.eTWO_WAY).OnRoadCreated(Road(0f, 800f));
 		AIVehicle[] lCars = Cars();
 		Assert.Contains(lCars, c => c.IsInverse);
 		Assert.All(lCars, c => Assert.Equal(c.transform.position.x < 0f, c.IsInverse));
@@ -141,6 +138,7 @@ public class TrafficTests : WorldTest
 	[Fact]
 	public void ACarGoesBackToThePoolOnceFarBehindThePlayer()
 	{
+		GameScenario.Instance.TrafficDensity = 20f;
 		VehicleManager lTraffic = Traffic();
 		lTraffic.OnRoadCreated(Road(1000f, 400f));
 		AIVehicle[] lCars = Cars().OrderBy(c => c.transform.position.z).ToArray();
@@ -176,8 +174,10 @@ public class TrafficTests : WorldTest
 		float[] lZ = Zs(lCars);
 		lTraffic.ShiftVehicles(-1000f);
 		Assert.Equal(lZ.Select(z => z - 1000f), Zs(lCars));
+		bool[] lGone = lCars.Select(c => c.LineIndex >= 2 && c.transform.position.z < 0f).ToArray();
 		lTraffic.DeleteVehicles(Vector3.zero, new List<int> { 2, 3 }, 0, 300);
-		Assert.All(lCars, c => Assert.Equal(c.LineIndex >= 2 && c.transform.position.z < 0f, !c.gameObject.activeSelf));
+		Assert.Equal(lGone, lCars.Select(c => !c.gameObject.activeSelf));
+		Assert.Contains(true, lGone);
 		Assert.Equal(3.5f, lCars[0].FrontOvertakeColliderTransform.GetComponent<BoxCollider>().size.x);
 		lTraffic.SetAIVehicleOvertakeColliderPositions(2f);
 		Assert.All(lCars, c => Assert.Equal(5f, c.FrontOvertakeColliderTransform.localPosition.z));
@@ -193,7 +193,7 @@ public class TrafficTests : WorldTest
 		Assert.NotEqual(lFirst, lRoad.GetVehicleCreationPosition(false));
 		Assert.DoesNotContain(lRoad.GetVehicleCreationPosition(true), p => p.x == Config.Game.Lines[3]);
 		string lTraffic = MultiplayerTraffic();
-		Assert.Equal(6, lTraffic.Split(' ').Length);
+		Assert.Equal(6, lTraffic.Split(";").Length);
 		Assert.Equal(lTraffic, MultiplayerTraffic());
 	}
 
@@ -203,7 +203,7 @@ public class TrafficTests : WorldTest
 		ObviousRandomVehicleID.Seed(7);
 		ObviousRandomVehiclePositions.Seed(7);
 		Traffic(GameScenario.EWayType.eONE_WAY, GameScenario.EModeType.eMULTIPLAYER).OnRoadCreated(Road(1500f, 400f));
-		return string.Join(" ", Cars().Select(c => c.ID + "@" + c.transform.position).OrderBy(s => s));
+		return string.Join(";", Cars().Select(c => c.ID + "@" + c.transform.position).OrderBy(s => s));
 	}
 
 	[Theory]

@@ -60,4 +60,32 @@ public class GameServices : RtmInterface
 		Achievements[aAchievementId] = aProgress;
 		Debug.Log("GameServices: achievement " + aAchievementId + " " + aProgress);
 	}
+
+	public event MessageIncomeHandler OnMessageIncomeEvent;
+
+	/// <summary>
+	/// Messages sent so far, as they would go out (RtmDataManipulator's bytes, view 0); tests read
+	/// them here.
+	/// </summary>
+	public readonly System.Collections.Generic.List<byte[]> SentMessages = new System.Collections.Generic.List<byte[]>();
+
+	public void SendMessageToAll(bool aReliable, RtmMessages.Message aMessage)
+	{
+		SentMessages.Add(RtmDataManipulator.SerializeMessage(aMessage, 0));
+		Debug.Log("GameServices: sent message " + aMessage.MessageId);
+	}
+
+	/// <summary>
+	/// Hands in the bytes of a message from aSenderId, as a test or the host plays the other
+	/// player; bytes that can't be read as a message are dropped.
+	/// </summary>
+	public void ReceiveMessage(bool aReliable, string aSenderId, byte[] aData)
+	{
+		byte lViewId = 0;
+		RtmMessages.Message lMessage = RtmDataManipulator.DeserializeMessage(aData, ref lViewId);
+		if (lMessage != null && OnMessageIncomeEvent != null)
+		{
+			OnMessageIncomeEvent(aReliable, aSenderId, lMessage);
+		}
+	}
 }

@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using RtmMessages;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The two-player race's messages: RtmDataManipulator's bytes, carried by the game services.
+/// </summary>
+public class MultiMessageTests : WorldTest
+{
+	[Fact]
+	public void EachMessageRoundTripsWithItsViewId()
+	{
+		Message[] lMessages = { new RoomSetup { RandomSeed = 7, BodyColorRed = 200, CarSelection = "VW_Golf_VII_2013" },
+			new PlayerState { PositionZ = 120.5f, SpeedMs = 30f, ReservedInt2 = -3 }, new ReadyInfo { Ready = 1 }, new FinishInfo { Time = 61.25f },
+			new StartInfo { RandomSeed = 42, CountdownTime = 3.5f }, new RaceAgain(), new VersionInfo { Version = 3 },
+			new QueryInt { QueryId = QueryInt.GameVariant_Query, Data1 = 2 } };
+		foreach (Message lMessage in lMessages)
+		{
+			byte lView = 0;
+			Assert.Equal(lMessage, RtmDataManipulator.DeserializeMessage(RtmDataManipulator.SerializeMessage(lMessage, 9), ref lView));
+			Assert.Equal(9, lView);
+		}
+	}
+
+	[Theory]
+	[InlineData(new byte[] { StartInfo.MESSAGEID }, 0)]
+	[InlineData(new byte[] { StartInfo.MESSAGEID, 4, 1, 2, 3, 4, 5, 6, 7 }, 4)]
+	[InlineData(new byte[] { 200, 5, 1, 2, 3, 4, 5, 6, 7, 8 }, 5)]
+	public void AShortOrUnknownMessageIsNotRead(byte[] aData, byte aView)
+	{
+		byte lView = 0;
+		Assert.Null(RtmDataManipulator.DeserializeMessage(aData, ref lView));
+		Assert.Equal(aView, lView);
+	}
+
+	[Fact]
+	public void TheServicesSendBytesAndDropAMessageTooShortToRead()
+	{
+		GameServices lServices = new GameServices();
+		List<Message> lIncome = new List<Message>();
+		lServices.OnMessageIncomeEvent += (r, s, m) => lIncome.Add(m);
+		lServices.SendMessageToAll(true, new FinishInfo { Time = 5f });
+		byte[] lBytes = lServices.SentMessages[0];
+		lServices.ReceiveMessage(true, "b", lBytes[..^1]);
+		Assert.Empty(lIncome);
+		lServices.ReceiveMessage(true, "b", lBytes);
+		Assert.Equal(new FinishInfo { Time = 5f }, Assert.Single(lIncome));
+	}
+}
+
+/// <summary>
+/// The lobby before a two-player race: UIMultiplayerStartMenu's countdowns and buttons.
+/// </summary>
+public class MultiLobbyTests : WorldTest
+{
+	private readonly UIMultiplayerStartMenu mMenu;
+	private int mReady, mNitro, mStarted;
+	private readonly List<bool> mQuits = new List<bool>();
+
+	public MultiLobbyTests()
+	{
+		mMenu = Make<UIMultiplayerStartMenu>("Lobby");
+		foreach (FieldInfo lField in typeof(UIMultiplayerStartMenu).GetFields())
+		{
+			GameObject lObject = new GameObject(lField.Name);
+			lObject.transform.SetParent(mMenu.transform, false);
+			lField.SetValue(mMenu, lObject.AddComponent(lField.FieldType));
+		}
+		mMenu.MainWidget.gameObject.SetActive(false);
+		EngineHost.Step();
+		mMenu.Show(() => mNitro++, () => mReady++, mQuits.Add, null);
+	}
+
+	[Fact]
+	public void ThePlayerIsReadyByHimselfWhenTheReadyTimeRunsOut()
+	{
+		Assert.True(mMenu.MainWidget.gameObject.activeSelf);
+		EngineHost.RunFor(6.2f);
+		Assert.Equal(0, mReady);
+		Assert.True(mMenu.ReadyButton.gameObject.activeSelf);
+		EngineHost.RunFor(0.3f);
+		Assert.Equal(1, mReady);
+		Assert.Equal(0f, mMenu.ReadyTimeOutSprite.fillAmount);
+		Assert.False(mMenu.ReadyButton.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void TheReadyButtonMakesThePlayerReadyOnce()
+	{
+		EngineHost.RunFor(1f);
+		mMenu.OnReadyButtonClicked();
+		EngineHost.RunFor(8f);
+		Assert.Equal(1, mReady);
+		Assert.False(mMenu.ReadyButton.gameObject.activeSelf);
+		Assert.Equal(LocalizedStringBuilder.Instance.Ready(), mMenu.PlayerReadyLabel.text);
+		mMenu.SetOpponentState(false);
+		Assert.Equal(LocalizedStringBuilder.Instance.Waiting(), mMenu.OpponentReadyLabel.text);
+	}
+
+	[Theory]
+	[InlineData(16f, false)]
+	[InlineData(16.6f, true)]
+	public void AQuitIsFreeOnlyOnceTheFreeQuitTimeHasRunOut(float aSeconds, bool aFree)
+	{
+		EngineHost.RunFor(aSeconds);
+		mMenu.OnQuitButtonClicked();
+		Assert.Equal(new[] { aFree }, mQuits);
+		Assert.Equal(aFree, mMenu.FreeToQuitWidget.gameObject.activeSelf);
+		Assert.Equal(!aFree, mMenu.PenaltyQuitWidget.gameObject.activeSelf);
+	}
+
+	[Theory]
+	[InlineData(false, true, true)]
+	[InlineData(false, false, false)]
+	[InlineData(true, true, false)]
+	public void NitroCanBeBoughtOnlyWithoutItAndWithTheGold(bool aNitro, bool aGold, bool aOffered)
+	{
+		mMenu.SetPlayerNitro(aNitro, aGold);
+		mMenu.SetOpponentNitro(aNitro);
+		Assert.Equal(aOffered, mMenu.BuyNitroButton.gameObject.activeSelf);
+		Assert.Equal(mMenu.PlayerNitroSprite.color, mMenu.OpponentNitroSprite.color);
+		Assert.Equal(aNitro ? 1f : 84 / 255f, mMenu.PlayerNitroSprite.color.g, 3);
+		mMenu.OnBuyNitroButtonClicked();
+		Assert.Equal(1, mNitro);
+	}
+
+	[Fact]
+	public void TheStartCountsFourToOneThenStartsTheRaceAndHides()
+	{
+		EngineHost.Step();
+		mMenu.SetStartingRaceState(true, () => mStarted++);
+		List<string> lCount = new List<string> { mMenu.StartingLabel.text };
+		for (int i = 0; i < 300 && mStarted == 0; i++)
+		{
+			EngineHost.Step();
+			if (lCount[^1] != mMenu.StartingLabel.text)
+			{
+				lCount.Add(mMenu.StartingLabel.text);
+			}
+		}
+		Assert.Equal(new[] { "4", "3", "2", "1" }, lCount);
+		Assert.Equal(1, mStarted);
+		EngineHost.RunFor(1f);
+		Assert.False(mMenu.MainWidget.gameObject.activeSelf);
+		Assert.Equal(1, mStarted);
+	}
+}
+
+/// <summary>
+/// The opponent's car: placed by the PlayerState messages that come, lamps through LightSwitcher.
+/// </summary>
+public class MultiOpponentTests : WorldTest
+{
+	private readonly GameServices mServices = new GameServices();
+	private readonly OpponentVehicleController mOpponent;
+
+	public MultiOpponentTests()
+	{
+		NetworkUtils.Rtm = mServices;
+		mOpponent = Make<OpponentVehicleController>("Opponent");
+		mOpponent.LateralRotationPoint = new GameObject("Lateral").transform;
+		mOpponent.LongitudalRotationPoint = new GameObject("Longitudal").transform;
+		mOpponent.SteeringRotationPoint = new GameObject("Steering").transform;
+		mOpponent.Lights = new[] { new GameObject("Lamp") };
+	}
+
+	[Fact]
+	public void TheOpponentIsPlacedByTheStatesThatComeAndGoesOnAtTheirSpeeds()
+	{
+		CarEntity lEntity = mOpponent.GetComponent<CarEntity>();
+		mServices.ReceiveMessage(false, "b", RtmDataManipulator.SerializeMessage(new ReadyInfo { Ready = 1 }, 0));
+		mServices.ReceiveMessage(false, "b", RtmDataManipulator.SerializeMessage(new PlayerState { PositionX = 1.8f, LateralPositionY = 0.5f,
+			PositionZ = 100f, LongitudalRotationX = 2f, SteeringRotationY = 10f, LateralRotationZ = 3f, SpeedMs = -30f, LateralSpeedMs = 2f }, 0));
+		Assert.False(lEntity.IsLocal);
+		Assert.Equal(new Vector3(1.8f, 0.5f, 100f), lEntity.MainTransform.position);
+		Assert.Equal(new Vector3(2f, 0f, 0f), lEntity.LongitudalRotationPoint.localEulerAngles, new Vector3Near());
+		Assert.Equal(new Vector3(0f, 10f, 0f), lEntity.SteeringRotationPoint.localEulerAngles, new Vector3Near());
+		Assert.Equal(new Vector3(0f, 0f, 3f), lEntity.LateralRotationPoint.localEulerAngles, new Vector3Near());
+		Assert.Equal(30f, lEntity.Speed);
+		Assert.Equal(-30f, lEntity.SignedSpeed);
+		EngineHost.RunFor(0.5f);
+		Assert.Equal(new Vector3(2.8f, 0.5f, 85f), mOpponent.transform.position, new Vector3Near());
+		mOpponent.gameObject.SetActive(false);
+		mServices.ReceiveMessage(false, "b", RtmDataManipulator.SerializeMessage(new PlayerState(), 0));
+		Assert.Equal(85f, mOpponent.transform.position.z, 2);
+	}
+
+	[Theory]
+	[InlineData(GameScenario.ETimeOfDayType.eMORNING, true)]
+	[InlineData(GameScenario.ETimeOfDayType.eMORNING, false)]
+	[InlineData(GameScenario.ETimeOfDayType.eEVENING, true)]
+	public void TheOpponentsLampsFollowTheSwitchInTheMorning(GameScenario.ETimeOfDayType aTime, bool aOn)
+	{
+		GameScenario.Instance.TimeOfDayType = aTime;
+		foreach (string lName in TrafficTests.Models)
+		{
+			EngineHost.RegisterPrefab(lName, TrafficTests.Car);
+		}
+		Make<VehicleManager>("Traffic").Init(new GameObject("Player").transform, null, mOpponent);
+		mOpponent.gameObject.layer = Config.Layers.OpponentVehicleLayer;
+		mOpponent.gameObject.AddComponent<BoxCollider>();
+		mOpponent.Lights[0].SetActive(!aOn);
+		LightSwitcher lSwitch = Make<LightSwitcher>("Tunnel");
+		lSwitch.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+		lSwitch.switchOn = aOn;
+		EngineHost.Step();
+		Assert.Equal(aTime == GameScenario.ETimeOfDayType.eMORNING ? aOn : !aOn, mOpponent.Lights[0].activeSelf);
+	}
+
+	private class Vector3Near : IEqualityComparer<Vector3>
+	{
+		public bool Equals(Vector3 a, Vector3 b) => (a - b).magnitude < 0.01f;
+		public int GetHashCode(Vector3 v) => 0;
+	}
+}

@@ -1,0 +1,283 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Helpers of the race tests: a car that only reports figures, and the console's output.
+/// </summary>
+public abstract class RaceTest : WorldTest
+{
+	public class FigureCar : DispatchProxy
+	{
+		public float Speed;
+		public int Meters;
+
+		protected override object Invoke(MethodInfo aMethod, object[] aArgs)
+		{
+			if (aMethod.Name == "GetSpeed")
+				return Speed;
+			if (aMethod.Name == "GetDistanceMeters")
+				return Meters;
+			return aMethod.ReturnType.IsValueType && aMethod.ReturnType != typeof(void) ? Activator.CreateInstance(aMethod.ReturnType) : null;
+		}
+	}
+
+	protected static IVehicleControlInterface Figures(float aSpeed, int aMeters)
+	{
+		IVehicleControlInterface lCar = DispatchProxy.Create<IVehicleControlInterface, FigureCar>();
+		((FigureCar)(object)lCar).Speed = aSpeed;
+		((FigureCar)(object)lCar).Meters = aMeters;
+		return lCar;
+	}
+
+	protected GameManager mGame;
+	protected PlayerVehicleController mCar;
+	protected UIEventForwarder mHud;
+	protected UILabel mSpeedLabel;
+
+	/// <summary>
+	/// Loads the race scene "Highway" (build index 2), with "Menu" beside it, and runs its first
+	/// frame: the player's car as tests/VehicleTests.cs builds it at x 1.8, the traffic's models
+	/// of tests/TrafficTests.cs on a road with no traffic of its own, the camera, the HUD (a label
+	/// bound to the speed channel) and its screens as the scene holds them, hidden.
+	/// </summary>
+	protected void Race()
+	{
+		GameScenario.Instance.Level = "Highway";
+		GameScenario.Instance.TrafficDensity = 0f;
+		foreach (string lName in TrafficTests.Models)
+			EngineHost.RegisterPrefab(lName, TrafficTests.Car);
+		EngineHost.RegisterScene("Menu", 1, () => { });
+		EngineHost.RegisterScene("Highway", 2, BuildRace);
+		UnityEngine.SceneManagement.SceneManager.LoadScene("Highway");
+		EngineHost.Step();
+		mGame = UnityEngine.Object.FindObjectOfType<GameManager>();
+		mCar = mGame.PlayerVehicle;
+		mHud = Make<UIEventForwarder>("HUD");
+		mHud.UIManager = mGame.UIManager;
+		mSpeedLabel = UnityEngine.Object.FindObjectOfType<OutputNode>().GetComponent<UILabel>();
+	}
+
+	private static void BuildRace()
+	{
+		PlayerVehicleController lCar = Make<PlayerVehicleController>("Car");
+		lCar.transform.position = new Vector3(1.8f, 0f, 0f);
+		lCar.GetComponent<PlayerVehicleSetup>().Plates = new[] { Make<UILabel>("Plate") };
+		lCar.MainCollider = lCar.gameObject.AddComponent<BoxCollider>();
+		lCar.MainCollider.size = new Vector3(2f, 1.5f, 4.5f);
+		lCar.MainCollider.isTrigger = true;
+		lCar.DriverTransform = lCar.HoodTransform = lCar.BackTransform = lCar.TopCamTransform = lCar.transform;
+		CameraController lCamera = new GameObject("Camera", typeof(Camera)).AddComponent<CameraController>();
+		lCamera.LensFlare = new GameObject("Flare").transform;
+		lCamera.AudioListnerObject = new GameObject("Listener").transform;
+		Asleep<RoadInfo>("Road", r => r.Length = 2000f).transform.position = new Vector3(0f, 0f, 1000f);
+		new GameObject("UI Root", typeof(UIRoot), typeof(UIRootUtils));
+		Asleep<OutputNode>("Speed", n => { n.gameObject.AddComponent<UILabel>(); n.componentName = "UILabel"; n.PropertyName = "text"; n.stringFormat = "0"; });
+
+		UIManager lUI = Make<UIManager>("UI");
+		lUI.PauseMenu = Make<UIWidget>("Pause");
+		lUI.GameOverManager = Filled<UIGameOverManager>();
+		lUI.Overtake = Filled<UIOvertake>();
+		lUI.OvertakeCombo = Filled<UIOvertakeCombo>();
+		lUI.ScoreMultiplied = Filled<ScoreMultipliedHandler>();
+		lUI.BuyNitro = Filled<UIBuyNitro>();
+		foreach (string lHidden in "MoneyGroup MainButtonGroup ScoreLevelGroup GameOverWatchVideoButton GameOverLabel MultiplayerWidget BonusLabel1 BonusLabel2 CashDoublerLabel".Split(' '))
+			((Component)typeof(UIGameOverManager).GetField(lHidden).GetValue(lUI.GameOverManager)).gameObject.SetActive(false);
+		lUI.BuyNitro.BuyNitroWidget.gameObject.SetActive(false);
+		lUI.PauseMenu.gameObject.SetActive(false);
+
+		GameManager lGame = Make<GameManager>("Game");
+		lGame.PlayerVehicle = lCar;
+		lGame.VehicleManager = Make<VehicleManager>("Traffic");
+		lGame.CameraController = lCamera;
+		lGame.UIManager = lUI;
+	}
+
+	protected static T Asleep<T>(string aName, Action<T> aSetup) where T : Component
+	{
+		GameObject lObject = new GameObject(aName);
+		lObject.SetActive(false);
+		T lComponent = lObject.AddComponent<T>();
+		aSetup(lComponent);
+		lObject.SetActive(true);
+		return lComponent;
+	}
+
+	/// <summary>
+	/// A screen whose widget, tween and label fields each hold a child (two for an array), as
+	/// the scene sets them before its Awake.
+	/// </summary>
+	private static T Filled<T>() where T : Component
+	{
+		return Asleep<T>(typeof(T).Name, c =>
+		{
+			foreach (FieldInfo lField in typeof(T).GetFields())
+			{
+				Type lType = lField.FieldType.IsArray ? lField.FieldType.GetElementType() : lField.FieldType;
+				if (!typeof(Component).IsAssignableFrom(lType))
+					continue;
+				Array lItems = Array.CreateInstance(lType, 2);
+				for (int i = 0; i < 2; i++)
+				{
+					GameObject lChild = new GameObject(lField.Name);
+					lChild.transform.SetParent(c.transform, false);
+					lItems.SetValue(lChild.AddComponent(lType), i);
+				}
+				lField.SetValue(c, lField.FieldType.IsArray ? lItems : lItems.GetValue(0));
+			}
+		});
+	}
+
+	/// <summary>
+	/// A standing traffic car of the race's pool at (aX, aZ), its overtake triggers as wide as
+	/// the road.
+	/// </summary>
+	protected static AIVehicle Standing(float aX, float aZ)
+	{
+		VehicleManager lTraffic = UnityEngine.Object.FindObjectOfType<VehicleManager>();
+		lTraffic.CreateVehicle(UnityEngine.Object.FindObjectOfType<RoadInfo>(), 1, false);
+		AIVehicle lCar = Array.Find(UnityEngine.Object.FindObjectsOfType<AIVehicle>(), c => c.enabled);
+		lCar.enabled = false;
+		lCar.transform.position = new Vector3(aX, 0f, aZ);
+		lCar.FrontOvertakeColliderTransform.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 1f);
+		lCar.BackOvertakeColliderTransform.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 1f);
+		return lCar;
+	}
+
+	protected static string Output(Action aAction)
+	{
+		StringWriter lOut = new StringWriter();
+		TextWriter lOld = Console.Out;
+		Console.SetOut(lOut);
+		try
+		{
+			aAction();
+		}
+		finally
+		{
+			Console.SetOut(lOld);
+		}
+		return lOut.ToString();
+	}
+}
+
+/// <summary>
+/// Achievements: DRAVATROAchievementManager's ticks unlock them by speed and distance, report them
+/// to the game services and play the sound; none with achievements off.
+/// </summary>
+public class RaceAchievementTests : RaceTest
+{
+	[Theory]
+	[InlineData(true, 210f, 0, GPGSIds.achievement_piece_of_cake)]
+	[InlineData(true, 10f, 10000, GPGSIds.achievement_well_that_was_easy)]
+	[InlineData(false, 400f, 200000, null)]
+	public void FiguresReachingAThresholdUnlockItsAchievement(bool aEnabled, float aSpeed, int aMeters, string aId)
+	{
+		GameServices lServices = new GameServices();
+		NetworkUtils.Rtm = lServices;
+		SoundController lSound = Make<SoundController>("Sound");
+		lSound.AchievementSound = lSound.gameObject.AddComponent<AudioSource>();
+		EngineHost.Step();
+		Config.Game.AchievementEnabled = aEnabled;
+		try
+		{
+			DRAVATROSingleManager<DRAVATROAchievementManager>.Instance.Run(null, Figures(aSpeed, aMeters));
+			EngineHost.RunFor(1f);
+		}
+		finally
+		{
+			Config.Game.AchievementEnabled = true;
+		}
+		// One unlock a tick: the next threshold up is not reached.
+		Assert.Equal(aId == null ? new string[0] : new[] { aId }, lServices.Achievements.Keys);
+		Assert.Equal(aEnabled, lSound.AchievementSound.isPlaying);
+		if (aId != null)
+			Assert.Equal(100f, lServices.Achievements[aId]);
+	}
+}
+
+/// <summary>
+/// The share button: the localized texts and the store link reach the Android bridge.
+/// </summary>
+public class RaceShareTests : RaceTest
+{
+	[Fact]
+	public void ShareSendsTheTextsInThePlayersLanguage()
+	{
+		PlayerData.Instance.Language = 2;
+		string lLog = Output(() => Make<UIEventForwarder>("HUD").OnShareButtonClicked());
+		Assert.Contains("com.ari.tool.UnityAndroidTool.share(TEILEN, SCHAU DIR DAS AN!, https://play.google.com/store/apps/details?id=com.sbkgames.RacingLimits)", lLog);
+	}
+}
+
+/// <summary>
+/// The pause menu's buttons through UIEventForwarder: pause, continue, restart, main menu.
+/// </summary>
+public class RacePauseTests : RaceTest
+{
+	[Fact]
+	public void PauseHoldsTheRaceContinueResumesRestartAndMenuLoadTheirScenes()
+	{
+		Race();
+		mHud.OnThrottlePressed();
+		EngineHost.RunFor(1f);
+		mHud.OnPauseButtonClicked();
+		float lZ = mCar.transform.position.z;
+		EngineHost.RunFor(0.5f);
+		Assert.True(mGame.UIManager.PauseMenu.gameObject.activeSelf);
+		Assert.Equal(lZ, mCar.transform.position.z);
+
+		mHud.OnPauseContinueButtonClicked();
+		EngineHost.RunFor(0.5f);
+		Assert.False(mGame.UIManager.PauseMenu.gameObject.activeSelf);
+		Assert.True(mCar.transform.position.z > lZ + 1f);
+		Assert.InRange(mCar.GetDistanceMeters(), (int)lZ, (int)mCar.transform.position.z);
+
+		mHud.OnPauseRestartButtonClicked();
+		Assert.True(mGame == null);
+		Assert.Equal("Highway", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameManager>());
+		mHud.OnPauseMenuButtonClicked();
+		Assert.Equal("Menu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+	}
+}
+
+/// <summary>
+/// The score: overtakes with their combo and popups, the multiplier, the HUD's bound label.
+/// </summary>
+public class RaceScoreTests : RaceTest
+{
+	[Fact]
+	public void OvertakesInAComboScoreMoreAndShowTheirPopupsUntilTheComboEnds()
+	{
+		Race();
+		mGame.PointsPerMeter = 0f;
+		Standing(-1.8f, 30f);
+		Standing(5.4f, 45f);
+		mHud.OnThrottlePressed();
+		EngineHost.RunFor(2.5f);
+		Assert.Equal(2, mCar.GetTotalOvertake());
+		Assert.Equal(50 + 100, mGame.Score);
+		Assert.Equal(2, mGame.OvertakeCombo);
+		Assert.Equal("+100", mGame.UIManager.Overtake.OvertakeLabels[1].text);
+		Assert.Equal("2", mGame.UIManager.OvertakeCombo.ComboLabel.text);
+		Assert.True(mGame.UIManager.OvertakeCombo.ComboWidget.gameObject.activeSelf);
+		EngineHost.RunFor(mGame.ComboTime);
+		Assert.Equal(0, mGame.OvertakeCombo);
+		Assert.False(mGame.UIManager.OvertakeCombo.ComboWidget.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void HighSpeedDoublesThePointsAndShowsTheMultiplier()
+	{
+		Race();
+		mCar.HighSpeedKmh = 0f;
+		mHud.OnThrottlePressed();
+		EngineHost.RunFor(2f);
+		Assert.Equal(2 * mCar.GetDistanceMeters(), mGame.Score);
+		Assert.True(mGame.UIManager.ScoreMultiplied.MultiplierWidget1.gameObject.activeSelf);
+		Assert.Equal(mCar.GetSpeed(), float.Parse(mSpeedLabel.text), 0);
+	}
+}
