@@ -51,6 +51,10 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	/// </summary>
 	public int NitroGoldPrice = 5;
 	public float BuyNitroTimeOut = 5f;
+	/// <summary>
+	/// Cash a quit from a multiplayer race costs.
+	/// </summary>
+	public int MultiplayerQuitPenalty = 500;
 
 	public event Action<int> OnScoreMultiplied;
 
@@ -68,6 +72,9 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	private bool mHighSpeed;
 	private bool mReverseLine;
 	private int mMultiplier = 1;
+	private RtmInterface mRtm;
+	private bool mRaceAgainSent;
+	private bool mOpponentRaceAgain;
 
 	/// <summary>
 	/// An endless race has no time limit.
@@ -238,12 +245,91 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		Advertisement.Show(VideoPlacement, lOptions);
 	}
 
+	/// <summary>
+	/// Ends a multiplayer race (the pause menu's abandon quits it as cancelled) with the game over
+	/// screen in its multiplayer form: the race's figures pay nothing there, and a quit charges
+	/// MultiplayerQuitPenalty, shown as a negative mission payout.
+	/// </summary>
 	public void EndMultiplayerGame(bool aQuit, bool aCancelled, bool aWin)
 	{
+		if (mGameOver)
+		{
+			return;
+		}
+		PauseRace(true);
+		mGameOver = true;
+
+		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
+		int lMoney = aQuit ? -MultiplayerQuitPenalty : 0;
+		lPlayer.Cash += lMoney;
+		if (aWin)
+		{
+			lPlayer.MultiplayerRaceWins++;
+		}
+
+		Game.GameOverInfo.isMultiplayerRace = true;
+		Game.GameOverInfo.MultiplayerWin = aWin;
+		Game.GameOverInfo.MultiplayerCancelled = aCancelled;
+		Game.GameOverInfo.GameOverType = GameOverText;
+		Game.GameOverInfo.MissionCompleted = "--";
+		Game.GameOverInfo.Score = Score;
+		Game.GameOverInfo.DistanceTraveled = mVehicle.GetDistanceMeters() / 1000f;
+		Game.GameOverInfo.SpeedingSeconds = mVehicle.GetTotalHighSpeedSeconds();
+		Game.GameOverInfo.CloseOvertakes = mVehicle.GetTotalOvertake();
+		Game.GameOverInfo.OppositeLineSeconds = DRAVATROSingletone<GameScenario>.Instance.WayType == GameScenario.EWayType.eTWO_WAY ? mVehicle.GetTotalReverseLineSeconds() : -1f;
+		Game.GameOverInfo.DistanceTravelledMoney = Game.GameOverInfo.SpeedingMoney = Game.GameOverInfo.CloseOvertakeMoney = Game.GameOverInfo.OppositeLineMoney = 0;
+		Game.GameOverInfo.MissionCompletedMoney = Game.GameOverInfo.TotalMoney = Game.GameOverInfo.TotalMoneyEarned = lMoney;
+		Game.GameOverInfo.TotalMoneyBonus1 = Game.GameOverInfo.TotalMoneyBonus2 = 0;
+		Game.GameOverInfo.CashDoubler = false;
+		Game.GameOverInfo.DriverScore = DriverScore(lPlayer);
+		Game.GameOverInfo.DriverScoreForRace = 0f;
+
+		UIManager.GameOverManager.Show(GameOverMenuDuration, GameOverMenuDelay, false, true);
 	}
 
+	/// <summary>
+	/// Asks the opponent for another race; it loads once both have asked.
+	/// </summary>
 	public void OnRaceAgainButtonClicked()
 	{
+		mRaceAgainSent = true;
+		mRtm.SendMessageToAll(true, new RtmMessages.RaceAgain());
+		UIManager.GameOverManager.SetRaceAgainState(false);
+		UIManager.GameOverManager.SetPlayerStatus(DRAVATROSingleManager<LocalizedStringBuilder>.Instance.Ready());
+		if (mOpponentRaceAgain)
+		{
+			ReloadGame();
+		}
+	}
+
+	private void OnEnable()
+	{
+		mRtm = NetworkUtils.Rtm;
+		if (mRtm != null)
+		{
+			mRtm.OnMessageIncomeEvent += OnMessageIncome;
+		}
+	}
+
+	private void OnDisable()
+	{
+		if (mRtm != null)
+		{
+			mRtm.OnMessageIncomeEvent -= OnMessageIncome;
+		}
+	}
+
+	private void OnMessageIncome(bool aReliable, string aSenderId, RtmMessages.Message aMessage)
+	{
+		if (aMessage is RtmMessages.RaceAgain)
+		{
+			mOpponentRaceAgain = true;
+			UIManager.GameOverManager.SetOpponentStatus(DRAVATROSingleManager<LocalizedStringBuilder>.Instance.Ready());
+			if (mRaceAgainSent)
+			{
+				ReloadGame();
+			}
+		}
 	}
 
 	private void OnVideoResult(ShowResult aResult)

@@ -216,3 +216,63 @@ public class MultiOpponentTests : WorldTest
 		public int GetHashCode(Vector3 v) => 0;
 	}
 }
+
+/// <summary>
+/// The race's end in a two-player race: the pause menu's abandon and race again.
+/// </summary>
+public class MultiRaceTests : RaceTest
+{
+	private readonly GameServices mServices = new GameServices();
+
+	public MultiRaceTests()
+	{
+		NetworkUtils.Rtm = mServices;
+		GameScenario.Instance.ModeType = GameScenario.EModeType.eMULTIPLAYER;
+		Race();
+	}
+
+	[Fact]
+	public void AbandonEndsTheRaceCancelledWithTheQuitPenaltyCharged()
+	{
+		PlayerData.Instance.Cash = 2000;
+		mHud.OnThrottlePressed();
+		EngineHost.RunFor(1f);
+		mHud.OnPauseButtonClicked();
+		mHud.OnPauseAbandonMultiplayerButtonClicked();
+		float lZ = mCar.transform.position.z;
+		EngineHost.RunFor(3f);
+		Assert.Equal(lZ, mCar.transform.position.z);
+		Assert.False(mGame.UIManager.PauseMenu.gameObject.activeSelf);
+		Assert.Equal(2000 - mGame.MultiplayerQuitPenalty, PlayerData.Instance.Cash);
+		UIGameOverManager lOver = mGame.UIManager.GameOverManager;
+		Assert.True(lOver.MultiplayerWidget.gameObject.activeSelf);
+		Assert.Equal(LocalizedStringBuilder.Instance.QuitPenalty(), lOver.MissionCompletedLabelText.text);
+		Assert.Equal(LocalizedStringBuilder.Instance.Cancelled(), lOver.OpponentWinnerLabel.text);
+		Assert.Equal((-mGame.MultiplayerQuitPenalty).ToString(), lOver.TotalMoneyEarnedLabel.text);
+		mGame.EndMultiplayerGame(true, true, false);
+		Assert.Equal(2000 - mGame.MultiplayerQuitPenalty, PlayerData.Instance.Cash);
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void RaceAgainLoadsTheRaceOnceBothPlayersAskedForIt(bool aOpponentFirst)
+	{
+		mGame.EndMultiplayerGame(false, true, false);
+		byte[] lRaceAgain = RtmDataManipulator.SerializeMessage(new RaceAgain(), 0);
+		if (aOpponentFirst)
+		{
+			mServices.ReceiveMessage(true, "b", lRaceAgain);
+		}
+		mHud.OnGameOverRaceAgainButtonClicked();
+		Assert.Equal(lRaceAgain, Assert.Single(mServices.SentMessages));
+		Assert.Equal(aOpponentFirst, mGame == null);
+		if (!aOpponentFirst)
+		{
+			Assert.False(mGame.UIManager.GameOverManager.RaceAgainButton.isEnabled);
+			mServices.ReceiveMessage(true, "b", lRaceAgain);
+			Assert.True(mGame == null);
+		}
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameManager>());
+	}
+}

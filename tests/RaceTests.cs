@@ -78,13 +78,14 @@ public abstract class RaceTest : WorldTest
 
 		UIManager lUI = Make<UIManager>("UI");
 		lUI.PauseMenu = Make<UIWidget>("Pause");
-		lUI.GameOverManager = Filled<UIGameOverManager>();
+		UIGameOverManager lOver = lUI.GameOverManager = Filled<UIGameOverManager>();
+		(lOver.GameOverTypeWriterEffect = lOver.GameOverLabel.gameObject.AddComponent<TypewriterEffect>()).enabled = false;
 		lUI.Overtake = Filled<UIOvertake>();
 		lUI.OvertakeCombo = Filled<UIOvertakeCombo>();
 		lUI.ScoreMultiplied = Filled<ScoreMultipliedHandler>();
 		lUI.BuyNitro = Filled<UIBuyNitro>();
 		foreach (string lHidden in "MoneyGroup MainButtonGroup ScoreLevelGroup GameOverWatchVideoButton GameOverLabel MultiplayerWidget BonusLabel1 BonusLabel2 CashDoublerLabel".Split(' '))
-			((Component)typeof(UIGameOverManager).GetField(lHidden).GetValue(lUI.GameOverManager)).gameObject.SetActive(false);
+			((Component)typeof(UIGameOverManager).GetField(lHidden).GetValue(lOver)).gameObject.SetActive(false);
 		lUI.BuyNitro.BuyNitroWidget.gameObject.SetActive(false);
 		lUI.PauseMenu.gameObject.SetActive(false);
 
@@ -131,8 +132,8 @@ public abstract class RaceTest : WorldTest
 	}
 
 	/// <summary>
-	/// A standing traffic car of the race's pool at (aX, aZ), its overtake triggers as wide as
-	/// the road.
+	/// A standing traffic car of the race's pool at (aX, aZ), its body (on its root) known to the
+	/// player's car, its overtake triggers as wide as the road.
 	/// </summary>
 	protected static AIVehicle Standing(float aX, float aZ)
 	{
@@ -140,6 +141,7 @@ public abstract class RaceTest : WorldTest
 		lTraffic.CreateVehicle(UnityEngine.Object.FindObjectOfType<RoadInfo>(), 1, false);
 		AIVehicle lCar = Array.Find(UnityEngine.Object.FindObjectsOfType<AIVehicle>(), c => c.enabled);
 		lCar.enabled = false;
+		lCar.ColliderTransform = lCar.transform;
 		lCar.transform.position = new Vector3(aX, 0f, aZ);
 		lCar.FrontOvertakeColliderTransform.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 1f);
 		lCar.BackOvertakeColliderTransform.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 1f);
@@ -254,8 +256,8 @@ public class RaceScoreTests : RaceTest
 	{
 		Race();
 		mGame.PointsPerMeter = 0f;
-		Standing(-1.8f, 30f);
-		Standing(5.4f, 45f);
+		Standing(-1.8f, 8f);
+		Standing(5.4f, 14f);
 		mHud.OnThrottlePressed();
 		EngineHost.RunFor(2.5f);
 		Assert.Equal(2, mCar.GetTotalOvertake());
@@ -279,5 +281,89 @@ public class RaceScoreTests : RaceTest
 		Assert.Equal(2 * mCar.GetDistanceMeters(), mGame.Score);
 		Assert.True(mGame.UIManager.ScoreMultiplied.MultiplierWidget1.gameObject.activeSelf);
 		Assert.Equal(mCar.GetSpeed(), float.Parse(mSpeedLabel.text), 0);
+	}
+}
+
+/// <summary>
+/// A crash ends the race: the results and their money, the game over screen, the rewarded video.
+/// </summary>
+public class RaceGameOverTests : RaceTest
+{
+	// One overtake, then a crash into a car standing in the lane; the screen has come in.
+	private void Crash()
+	{
+		Race();
+		mCar.HighSpeedKmh = 0f;
+		Standing(-1.8f, 8f);
+		Standing(1.8f, 16f);
+		mHud.OnThrottlePressed();
+		EngineHost.RunFor(3f);
+		Assert.True(mCar.Crashed);
+		EngineHost.RunFor(mGame.GameOverFlyDuration + 3f);
+	}
+
+	[Fact]
+	public void TheResultsPayAtTheRatesAndFillTheScreen()
+	{
+		PlayerData.Instance.Cash = 1000;
+		Crash();
+		float lKm = mCar.GetDistanceMeters() / 1000f;
+		Assert.Equal(lKm, Config.Game.GameOverInfo.DistanceTraveled);
+		Assert.Equal(1, Config.Game.GameOverInfo.CloseOvertakes);
+		Assert.Equal(-1f, Config.Game.GameOverInfo.OppositeLineSeconds);
+		int lMoney = Mathf.RoundToInt(lKm * 100) + Mathf.RoundToInt(mCar.GetTotalHighSpeedSeconds() * 5) + 20;
+		Assert.Equal(lMoney, Config.Game.GameOverInfo.TotalMoney);
+		Assert.Equal(lMoney, Config.Game.GameOverInfo.TotalMoneyEarned);
+		Assert.Equal(1000 + lMoney, PlayerData.Instance.Cash);
+		Assert.Equal(1, PlayerData.Instance.GameStat.NumberOfCrashes);
+		Assert.Equal(lKm, PlayerData.Instance.GameStat.TotalDistanceTravelled);
+		Assert.True(Config.Game.GameOverInfo.DriverScoreForRace > 0f);
+
+		UIGameOverManager lScreen = mGame.UIManager.GameOverManager;
+		Assert.Equal("GAME OVER", lScreen.GameOverLabel.text);
+		Assert.Equal(mGame.Score.ToString(), lScreen.ScoreLabel.text);
+		Assert.Equal(lMoney.ToString(), lScreen.TotalMoneyEarnedLabel.text);
+		Assert.Equal("1", lScreen.CloseOvertakeLabel.text);
+		Assert.Equal("--", lScreen.OppositeLineLabel.text);
+		Assert.True(lScreen.MainButtonGroup.gameObject.activeSelf && lScreen.HomeButton.gameObject.activeSelf);
+		Assert.True(lScreen.GameOverWatchVideoButton.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void AWatchedVideoDoublesTheEarningsAndHidesItsButton()
+	{
+		Crash();
+		int lEarned = Config.Game.GameOverInfo.TotalMoneyEarned;
+		mHud.OnGameOverWatchVideoButtonClicked();
+		EngineHost.RunFor(2f);
+		Assert.Equal(2 * lEarned, PlayerData.Instance.Cash);
+		Assert.Equal(2 * lEarned, PlayerData.Instance.GameStat.MoneyEarned);
+		UIGameOverManager lScreen = mGame.UIManager.GameOverManager;
+		Assert.Equal((2 * lEarned).ToString(), lScreen.TotalMoneyEarnedLabel.text);
+		Assert.False(lScreen.GameOverWatchVideoButton.gameObject.activeSelf);
+	}
+}
+
+/// <summary>
+/// With no nitro and the gold for it, the race offers a refill: accepted, or let time out.
+/// </summary>
+public class RaceBuyNitroTests : RaceTest
+{
+	[Theory]
+	[InlineData(true, 5, 1f)]
+	[InlineData(false, 10, 0f)]
+	public void TheOfferFillsTheNitroForGoldOrTimesOut(bool aAccept, int aGold, float aNitro)
+	{
+		PlayerData.Instance.Gold = 10;
+		Race();
+		UIBuyNitro lOffer = mGame.UIManager.BuyNitro;
+		EngineHost.RunFor(0.5f);
+		Assert.True(lOffer.IsActive());
+		if (aAccept)
+			lOffer.OnAcceptButtonClicked();
+		EngineHost.RunFor(aAccept ? 0.5f : mGame.BuyNitroTimeOut + 0.5f);
+		Assert.False(lOffer.IsActive());
+		Assert.Equal(aGold, PlayerData.Instance.Gold);
+		Assert.Equal(aNitro, mCar.GetNitroLevel());
 	}
 }
