@@ -345,6 +345,41 @@ public class RaceGameOverTests : RaceTest
 }
 
 /// <summary>
+/// The game over screen of a multiplayer race: the players, the winner, race again; then hidden.
+/// </summary>
+public class RaceMultiplayerGameOverTests : RaceTest
+{
+	[Fact]
+	public void TheWinnerGlowsRaceAgainShowsAndHideTakesTheScreenAway()
+	{
+		Race();
+		Config.Game.GameOverInfo.isMultiplayerRace = true;
+		Config.Game.GameOverInfo.MultiplayerWin = true;
+		Config.Game.GameOverInfo.OpponentName = "Bob";
+		UIGameOverManager lScreen = mGame.UIManager.GameOverManager;
+		bool lHidden = false;
+		try
+		{
+			lScreen.Show(0.2f, 0.1f, false);
+			EngineHost.RunFor(2f);
+			Assert.Equal("Bob", lScreen.OpponentNameLabel.text);
+			Assert.Equal("WINNER", lScreen.PlayerWinnerLabel.text);
+			Assert.True(lScreen.PlayerGlowSprite.gameObject.activeSelf && lScreen.RaceAgainButton.gameObject.activeSelf);
+			Assert.False(lScreen.OpponentGlowSprite.gameObject.activeSelf || lScreen.ShareButton.gameObject.activeSelf);
+			Assert.True(lScreen.MultiplayerWidget.gameObject.activeSelf && lScreen.MainButtonGroup.gameObject.activeSelf);
+			lScreen.Hide(0.2f, 0f, () => lHidden = true);
+			EngineHost.RunFor(0.5f);
+		}
+		finally
+		{
+			Config.Game.GameOverInfo.isMultiplayerRace = false;
+		}
+		Assert.True(lHidden);
+		Assert.False(lScreen.MultiplayerWidget.gameObject.activeSelf || lScreen.MainButtonGroup.gameObject.activeSelf);
+	}
+}
+
+/// <summary>
 /// With no nitro and the gold for it, the race offers a refill: accepted, or let time out.
 /// </summary>
 public class RaceBuyNitroTests : RaceTest
