@@ -132,8 +132,8 @@ public abstract class RaceTest : WorldTest
 	}
 
 	/// <summary>
-	/// A standing traffic car of the race's pool at (aX, aZ), its body (on its root) known to the
-	/// player's car, its overtake triggers as wide as the road.
+	/// A standing traffic car of the race's pool at (aX, aZ), its overtake triggers as wide as the
+	/// road.
 	/// </summary>
 	protected static AIVehicle Standing(float aX, float aZ)
 	{
@@ -141,7 +141,6 @@ public abstract class RaceTest : WorldTest
 		lTraffic.CreateVehicle(UnityEngine.Object.FindObjectOfType<RoadInfo>(), 1, false);
 		AIVehicle lCar = Array.Find(UnityEngine.Object.FindObjectsOfType<AIVehicle>(), c => c.enabled);
 		lCar.enabled = false;
-		lCar.ColliderTransform = lCar.transform;
 		lCar.transform.position = new Vector3(aX, 0f, aZ);
 		lCar.FrontOvertakeColliderTransform.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 1f);
 		lCar.BackOvertakeColliderTransform.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 1f);

@@ -28,6 +28,7 @@ public class TrafficTests : WorldTest
 		lBody.size = new Vector3(2f, 1.5f, 4f);
 		lBody.center = new Vector3(0f, 0.75f, 0f);
 		AIVehicle lCar = lRoot.AddComponent<AIVehicle>();
+		lCar.ColliderTransform = lRoot.transform;
 		lCar.FrontOvertakeColliderTransform = Trigger(lRoot, 3f);
 		lCar.BackOvertakeColliderTransform = Trigger(lRoot, -3f);
 		return lRoot;
