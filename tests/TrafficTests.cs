@@ -244,7 +244,7 @@ public class TrafficTests : WorldTest
 		TimeOfDayManager lDay = Make<TimeOfDayManager>("TimeOfDay");
 		foreach (FieldInfo lField in typeof(TimeOfDayManager).GetFields().Where(f => f.FieldType.IsArray))
 		{
-			lField.SetValue(lDay, Array.CreateInstance(lField.FieldType.GetElementType(), lField.FieldType == typeof(Material[]) ? 0 : 6));
+			lField.SetValue(lDay, Array.CreateInstance(lField.FieldType.GetElementType(), lField.Name == "SkyBox" || lField.FieldType != typeof(Material[]) ? 6 : 0));
 		}
 		lDay.DirectionalLightIntensity = new[] { 1f, 0.9f, 0.7f, 0.6f, 0.2f, 0.1f };
 		lDay.Sun = lDay.gameObject.AddComponent<Light>();
