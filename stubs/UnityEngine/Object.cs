@@ -86,11 +86,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DestroyImmediate(Object aObject)
-		{
-			Engine.Destroy(aObject);
-		}
-
 		public static void DontDestroyOnLoad(Object aObject)
 		{
 			GameObject go = aObject as GameObject;

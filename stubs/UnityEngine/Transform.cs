@@ -103,16 +103,6 @@ namespace UnityEngine
 			get { return mParent == null ? this : mParent.root; }
 		}
 
-		public int childCount
-		{
-			get { return mChildren.Count; }
-		}
-
-		public Transform GetChild(int aIndex)
-		{
-			return mChildren[aIndex];
-		}
-
 		// Finds a child by name, or by a path of names such as "a/b".
 		public Transform Find(string aName)
 		{
@@ -186,11 +176,6 @@ namespace UnityEngine
 		public Vector3 TransformDirection(Vector3 aDirection)
 		{
 			return rotation * aDirection;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 aDirection)
-		{
-			return Quaternion.Inverse(rotation) * aDirection;
 		}
 
 		// Like InverseTransformPoint for a vector: rotation and scale, no position.
