@@ -20,7 +20,6 @@ public static class Program
 		"Audi_S7_Sportback_2013" };
 
 	private static MenuManager mMenu;
-	private static MenuGameServices mServices;
 	private static UILabel[] mMenuLabels;
 	private static UILabel mLoading;
 	private static UIEventForwarder mHud;
@@ -41,9 +40,6 @@ public static class Program
 		SceneManager.LoadScene("Entrence");
 		EngineHost.Steps(2);
 		Print("menu", mMenuLabels);
-		mServices.OnLogInButtonClicked();
-		EngineHost.RunFor(0.5f);
-		Print("log in clicked", mServices.LogInLabel);
 
 		// The player's save: cash from earlier races, enough for the desert track, not the city.
 		DRAVATROSingletone<PlayerData>.Instance.Cash = 60000;
@@ -181,10 +177,10 @@ public static class Program
 
 		mMenu = Asleep<MenuManager>("Menu");
 		MenuPurchaseManager lPurchase = mMenu.gameObject.AddComponent<MenuPurchaseManager>();
-		mServices = mMenu.gameObject.AddComponent<MenuGameServices>();
-		mMenu.SoundController = lPurchase.SoundController = mServices.SoundController = lSound.transform;
+		MenuGameServices lServices = mMenu.gameObject.AddComponent<MenuGameServices>();
+		mMenu.SoundController = lPurchase.SoundController = lServices.SoundController = lSound.transform;
 		mMenu.CashLabel = Label("Cash");
-		mServices.LogInLabel = Label("LogIn");
+		lServices.LogInLabel = Label("LogIn");
 		mMenu.TrackLocks = Enumerable.Range(0, 8).Select(i => new GameObject("TrackLock" + i)).ToArray();
 		mMenu.NotEnoughCashMenu = Filled<NotEnoughCashMenu>();
 		mMenu.LoadingScene = Asleep<UILoadingScene>("Loading");
@@ -192,7 +188,7 @@ public static class Program
 		Wake(mMenu.LoadingScene);
 		Wake(mMenu);
 		mLoading = Bound("LoadingPercent", OutputManager.EOutputChannel.TWENTY, "0", " %");
-		mMenuLabels = new[] { Localized("Track", 10), Localized("Highway", 18), Localized("Purchase", 7), mServices.LogInLabel };
+		mMenuLabels = new[] { Localized("Track", 10), Localized("Highway", 18), Localized("Purchase", 7), lServices.LogInLabel };
 	}
 
 	private static Transform Part(Component aParent, string aName, float aX, float aY, float aZ)

@@ -64,15 +64,11 @@ public class DRAVATROTimer
 	}
 
 	/// <summary>
-	/// Counts down on aHost's coroutines, from the full interval; a running timer goes on as it is.
+	/// Counts down on aHost's coroutines, from the full interval; the callers start it only while it
+	/// isn't running.
 	/// </summary>
 	public void Start(MonoBehaviour aHost)
 	{
-		if (mTimer.IsRunning)
-		{
-			return;
-		}
-
 		mTimer.Start();
 		mSubTimer.Start();
 		aHost.StartCoroutine(_Run());

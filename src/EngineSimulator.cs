@@ -19,10 +19,6 @@ public class EngineSimulator : MonoBehaviour
 	/// </summary>
 	private const float MinRPMTorqueShare = 0.6f;
 	private const float MaxRPMTorqueShare = 0.75f;
-	/// <summary>
-	/// RPM per second that the engine revs up or down in neutral.
-	/// </summary>
-	private const float FreeRevRate = 6000f;
 
 	public float RPM;
 	public float MinEngineRPM = 1000f;
@@ -79,21 +75,13 @@ public class EngineSimulator : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sets RPM from the wheel speed in gear index aGearIndex, between MinEngineRPM and MaxEngineRPM;
-	/// in neutral the engine revs freely with aMotorInput.
+	/// Sets RPM from the wheel speed in gear index aGearIndex, between MinEngineRPM and MaxEngineRPM,
+	/// and the throttle the engine gets.
 	/// </summary>
-	public void Tick(float aWheelSpeedMs, float aWheelRadius, int aGearIndex, float aMotorInput, float aDeltaTime)
+	public void Tick(float aWheelSpeedMs, float aWheelRadius, int aGearIndex, float aMotorInput)
 	{
 		mMotorInput = aMotorInput;
-		if (GearRatio[aGearIndex] == 0f)
-		{
-			float target = Mathf.Lerp(MinEngineRPM, MaxEngineRPM, aMotorInput);
-			RPM = Mathf.MoveTowards(Mathf.Max(RPM, MinEngineRPM), target, FreeRevRate * aDeltaTime);
-		}
-		else
-		{
-			RPM = Mathf.Clamp(WheelSpeedToRPM(aWheelSpeedMs, aWheelRadius, aGearIndex), MinEngineRPM, MaxEngineRPM);
-		}
+		RPM = Mathf.Clamp(WheelSpeedToRPM(aWheelSpeedMs, aWheelRadius, aGearIndex), MinEngineRPM, MaxEngineRPM);
 	}
 
 	/// <summary>

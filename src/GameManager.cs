@@ -24,8 +24,8 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	/// <summary>
 	/// The ads service's placement of the rewarded video.
 	/// </summary>
-	public const string VideoPlacement = "rewardedVideo";
-	public const string GameOverText = "GAME OVER";
+	private const string VideoPlacement = "rewardedVideo";
+	private const string GameOverText = "GAME OVER";
 
 	public PlayerVehicleController PlayerVehicle;
 	public VehicleManager VehicleManager;
@@ -71,7 +71,6 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	private int mNitroUses;
 	private bool mHighSpeed;
 	private bool mReverseLine;
-	private int mMultiplier = 1;
 	private RtmInterface mRtm;
 	private bool mRaceAgainSent;
 	private bool mOpponentRaceAgain;
@@ -167,7 +166,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		}
 		// The distance is counted by the car, so a paused car adds nothing.
 		int lMeters = mVehicle.GetDistanceMeters();
-		mScore += (lMeters - mLastMeters) * PointsPerMeter * mMultiplier;
+		mScore += (lMeters - mLastMeters) * PointsPerMeter * Multiplier;
 		mLastMeters = lMeters;
 
 		float lUnit = DRAVATROSingletone<PlayerData>.Instance.Units == 1 ? 1.6f : 1f;
@@ -267,19 +266,11 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 			lPlayer.MultiplayerRaceWins++;
 		}
 
-		Game.GameOverInfo.isMultiplayerRace = true;
+		FillRaceFigures(true);
 		Game.GameOverInfo.MultiplayerWin = aWin;
 		Game.GameOverInfo.MultiplayerCancelled = aCancelled;
-		Game.GameOverInfo.GameOverType = GameOverText;
-		Game.GameOverInfo.MissionCompleted = "--";
-		Game.GameOverInfo.Score = Score;
-		Game.GameOverInfo.DistanceTraveled = mVehicle.GetDistanceMeters() / 1000f;
-		Game.GameOverInfo.SpeedingSeconds = mVehicle.GetTotalHighSpeedSeconds();
-		Game.GameOverInfo.CloseOvertakes = mVehicle.GetTotalOvertake();
-		Game.GameOverInfo.OppositeLineSeconds = DRAVATROSingletone<GameScenario>.Instance.WayType == GameScenario.EWayType.eTWO_WAY ? mVehicle.GetTotalReverseLineSeconds() : -1f;
 		Game.GameOverInfo.DistanceTravelledMoney = Game.GameOverInfo.SpeedingMoney = Game.GameOverInfo.CloseOvertakeMoney = Game.GameOverInfo.OppositeLineMoney = 0;
 		Game.GameOverInfo.MissionCompletedMoney = Game.GameOverInfo.TotalMoney = Game.GameOverInfo.TotalMoneyEarned = lMoney;
-		Game.GameOverInfo.TotalMoneyBonus1 = Game.GameOverInfo.TotalMoneyBonus2 = 0;
 		Game.GameOverInfo.CashDoubler = false;
 		Game.GameOverInfo.DriverScore = DriverScore(lPlayer);
 		Game.GameOverInfo.DriverScoreForRace = 0f;
@@ -373,29 +364,27 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		mOvertakeCombo = 0;
 	}
 
+	private int Multiplier
+	{
+		get
+		{
+			return (mHighSpeed ? 2 : 1) * (mReverseLine ? 2 : 1);
+		}
+	}
+
+	/// <summary>
+	/// The car raises these only when they change, and so does the multiplier.
+	/// </summary>
 	private void OnHighSpeed(bool aHighSpeed)
 	{
 		mHighSpeed = aHighSpeed;
-		SetMultiplier();
+		OnScoreMultiplied(Multiplier);
 	}
 
 	private void OnReverseLine(bool aReverseLine)
 	{
 		mReverseLine = aReverseLine;
-		SetMultiplier();
-	}
-
-	private void SetMultiplier()
-	{
-		int lMultiplier = (mHighSpeed ? 2 : 1) * (mReverseLine ? 2 : 1);
-		if (lMultiplier != mMultiplier)
-		{
-			mMultiplier = lMultiplier;
-			if (OnScoreMultiplied != null)
-			{
-				OnScoreMultiplied(mMultiplier);
-			}
-		}
+		OnScoreMultiplied(Multiplier);
 	}
 
 	private void OnNitro(bool aActive)
@@ -441,36 +430,41 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	}
 
 	/// <summary>
+	/// The race's figures, read by the game over screen in both its forms. The opposite lane
+	/// counts only on a two-way road (-1 marks it not applicable).
+	/// </summary>
+	private void FillRaceFigures(bool aMultiplayer)
+	{
+		Game.GameOverInfo.isMultiplayerRace = aMultiplayer;
+		Game.GameOverInfo.GameOverType = GameOverText;
+		Game.GameOverInfo.MissionCompleted = "--";
+		Game.GameOverInfo.Score = Score;
+		Game.GameOverInfo.DistanceTraveled = mVehicle.GetDistanceMeters() / 1000f;
+		Game.GameOverInfo.SpeedingSeconds = mVehicle.GetTotalHighSpeedSeconds();
+		Game.GameOverInfo.CloseOvertakes = mVehicle.GetTotalOvertake();
+		Game.GameOverInfo.OppositeLineSeconds = DRAVATROSingletone<GameScenario>.Instance.WayType == GameScenario.EWayType.eTWO_WAY ? mVehicle.GetTotalReverseLineSeconds() : -1f;
+		Game.GameOverInfo.TotalMoneyBonus1 = Game.GameOverInfo.TotalMoneyBonus2 = 0;
+	}
+
+	/// <summary>
 	/// The results of a single-player race and their money at Config.Game.MoneyRates; the
 	/// earnings go to the player's cash (doubled with the cash doubler) and the race to GameStat.
-	/// The opposite lane counts only on a two-way road (-1 marks it not applicable).
 	/// </summary>
 	private void FillGameOverInfo()
 	{
 		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
 		PlayerData.GameStatInfo lStat = lPlayer.GameStat;
-		bool lTwoWay = DRAVATROSingletone<GameScenario>.Instance.WayType == GameScenario.EWayType.eTWO_WAY;
-		float lKm = mVehicle.GetDistanceMeters() / 1000f;
 		float lDriverScoreBefore = DriverScore(lPlayer);
-
-		Game.GameOverInfo.isMultiplayerRace = false;
-		Game.GameOverInfo.GameOverType = GameOverText;
-		Game.GameOverInfo.MissionCompleted = "--";
-		Game.GameOverInfo.Score = Score;
-		Game.GameOverInfo.DistanceTraveled = lKm;
-		Game.GameOverInfo.SpeedingSeconds = mVehicle.GetTotalHighSpeedSeconds();
-		Game.GameOverInfo.CloseOvertakes = mVehicle.GetTotalOvertake();
-		Game.GameOverInfo.OppositeLineSeconds = lTwoWay ? mVehicle.GetTotalReverseLineSeconds() : -1f;
+		FillRaceFigures(false);
+		float lKm = Game.GameOverInfo.DistanceTraveled;
 
 		Game.GameOverInfo.DistanceTravelledMoney = Mathf.RoundToInt(lKm * Game.MoneyRates.PerKilometer);
 		Game.GameOverInfo.SpeedingMoney = Mathf.RoundToInt(Game.GameOverInfo.SpeedingSeconds * Game.MoneyRates.PerSpeedingSecond);
 		Game.GameOverInfo.CloseOvertakeMoney = Game.GameOverInfo.CloseOvertakes * Game.MoneyRates.PerCloseOvertake;
-		Game.GameOverInfo.OppositeLineMoney = lTwoWay ? Mathf.RoundToInt(Game.GameOverInfo.OppositeLineSeconds * Game.MoneyRates.PerOppositeLineSecond) : 0;
+		Game.GameOverInfo.OppositeLineMoney = Mathf.RoundToInt(Mathf.Max(Game.GameOverInfo.OppositeLineSeconds, 0f) * Game.MoneyRates.PerOppositeLineSecond);
 		Game.GameOverInfo.MissionCompletedMoney = 0;
 		Game.GameOverInfo.TotalMoney = Game.GameOverInfo.DistanceTravelledMoney + Game.GameOverInfo.SpeedingMoney
-			+ Game.GameOverInfo.CloseOvertakeMoney + Game.GameOverInfo.OppositeLineMoney + Game.GameOverInfo.MissionCompletedMoney;
-		Game.GameOverInfo.TotalMoneyBonus1 = 0;
-		Game.GameOverInfo.TotalMoneyBonus2 = 0;
+			+ Game.GameOverInfo.CloseOvertakeMoney + Game.GameOverInfo.OppositeLineMoney;
 		Game.GameOverInfo.CashDoubler = lPlayer.OwnedItems.Contains(DRAVATROPurchaseManager._cashDoublerItemProductId);
 		Game.GameOverInfo.TotalMoneyEarned = Game.GameOverInfo.TotalMoney * (Game.GameOverInfo.CashDoubler ? 2 : 1);
 

@@ -259,14 +259,7 @@ public class MenuManager : MonoBehaviour, IMenuManager
 	/// </summary>
 	public void SetCash(int aCash, bool aWithEffect, bool aWithSound, float aAnimationTime = 1.0f)
 	{
-		if (aWithEffect)
-		{
-			new PointsCounter(string.Empty, CashLabel, PointsCounter.EPointsCounterFormat.INTEGER, mShownCash, aCash, aAnimationTime, delegate {});
-		}
-		else
-		{
-			CashLabel.text = aCash.ToString();
-		}
+		ShowAmount(CashLabel, mShownCash, aCash, aWithEffect, aAnimationTime);
 		mShownCash = aCash;
 		if (aWithSound && MenuSound != null)
 		{
@@ -279,18 +272,23 @@ public class MenuManager : MonoBehaviour, IMenuManager
 	/// </summary>
 	public void SetGold(int aGold, bool aWithEffect, bool aWithSound, float aAnimationTime = 1.0f)
 	{
-		if (aWithEffect)
-		{
-			new PointsCounter(string.Empty, GoldLabel, PointsCounter.EPointsCounterFormat.INTEGER, mShownGold, aGold, aAnimationTime, delegate {});
-		}
-		else
-		{
-			GoldLabel.text = aGold.ToString();
-		}
+		ShowAmount(GoldLabel, mShownGold, aGold, aWithEffect, aAnimationTime);
 		mShownGold = aGold;
 		if (aWithSound && MenuSound != null)
 		{
 			MenuSound.PlayGoldSound(aAnimationTime);
+		}
+	}
+
+	private static void ShowAmount(UILabel aLabel, int aShown, int aAmount, bool aWithEffect, float aAnimationTime)
+	{
+		if (aWithEffect)
+		{
+			new PointsCounter(string.Empty, aLabel, PointsCounter.EPointsCounterFormat.INTEGER, aShown, aAmount, aAnimationTime, null);
+		}
+		else
+		{
+			aLabel.text = aAmount.ToString();
 		}
 	}
 

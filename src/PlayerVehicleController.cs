@@ -46,6 +46,31 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 	private const float PerformanceDT = 0.02f;
 	private const float CarrierSimulationSeconds = 600f;
 	private const int LastDistanceMark = 20000;
+	/// <summary>
+	/// Air drag: force (N) = DragCoefficient * speed^2.
+	/// </summary>
+	private const float DragCoefficient = 0.4f;
+	/// <summary>
+	/// Rolling resistance as a share of the car's weight.
+	/// </summary>
+	private const float RollingResistance = 0.015f;
+	private const float DrivetrainEfficiency = 0.85f;
+	/// <summary>
+	/// Newtons of braking force per unit of the setup's Brake; the hand brake gives HandBrakeShare of it.
+	/// </summary>
+	private const float BrakeForcePerUnit = 50f;
+	private const float HandBrakeShare = 0.6f;
+	private const float MaxLateralSpeedMs = 6f;
+	private const float OppositeLineMinSpeedKmh = 50f;
+	/// <summary>
+	/// The speed PauseRace(true) keeps at least, for the restart.
+	/// </summary>
+	private const float MinimumSpeedKmh = 50f;
+	private const float NitroPowerFactor = 1.5f;
+	/// <summary>
+	/// Seconds a full nitro level lasts.
+	/// </summary>
+	private const float NitroSeconds = 5f;
 
 	public Transform LateralRotationPoint;
 	public Transform LongitudalRotationPoint;
@@ -69,32 +94,7 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 	/// </summary>
 	public PlayerData.VehicleInfo VehicleInfo = new PlayerData.VehicleInfo();
 
-	/// <summary>
-	/// Air drag: force (N) = DragCoefficient * speed^2.
-	/// </summary>
-	public float DragCoefficient = 0.4f;
-	/// <summary>
-	/// Rolling resistance as a share of the car's weight.
-	/// </summary>
-	public float RollingResistance = 0.015f;
-	public float DrivetrainEfficiency = 0.85f;
-	/// <summary>
-	/// Newtons of braking force per unit of the setup's Brake; the hand brake gives HandBrakeShare of it.
-	/// </summary>
-	public float BrakeForcePerUnit = 50f;
-	public float HandBrakeShare = 0.6f;
-	public float MaxLateralSpeedMs = 6f;
 	public float HighSpeedKmh = 100f;
-	public float OppositeLineMinSpeedKmh = 50f;
-	/// <summary>
-	/// The speed PauseRace(true) keeps at least, for the restart.
-	/// </summary>
-	public float MinimumSpeedKmh = 50f;
-	public float NitroPowerFactor = 1.5f;
-	/// <summary>
-	/// Seconds a full nitro level lasts.
-	/// </summary>
-	public float NitroSeconds = 5f;
 
 	private EngineSimulator mEngine;
 	private PlayerVehicleSetup mSetup;
@@ -206,7 +206,7 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 		mSetup.Load(VehicleInfo, true);
 		mEntity.IsLocal = true;
 		CameraMode = DRAVATROSingletone<PlayerData>.Instance.CameraMode;
-		mEngine.Tick(mSpeed, mSetup.WheelRadius, mGear + 1, 0f, 0f);
+		mEngine.Tick(mSpeed, mSetup.WheelRadius, mGear + 1, 0f);
 		Game.PlayerVehiclePerformancedata = CarrierPerformanceSimulation(PerformanceDT);
 	}
 
@@ -229,16 +229,13 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 		float oldSpeed = mSpeed;
 		float oldLateralSpeed = mLateralSpeed;
 		mSpeed = Drive(mSpeed, mGear, motorInput, brake, mHandBrake, mNitroActive, dt);
-		mEngine.Tick(mSpeed, mSetup.WheelRadius, mGear + 1, motorInput, dt);
+		mEngine.Tick(mSpeed, mSetup.WheelRadius, mGear + 1, motorInput);
 		float maxLateralSpeed = Mathf.Min(MaxLateralSpeedMs, Mathf.Abs(mSpeed) * LateralSpeedShare);
 		mLateralSpeed = Mathf.MoveTowards(mLateralSpeed, mSteer * maxLateralSpeed, mSetup.Handling * Gravity * dt);
 		mAcceleration = new Vector3((mLateralSpeed - oldLateralSpeed) / dt, 0f, (mSpeed - oldSpeed) / dt);
 
 		Move(dt);
 		UpdateCounters(dt);
-
-		if (oldSpeed != 0f && mSpeed == 0f && OnVehicleStoppedEvent != null)
-			OnVehicleStoppedEvent();
 	}
 
 	/// <summary>
@@ -445,10 +442,7 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 		aGear = Mathf.Clamp(aGear, -1, mSetup.TransmissionSpeedCount);
 		if (aGear == mGear)
 			return;
-		bool directionChanged = (aGear < 0) != (mGear < 0);
 		mGear = aGear;
-		if (directionChanged && OnIntendedDirectionChangedEvent != null)
-			OnIntendedDirectionChangedEvent(mGear >= 0);
 		if (aSilent)
 			return;
 		if (DriverHandsAnimator != null)
@@ -459,13 +453,8 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 			OnShiftGearEvent(mGear);
 	}
 
-	/// <summary>
-	/// A turbo engine blows off when the throttle is let go, with the share of its RPM range.
-	/// </summary>
 	public void SetThrottle(float aThrottle)
 	{
-		if (aThrottle == 0f && mThrottle > 0f && mEngine.IsTurbo && OnTurboDischargedEvent != null)
-			OnTurboDischargedEvent((mEngine.RPM - mEngine.MinEngineRPM) / (mEngine.MaxEngineRPM - mEngine.MinEngineRPM));
 		mThrottle = aThrottle;
 	}
 

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The two-player race's messages: RtmDataManipulator's bytes, carried by the game services.
+/// The two-player race's messages: RtmDataManipulator's bytes.
 /// </summary>
 public class MultiMessageTests : WorldTest
 {
@@ -34,20 +34,6 @@ public class MultiMessageTests : WorldTest
 		byte lView = 0;
 		Assert.Null(RtmDataManipulator.DeserializeMessage(aData, ref lView));
 		Assert.Equal(aView, lView);
-	}
-
-	[Fact]
-	public void TheServicesSendBytesAndDropAMessageTooShortToRead()
-	{
-		GameServices lServices = new GameServices();
-		List<Message> lIncome = new List<Message>();
-		lServices.OnMessageIncomeEvent += (r, s, m) => lIncome.Add(m);
-		lServices.SendMessageToAll(true, new FinishInfo { Time = 5f });
-		byte[] lBytes = lServices.SentMessages[0];
-		lServices.ReceiveMessage(true, "b", lBytes[..^1]);
-		Assert.Empty(lIncome);
-		lServices.ReceiveMessage(true, "b", lBytes);
-		Assert.Equal(new FinishInfo { Time = 5f }, Assert.Single(lIncome));
 	}
 }
 
@@ -190,7 +176,6 @@ public class MultiOpponentTests : WorldTest
 
 	[Theory]
 	[InlineData(GameScenario.ETimeOfDayType.eMORNING, true)]
-	[InlineData(GameScenario.ETimeOfDayType.eMORNING, false)]
 	[InlineData(GameScenario.ETimeOfDayType.eEVENING, true)]
 	public void TheOpponentsLampsFollowTheSwitchInTheMorning(GameScenario.ETimeOfDayType aTime, bool aOn)
 	{

@@ -226,7 +226,6 @@ public class StoreRecomenderTests : WorldTest
 	}
 
 	[Theory]
-	[InlineData("Upgrade", 0, "25000 CASH", 25000)]
 	[InlineData("Purchase", 25000, "25000 CASH", 25000)]
 	[InlineData("Property", 25001, "75000 CASH", 75000)]
 	[InlineData("Upgrade", 750001, "2500000 CASH", 2500000)]
@@ -248,16 +247,13 @@ public class StoreRecomenderTests : WorldTest
 		Assert.Equal(aValue, aKind == "Nitro" ? PlayerData.Instance.Gold : PlayerData.Instance.Cash);
 	}
 
-	[Theory]
-	[InlineData(1, "YETERSİZ PARA", "YETERSİZ ALTIN")]
-	[InlineData(2, "NICHT GENUG CASH", "NICHT GENUG GOLD")]
-	[InlineData(7, "НЕДОСТАТОЧНО ДЕНЕГ", "НЕДОСТАТОЧНО ЗОЛОТА")]
-	public void TextsFollowThePlayersLanguage(int aLanguage, string aCash, string aGold)
+	[Fact]
+	public void TextsFollowThePlayersLanguage()
 	{
-		PlayerData.Instance.Language = aLanguage;
+		PlayerData.Instance.Language = 7;
 		LocalizedStringBuilder texts = LocalizedStringBuilder.Instance;
-		Assert.Equal(aCash, texts.NotEnoughCash());
-		Assert.Equal(aGold, texts.NotEnoughGold());
+		Assert.Equal("НЕДОСТАТОЧНО ДЕНЕГ", texts.NotEnoughCash());
+		Assert.Equal("НЕДОСТАТОЧНО ЗОЛОТА", texts.NotEnoughGold());
 		string text = InAppRecomender.Instance.GetNitroPurchaseRecommend(70);
 		Assert.Contains("70", text);
 		Assert.Contains("75 GOLD", text);

@@ -45,8 +45,8 @@ public class TrafficTests : WorldTest
 
 	private Transform mPlayer;
 
-	// The race's traffic with a plain object for the player's car, at z 0.
-	private VehicleManager Traffic(GameScenario.EWayType aWay = GameScenario.EWayType.eONE_WAY, GameScenario.EModeType aMode = GameScenario.EModeType.eENDLESS, IVehicleControlInterface aPlayer = null)
+	// The race's traffic with the player's car given, or a plain object for it, at z 0.
+	private VehicleManager Traffic(GameScenario.EWayType aWay = GameScenario.EWayType.eONE_WAY, GameScenario.EModeType aMode = GameScenario.EModeType.eENDLESS, PlayerVehicleController aPlayer = null)
 	{
 		GameScenario.Instance.WayType = aWay;
 		GameScenario.Instance.ModeType = aMode;
@@ -54,7 +54,7 @@ public class TrafficTests : WorldTest
 		{
 			EngineHost.RegisterPrefab(lName, Car);
 		}
-		mPlayer = new GameObject("Player").transform;
+		mPlayer = aPlayer != null ? aPlayer.transform : new GameObject("Player").transform;
 		VehicleManager lTraffic = Make<VehicleManager>("Traffic");
 		lTraffic.Init(mPlayer, aPlayer, null);
 		return lTraffic;
@@ -209,12 +209,15 @@ public class TrafficTests : WorldTest
 
 	[Theory]
 	[InlineData(GameScenario.ETimeOfDayType.eMORNING, true)]
-	[InlineData(GameScenario.ETimeOfDayType.eEVENING, null)]
-	[InlineData(GameScenario.ETimeOfDayType.eNIGHT, null)]
-	public void TunnelLampsFollowTheSwitchOnlyInTheMorning(GameScenario.ETimeOfDayType aTime, bool? aPlayerLights)
+	[InlineData(GameScenario.ETimeOfDayType.eEVENING, false)]
+	[InlineData(GameScenario.ETimeOfDayType.eNIGHT, false)]
+	public void TunnelLampsFollowTheSwitchOnlyInTheMorning(GameScenario.ETimeOfDayType aTime, bool aSwitched)
 	{
 		GameScenario.Instance.TimeOfDayType = aTime;
-		IVehicleControlInterface lPlayer = DispatchProxy.Create<IVehicleControlInterface, TrafficPlayerLights>();
+		PlayerVehicleController lPlayer = Make<PlayerVehicleController>("Car");
+		lPlayer.GetComponent<PlayerVehicleSetup>().Plates = new UILabel[0];
+		lPlayer.Lights = new[] { new GameObject("Lamp") };
+		lPlayer.Lights[0].SetActive(false);
 		Traffic(aPlayer: lPlayer).OnRoadCreated(Road(1000f, 400f));
 		AIVehicle lCar = Cars()[0];
 		bool lLamps = lCar.LampState();
@@ -224,8 +227,8 @@ public class TrafficTests : WorldTest
 		mPlayer.position = lCar.transform.position - new Vector3(0f, 0f, 5f);
 		Switch(lCar.transform.position.z).switchOn = !lLamps;
 		EngineHost.Step();
-		Assert.Equal(aPlayerLights == null ? lLamps : !lLamps, lCar.LampState());
-		Assert.Equal(aPlayerLights, ((TrafficPlayerLights)(object)lPlayer).Lights);
+		Assert.Equal(aSwitched ? !lLamps : lLamps, lCar.LampState());
+		Assert.Equal(aSwitched, lPlayer.LampState() && lPlayer.Lights[0].activeSelf);
 	}
 
 	private static LightSwitcher Switch(float aZ)
@@ -292,22 +295,5 @@ public class TrafficTests : WorldTest
 		lInfo.Cube2 = new Cubemap();
 		lRoad.SetActive(true);
 		Assert.Same(aSecond ? lInfo.Cube2 : lInfo.Cube, lInfo.GetCube());
-	}
-}
-
-/// <summary>
-/// A stand-in for the player's car that keeps what SetLights was given.
-/// </summary>
-public class TrafficPlayerLights : DispatchProxy
-{
-	public bool? Lights;
-
-	protected override object Invoke(MethodInfo aMethod, object[] aArgs)
-	{
-		if (aMethod.Name == "SetLights")
-		{
-			Lights = (bool)aArgs[0];
-		}
-		return aMethod.ReturnType.IsValueType && aMethod.ReturnType != typeof(void) ? Activator.CreateInstance(aMethod.ReturnType) : null;
 	}
 }

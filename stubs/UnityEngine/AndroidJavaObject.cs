@@ -7,10 +7,9 @@ namespace UnityEngine
 	{
 		private readonly string mClassName;
 
-		public AndroidJavaObject(string className, params object[] args)
+		protected AndroidJavaObject(string className)
 		{
 			mClassName = className;
-			Log("new " + className, args);
 		}
 
 		// Returns default(T): null for an object.

@@ -6,9 +6,6 @@ namespace UnityEngine
 		private float mVolume = 1f;
 		private float mPitch = 1f;
 		private bool mPlaying;
-		private float mStartTime;
-
-		public AudioClip clip;
 
 		public bool loop;
 
@@ -24,32 +21,15 @@ namespace UnityEngine
 			set { mPitch = value; }
 		}
 
-		// A played clip of known length ends by itself, in real time, unless it loops; without a
-		// clip, or with a blank one, the source plays until stopped.
+		// There is no clip to end: a played source plays until stopped.
 		public bool isPlaying
 		{
-			get
-			{
-				if (!mPlaying)
-				{
-					return false;
-				}
-				if (loop || clip == null || clip.length <= 0f || mPitch == 0f)
-				{
-					return true;
-				}
-				if (Time.unscaledTime - mStartTime >= clip.length / System.Math.Abs(mPitch))
-				{
-					mPlaying = false;
-				}
-				return mPlaying;
-			}
+			get { return mPlaying; }
 		}
 
 		public void Play()
 		{
 			mPlaying = true;
-			mStartTime = Time.unscaledTime;
 		}
 
 		public void Stop()

@@ -17,10 +17,5 @@ namespace UnityEngine
 			get { return mIsTrigger; }
 			set { mIsTrigger = value; }
 		}
-
-		public Rigidbody attachedRigidbody
-		{
-			get { return GetComponentInParent<Rigidbody>(); }
-		}
 	}
 }

@@ -1,9 +1,7 @@
-// Part of the stand-in for the Unity engine: a colour with byte channels, convertible to and from Color.
-using System;
-
+// Part of the stand-in for the Unity engine: a colour with byte channels, convertible to Color.
 namespace UnityEngine
 {
-	public struct Color32 : IEquatable<Color32>
+	public struct Color32
 	{
 		public byte r;
 		public byte g;
@@ -18,39 +16,9 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public static implicit operator Color32(Color c)
-		{
-			return new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
-		}
-
 		public static implicit operator Color(Color32 c)
 		{
 			return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-		}
-
-		private static byte ToByte(float aChannel)
-		{
-			return (byte)Math.Round(Mathf.Clamp01(aChannel) * 255f);
-		}
-
-		public bool Equals(Color32 other)
-		{
-			return r == other.r && g == other.g && b == other.b && a == other.a;
-		}
-
-		public override bool Equals(object other)
-		{
-			return other is Color32 && Equals((Color32)other);
-		}
-
-		public override int GetHashCode()
-		{
-			return HashCode.Combine(r, g, b, a);
-		}
-
-		public override string ToString()
-		{
-			return string.Format("RGBA({0}, {1}, {2}, {3})", r, g, b, a);
 		}
 	}
 }

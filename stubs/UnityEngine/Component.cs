@@ -17,12 +17,6 @@ namespace UnityEngine
 			get { return mGameObject.transform; }
 		}
 
-		public string tag
-		{
-			get { return mGameObject.tag; }
-			set { mGameObject.tag = value; }
-		}
-
 		internal override string GetName()
 		{
 			return mGameObject != null ? mGameObject.name : base.GetName();
@@ -50,34 +44,9 @@ namespace UnityEngine
 			return mGameObject.GetComponent<T>();
 		}
 
-		public Component GetComponentInChildren(Type aType)
-		{
-			return mGameObject.GetComponentInChildren(aType);
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return mGameObject.GetComponentInChildren<T>();
-		}
-
-		public T GetComponentInChildren<T>(bool aIncludeInactive)
-		{
-			return mGameObject.GetComponentInChildren<T>(aIncludeInactive);
-		}
-
-		public Component GetComponentInParent(Type aType)
-		{
-			return mGameObject.GetComponentInParent(aType);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			return mGameObject.GetComponentInParent<T>();
-		}
-
-		public Component[] GetComponents(Type aType)
-		{
-			return mGameObject.GetComponents(aType);
 		}
 
 		public T[] GetComponents<T>()
@@ -95,21 +64,6 @@ namespace UnityEngine
 			return mGameObject.GetComponentsInChildren<T>(aIncludeInactive);
 		}
 
-		public Component[] GetComponentsInChildren(Type aType)
-		{
-			return mGameObject.GetComponentsInChildren(aType);
-		}
-
-		public Component[] GetComponentsInChildren(Type aType, bool aIncludeInactive)
-		{
-			return mGameObject.GetComponentsInChildren(aType, aIncludeInactive);
-		}
-
-		public T[] GetComponentsInParent<T>()
-		{
-			return mGameObject.GetComponentsInParent<T>();
-		}
-
 		public void SendMessage(string aMethodName)
 		{
 			mGameObject.SendMessage(aMethodName);
@@ -118,36 +72,6 @@ namespace UnityEngine
 		public void SendMessage(string aMethodName, object aValue)
 		{
 			mGameObject.SendMessage(aMethodName, aValue);
-		}
-
-		public void SendMessage(string aMethodName, object aValue, SendMessageOptions aOptions)
-		{
-			mGameObject.SendMessage(aMethodName, aValue, aOptions);
-		}
-
-		public void SendMessage(string aMethodName, SendMessageOptions aOptions)
-		{
-			mGameObject.SendMessage(aMethodName, null, aOptions);
-		}
-
-		public void BroadcastMessage(string aMethodName)
-		{
-			mGameObject.BroadcastMessage(aMethodName);
-		}
-
-		public void BroadcastMessage(string aMethodName, object aValue)
-		{
-			mGameObject.BroadcastMessage(aMethodName, aValue);
-		}
-
-		public void BroadcastMessage(string aMethodName, object aValue, SendMessageOptions aOptions)
-		{
-			mGameObject.BroadcastMessage(aMethodName, aValue, aOptions);
-		}
-
-		public void BroadcastMessage(string aMethodName, SendMessageOptions aOptions)
-		{
-			mGameObject.BroadcastMessage(aMethodName, null, aOptions);
 		}
 	}
 }

@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal static readonly List<AsyncOperation> Operations = new List<AsyncOperation>();
 		private static readonly List<GameObject> sObjects = new List<GameObject>();
 		private static readonly List<MonoBehaviour> sBehaviours = new List<MonoBehaviour>();
-		private static readonly List<KeyValuePair<Object, float>> sDelayedDestroys = new List<KeyValuePair<Object, float>>();
 		private static readonly Dictionary<string, Func<GameObject>> sPrefabs = new Dictionary<string, Func<GameObject>>();
 		private static readonly Dictionary<string, GameObject> sAssets = new Dictionary<string, GameObject>();
 		private static int sPrefabDepth;
@@ -22,7 +21,7 @@ namespace UnityEngine
 			sObjects.Add(aObject);
 			if (sPrefabDepth == 0)
 			{
-				aObject.mScene = SceneManager.SceneForNewObjects();
+				aObject.mScene = SceneManager.GetActiveScene();
 				aObject.mActiveInHierarchy = true;
 			}
 		}
@@ -34,10 +33,6 @@ namespace UnityEngine
 				if (!go.mActiveInHierarchy || go.mDestroyed)
 				{
 					continue;
-				}
-				if (aType.IsInstanceOfType(go))
-				{
-					yield return go;
 				}
 				foreach (Component component in go.mComponents.ToArray())
 				{
@@ -174,33 +169,17 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Destroy(Object aObject)
+		internal static void Destroy(GameObject aObject)
 		{
 			if (ReferenceEquals(aObject, null) || aObject.mDestroyed || aObject.mDestroying)
 			{
 				return;
 			}
-			if (aObject is GameObject go)
+			DestroyObject(aObject);
+			Transform parent = aObject.transform.mParent;
+			if (parent != null)
 			{
-				DestroyObject(go);
-				Transform parent = go.transform.mParent;
-				if (parent != null)
-				{
-					parent.mChildren.Remove(go.transform);
-				}
-			}
-			else if (aObject is Transform)
-			{
-				Debug.LogError("Destroying the transform component is not allowed.");
-			}
-			else if (aObject is Component component)
-			{
-				DestroyComponent(component);
-				component.mGameObject.mComponents.Remove(component);
-			}
-			else
-			{
-				aObject.mDestroyed = true;
+				parent.mChildren.Remove(aObject.transform);
 			}
 		}
 
@@ -222,16 +201,10 @@ namespace UnityEngine
 
 		private static void DestroyComponent(Component aComponent)
 		{
-			if (aComponent.mDestroying)
-			{
-				return;
-			}
-			aComponent.mDestroying = true;
 			MonoBehaviour behaviour = aComponent as MonoBehaviour;
 			if (behaviour != null)
 			{
 				Deactivate(behaviour);
-				behaviour.StopAllCoroutines();
 				if (behaviour.mAwoken)
 				{
 					Messages.Send(behaviour, "OnDestroy", null);
@@ -244,11 +217,6 @@ namespace UnityEngine
 				Physics.Colliders.Remove(collider);
 			}
 			aComponent.mDestroyed = true;
-		}
-
-		internal static void DestroyLater(Object aObject, float aDelay)
-		{
-			sDelayedDestroys.Add(new KeyValuePair<Object, float>(aObject, Time.time + aDelay));
 		}
 
 		// Destroys every object of the scenes that are loaded but those kept by DontDestroyOnLoad; prefab copies stay.
@@ -297,13 +265,10 @@ namespace UnityEngine
 			return root;
 		}
 
-		internal static Object Instantiate(Object aOriginal, Transform aParent, bool aInWorldSpace, Vector3 aPosition, Quaternion aRotation, bool aPlaced)
+		// A fresh copy of the prefab, built into the scene of new objects, where its messages run.
+		internal static GameObject Instantiate(Object aOriginal, Vector3 aPosition, Quaternion aRotation)
 		{
 			GameObject original = aOriginal as GameObject;
-			if (original == null && aOriginal is Component component)
-			{
-				original = component.gameObject;
-			}
 			if (original == null || original.mPrefabName == null)
 			{
 				Debug.LogError("Instantiate: " + aOriginal + " is not a registered prefab.");
@@ -311,26 +276,11 @@ namespace UnityEngine
 			}
 			GameObject copy = BuildPrefab(original.mPrefabName);
 			copy.name = original.name + "(Clone)";
-			Transform transform = copy.transform;
-			if (aParent != null)
-			{
-				transform.Attach(aParent, aInWorldSpace && !aPlaced);
-			}
-			if (aPlaced)
-			{
-				transform.position = aPosition;
-				transform.rotation = aRotation;
-			}
-			if (aParent != null || sPrefabDepth == 0)
-			{
-				SetScene(copy, aParent != null ? aParent.gameObject.mScene : SceneManager.SceneForNewObjects());
-				UpdateActive(copy);
-			}
-			if (aOriginal is GameObject)
-			{
-				return copy;
-			}
-			return copy.GetComponent(aOriginal.GetType());
+			copy.transform.position = aPosition;
+			copy.transform.rotation = aRotation;
+			SetScene(copy, SceneManager.GetActiveScene());
+			UpdateActive(copy);
+			return copy;
 		}
 
 		internal static void Step(float aDeltaTime)
@@ -339,14 +289,6 @@ namespace UnityEngine
 			foreach (AsyncOperation operation in Operations.ToArray())
 			{
 				operation.Tick();
-			}
-			foreach (KeyValuePair<Object, float> destroy in sDelayedDestroys.ToArray())
-			{
-				if (destroy.Value <= Time.time)
-				{
-					sDelayedDestroys.Remove(destroy);
-					Destroy(destroy.Key);
-				}
 			}
 			MonoBehaviour[] behaviours = sBehaviours.ToArray();
 			foreach (MonoBehaviour behaviour in behaviours)
@@ -401,7 +343,6 @@ namespace UnityEngine
 			sBehaviours.Clear();
 			Coroutines.Clear();
 			Operations.Clear();
-			sDelayedDestroys.Clear();
 			sPrefabs.Clear();
 			sAssets.Clear();
 			sPrefabDepth = 0;

@@ -17,7 +17,7 @@ namespace UnityEngine
 			SceneManagement.SceneManager.Register(aName, aBuildIndex, aBuild);
 		}
 
-		// aBuild creates the prefab's objects; Resources.Load(aName) and Instantiate build a fresh copy with it.
+		// aBuild creates the prefab's objects: Resources.Load(aName) builds the prefab once, Instantiate a fresh copy.
 		public static void RegisterPrefab(string aName, Func<GameObject> aBuild)
 		{
 			Engine.RegisterPrefab(aName, aBuild);

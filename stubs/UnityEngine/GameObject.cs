@@ -13,7 +13,6 @@ namespace UnityEngine
 		private readonly Transform mTransform;
 		private bool mActiveSelf = true;
 		private int mLayer;
-		private string mTag = "Untagged";
 
 		public GameObject() : this("New Game Object")
 		{
@@ -41,12 +40,6 @@ namespace UnityEngine
 		{
 			get { return mLayer; }
 			set { mLayer = value; }
-		}
-
-		public string tag
-		{
-			get { return mTag; }
-			set { mTag = value; }
 		}
 
 		public bool activeSelf
@@ -97,43 +90,17 @@ namespace UnityEngine
 			return found == null ? default(T) : (T)found;
 		}
 
-		public Component[] GetComponents(Type aType)
-		{
-			List<Component> found = new List<Component>();
-			Collect(this, aType, true, false, found);
-			return found.ToArray();
-		}
-
 		public T[] GetComponents<T>()
 		{
-			return Cast<T>(GetComponents(typeof(T)));
-		}
-
-		public Component GetComponentInChildren(Type aType)
-		{
-			return GetComponentInChildren(aType, false);
-		}
-
-		public Component GetComponentInChildren(Type aType, bool aIncludeInactive)
-		{
-			Component[] found = GetComponentsInChildren(aType, aIncludeInactive);
-			return found.Length > 0 ? found[0] : null;
+			List<Component> found = new List<Component>();
+			Collect(this, typeof(T), true, false, found);
+			return Cast<T>(found.ToArray());
 		}
 
 		public T GetComponentInChildren<T>()
 		{
-			return GetComponentInChildren<T>(false);
-		}
-
-		public T GetComponentInChildren<T>(bool aIncludeInactive)
-		{
-			object found = GetComponentInChildren(typeof(T), aIncludeInactive);
-			return found == null ? default(T) : (T)found;
-		}
-
-		public Component[] GetComponentsInChildren(Type aType)
-		{
-			return GetComponentsInChildren(aType, false);
+			T[] found = GetComponentsInChildren<T>(false);
+			return found.Length > 0 ? found[0] : default(T);
 		}
 
 		public Component[] GetComponentsInChildren(Type aType, bool aIncludeInactive)
@@ -153,77 +120,28 @@ namespace UnityEngine
 			return Cast<T>(GetComponentsInChildren(typeof(T), aIncludeInactive));
 		}
 
-		public Component GetComponentInParent(Type aType)
-		{
-			for (Transform current = mTransform; current != null; current = current.parent)
-			{
-				Component found = current.gameObject.GetComponent(aType);
-				if (found != null)
-				{
-					return found;
-				}
-			}
-			return null;
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			object found = GetComponentInParent(typeof(T));
-			return found == null ? default(T) : (T)found;
-		}
-
-		public T[] GetComponentsInParent<T>()
-		{
-			List<Component> found = new List<Component>();
-			for (Transform current = mTransform; current != null; current = current.parent)
-			{
-				found.AddRange(current.gameObject.GetComponents(typeof(T)));
-			}
-			return Cast<T>(found.ToArray());
-		}
-
 		public void SendMessage(string aMethodName)
 		{
-			SendMessage(aMethodName, null, SendMessageOptions.RequireReceiver);
+			SendMessage(aMethodName, null);
 		}
 
 		public void SendMessage(string aMethodName, object aValue)
-		{
-			SendMessage(aMethodName, aValue, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string aMethodName, object aValue, SendMessageOptions aOptions)
 		{
 			bool received = false;
 			foreach (Component component in mComponents.ToArray())
 			{
 				received |= Messages.Send(component, aMethodName, aValue);
 			}
-			if (!received && aOptions == SendMessageOptions.RequireReceiver)
+			if (!received)
 			{
 				Debug.LogError("SendMessage " + aMethodName + " has no receiver!");
 			}
 		}
 
-		public void SendMessage(string aMethodName, SendMessageOptions aOptions)
-		{
-			SendMessage(aMethodName, null, aOptions);
-		}
-
-		public void BroadcastMessage(string aMethodName)
-		{
-			BroadcastMessage(aMethodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string aMethodName, object aValue)
-		{
-			BroadcastMessage(aMethodName, aValue, SendMessageOptions.RequireReceiver);
-		}
-
 		public void BroadcastMessage(string aMethodName, object aValue, SendMessageOptions aOptions)
 		{
 			bool received = false;
-			foreach (Component component in GetComponentsInChildren(typeof(MonoBehaviour)))
+			foreach (Component component in GetComponentsInChildren(typeof(MonoBehaviour), false))
 			{
 				received |= Messages.Send(component, aMethodName, aValue);
 			}
@@ -231,11 +149,6 @@ namespace UnityEngine
 			{
 				Debug.LogError("BroadcastMessage " + aMethodName + " has no receiver!");
 			}
-		}
-
-		public void BroadcastMessage(string aMethodName, SendMessageOptions aOptions)
-		{
-			BroadcastMessage(aMethodName, null, aOptions);
 		}
 
 		private static void Collect(GameObject aObject, Type aType, bool aIncludeInactive, bool aRecurse, List<Component> aFound)

@@ -1,71 +1,12 @@
 // Part of the stand-in for the Unity engine: a 4x4 transform matrix (column vectors, fields m<row><column>).
-using System;
-
 namespace UnityEngine
 {
-	public struct Matrix4x4 : IEquatable<Matrix4x4>
+	public struct Matrix4x4
 	{
 		public float m00, m10, m20, m30;
 		public float m01, m11, m21, m31;
 		public float m02, m12, m22, m32;
 		public float m03, m13, m23, m33;
-
-		public float this[int row, int column]
-		{
-			get { return this[row + column * 4]; }
-			set { this[row + column * 4] = value; }
-		}
-
-		// Column-major index.
-		public float this[int index]
-		{
-			get
-			{
-				switch (index)
-				{
-					case 0: return m00;
-					case 1: return m10;
-					case 2: return m20;
-					case 3: return m30;
-					case 4: return m01;
-					case 5: return m11;
-					case 6: return m21;
-					case 7: return m31;
-					case 8: return m02;
-					case 9: return m12;
-					case 10: return m22;
-					case 11: return m32;
-					case 12: return m03;
-					case 13: return m13;
-					case 14: return m23;
-					case 15: return m33;
-					default: throw new IndexOutOfRangeException("Invalid matrix index!");
-				}
-			}
-			set
-			{
-				switch (index)
-				{
-					case 0: m00 = value; break;
-					case 1: m10 = value; break;
-					case 2: m20 = value; break;
-					case 3: m30 = value; break;
-					case 4: m01 = value; break;
-					case 5: m11 = value; break;
-					case 6: m21 = value; break;
-					case 7: m31 = value; break;
-					case 8: m02 = value; break;
-					case 9: m12 = value; break;
-					case 10: m22 = value; break;
-					case 11: m32 = value; break;
-					case 12: m03 = value; break;
-					case 13: m13 = value; break;
-					case 14: m23 = value; break;
-					case 15: m33 = value; break;
-					default: throw new IndexOutOfRangeException("Invalid matrix index!");
-				}
-			}
-		}
 
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
@@ -132,64 +73,7 @@ namespace UnityEngine
 
 		public static Matrix4x4 operator *(Matrix4x4 lhs, Matrix4x4 rhs)
 		{
-			Matrix4x4 lResult = new Matrix4x4();
-			for (int lRow = 0; lRow < 4; lRow++)
-			{
-				for (int lColumn = 0; lColumn < 4; lColumn++)
-				{
-					float lSum = 0f;
-					for (int k = 0; k < 4; k++)
-					{
-						lSum += lhs[lRow, k] * rhs[k, lColumn];
-					}
-					lResult[lRow, lColumn] = lSum;
-				}
-			}
-			return lResult;
-		}
-
-		public static bool operator ==(Matrix4x4 lhs, Matrix4x4 rhs)
-		{
-			return lhs.Equals(rhs);
-		}
-
-		public static bool operator !=(Matrix4x4 lhs, Matrix4x4 rhs)
-		{
-			return !lhs.Equals(rhs);
-		}
-
-		public bool Equals(Matrix4x4 other)
-		{
-			for (int i = 0; i < 16; i++)
-			{
-				if (!this[i].Equals(other[i]))
-				{
-					return false;
-				}
-			}
-			return true;
-		}
-
-		public override bool Equals(object other)
-		{
-			return other is Matrix4x4 && Equals((Matrix4x4)other);
-		}
-
-		public override int GetHashCode()
-		{
-			HashCode lHash = new HashCode();
-			for (int i = 0; i < 16; i++)
-			{
-				lHash.Add(this[i]);
-			}
-			return lHash.ToHashCode();
-		}
-
-		public override string ToString()
-		{
-			return string.Format(System.Globalization.CultureInfo.InvariantCulture,
-				"{0:F5}\t{1:F5}\t{2:F5}\t{3:F5}\n{4:F5}\t{5:F5}\t{6:F5}\t{7:F5}\n{8:F5}\t{9:F5}\t{10:F5}\t{11:F5}\n{12:F5}\t{13:F5}\t{14:F5}\t{15:F5}\n",
-				m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33);
+			return FromNumerics(ToNumerics(lhs) * ToNumerics(rhs));
 		}
 	}
 }

@@ -33,11 +33,6 @@ namespace UnityEngine
 			return methods;
 		}
 
-		internal static bool Has(Type aType, string aName)
-		{
-			return Candidates(aType, aName).Length > 0;
-		}
-
 		// Calls the method of that name on a script with the value (or without one); false where it has none.
 		internal static bool Send(Component aTarget, string aName, object aValue)
 		{

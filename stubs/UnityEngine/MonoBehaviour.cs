@@ -26,14 +26,6 @@ namespace UnityEngine
 			return coroutine;
 		}
 
-		public void StopCoroutine(Coroutine aCoroutine)
-		{
-			if (aCoroutine != null)
-			{
-				aCoroutine.Stop();
-			}
-		}
-
 		public void StopCoroutine(IEnumerator aRoutine)
 		{
 			foreach (Coroutine coroutine in mCoroutines.ToArray())

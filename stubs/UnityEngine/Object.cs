@@ -69,30 +69,15 @@ namespace UnityEngine
 			return !ReferenceEquals(aObject, null) && !aObject.mDestroyed;
 		}
 
-		public static void Destroy(Object aObject)
+		// Nothing destroys a lone component, so only objects are taken.
+		public static void Destroy(GameObject aObject)
 		{
 			Engine.Destroy(aObject);
-		}
-
-		public static void Destroy(Object aObject, float aDelay)
-		{
-			if (aDelay <= 0f)
-			{
-				Engine.Destroy(aObject);
-			}
-			else
-			{
-				Engine.DestroyLater(aObject, aDelay);
-			}
 		}
 
 		public static void DontDestroyOnLoad(Object aObject)
 		{
 			GameObject go = aObject as GameObject;
-			if (go == null && aObject is Component component)
-			{
-				go = component.gameObject;
-			}
 			if (go != null)
 			{
 				Engine.SetScene(go.transform.root.gameObject, Engine.DontDestroyScene);
@@ -113,11 +98,6 @@ namespace UnityEngine
 			return (T)FindObjectOfType(typeof(T));
 		}
 
-		public static Object[] FindObjectsOfType(Type aType)
-		{
-			return new List<Object>(Engine.FindObjects(aType)).ToArray();
-		}
-
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			List<T> found = new List<T>();
@@ -128,54 +108,10 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public static Object Instantiate(Object aOriginal)
-		{
-			return Engine.Instantiate(aOriginal, null, false, Vector3.zero, Quaternion.identity, false);
-		}
-
-		public static Object Instantiate(Object aOriginal, Transform aParent)
-		{
-			return Engine.Instantiate(aOriginal, aParent, false, Vector3.zero, Quaternion.identity, false);
-		}
-
-		public static Object Instantiate(Object aOriginal, Transform aParent, bool aInWorldSpace)
-		{
-			return Engine.Instantiate(aOriginal, aParent, aInWorldSpace, Vector3.zero, Quaternion.identity, false);
-		}
-
+		// A fresh copy of a registered prefab, placed at aPosition and turned by aRotation.
 		public static Object Instantiate(Object aOriginal, Vector3 aPosition, Quaternion aRotation)
 		{
-			return Engine.Instantiate(aOriginal, null, false, aPosition, aRotation, true);
-		}
-
-		public static Object Instantiate(Object aOriginal, Vector3 aPosition, Quaternion aRotation, Transform aParent)
-		{
-			return Engine.Instantiate(aOriginal, aParent, false, aPosition, aRotation, true);
-		}
-
-		public static T Instantiate<T>(T aOriginal) where T : Object
-		{
-			return (T)Instantiate((Object)aOriginal);
-		}
-
-		public static T Instantiate<T>(T aOriginal, Transform aParent) where T : Object
-		{
-			return (T)Instantiate((Object)aOriginal, aParent);
-		}
-
-		public static T Instantiate<T>(T aOriginal, Transform aParent, bool aInWorldSpace) where T : Object
-		{
-			return (T)Instantiate((Object)aOriginal, aParent, aInWorldSpace);
-		}
-
-		public static T Instantiate<T>(T aOriginal, Vector3 aPosition, Quaternion aRotation) where T : Object
-		{
-			return (T)Instantiate((Object)aOriginal, aPosition, aRotation);
-		}
-
-		public static T Instantiate<T>(T aOriginal, Vector3 aPosition, Quaternion aRotation, Transform aParent) where T : Object
-		{
-			return (T)Instantiate((Object)aOriginal, aPosition, aRotation, aParent);
+			return Engine.Instantiate(aOriginal, aPosition, aRotation);
 		}
 	}
 }

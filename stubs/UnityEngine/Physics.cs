@@ -26,7 +26,6 @@ namespace UnityEngine
 					nearest = distance;
 					aHit.mCollider = box;
 					aHit.mDistance = distance;
-					aHit.mPoint = aRay.GetPoint(distance);
 				}
 			}
 			return aHit.mCollider != null;
@@ -38,7 +37,7 @@ namespace UnityEngine
 		}
 
 		// Sends OnTriggerEnter / OnTriggerExit where a box starts or stops overlapping a trigger box.
-		// Boxes of one object, or of one rigidbody, don't touch.
+		// Boxes of one object don't touch.
 		internal static void UpdateTriggers()
 		{
 			List<BoxCollider> boxes = new List<BoxCollider>();
@@ -66,11 +65,7 @@ namespace UnityEngine
 					BoxCollider b = boxes[j];
 					if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && Overlap(mins[i], maxs[i], mins[j], maxs[j]))
 					{
-						Rigidbody body = a.attachedRigidbody;
-						if (body == null || body != b.attachedRigidbody)
-						{
-							touching.Add((a, b));
-						}
+						touching.Add((a, b));
 					}
 				}
 			}
@@ -103,25 +98,16 @@ namespace UnityEngine
 			SendTo(aB, aA, aMessage);
 		}
 
-		// To the collider's object, and to its rigidbody's object where that is another.
+		// To the scripts of the collider's object.
 		private static void SendTo(Collider aCollider, Collider aOther, string aMessage)
 		{
 			if (aCollider.mDestroyed || aOther.mDestroyed)
 			{
 				return;
 			}
-			GameObject target = aCollider.gameObject;
-			Rigidbody body = aCollider.attachedRigidbody;
-			foreach (Component component in target.mComponents.ToArray())
+			foreach (Component component in aCollider.gameObject.mComponents.ToArray())
 			{
 				Messages.Send(component, aMessage, aOther);
-			}
-			if (body != null && body.gameObject != target)
-			{
-				foreach (Component component in body.gameObject.mComponents.ToArray())
-				{
-					Messages.Send(component, aMessage, aOther);
-				}
 			}
 		}
 

@@ -50,10 +50,6 @@ namespace UnityEngine
 				}
 				return new Vector3(WrapAngle(lX * Mathf.Rad2Deg), WrapAngle(lY * Mathf.Rad2Deg), WrapAngle(lZ * Mathf.Rad2Deg));
 			}
-			set
-			{
-				this = Euler(value);
-			}
 		}
 
 		private static float WrapAngle(float aAngle)
@@ -213,16 +209,6 @@ namespace UnityEngine
 			Vector3 lQ = new Vector3(rotation.x, rotation.y, rotation.z);
 			Vector3 lT = 2f * Vector3.Cross(lQ, point);
 			return point + rotation.w * lT + Vector3.Cross(lQ, lT);
-		}
-
-		public static bool operator ==(Quaternion lhs, Quaternion rhs)
-		{
-			return Dot(lhs, rhs) > 0.999999f;
-		}
-
-		public static bool operator !=(Quaternion lhs, Quaternion rhs)
-		{
-			return !(lhs == rhs);
 		}
 
 		public bool Equals(Quaternion other)

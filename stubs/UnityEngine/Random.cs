@@ -5,16 +5,10 @@ namespace UnityEngine
 	{
 		private static System.Random mRandom = new System.Random();
 
-		// In [0, 1], both ends included.
-		public static float value
-		{
-			get { return (float)(mRandom.Next(0, 16777217) / 16777216.0); }
-		}
-
 		// In [min, max], both ends included.
 		public static float Range(float min, float max)
 		{
-			return min + (max - min) * value;
+			return min + (max - min) * (float)(mRandom.Next(0, 16777217) / 16777216.0);
 		}
 
 		// In [min, max), max excluded (min where max <= min).

@@ -21,10 +21,5 @@ namespace UnityEngine
 		{
 			get { return mDirection; }
 		}
-
-		internal Vector3 GetPoint(float aDistance)
-		{
-			return mOrigin + mDirection * aDistance;
-		}
 	}
 }

@@ -3,14 +3,8 @@ namespace UnityEngine
 {
 	public struct RaycastHit
 	{
-		internal Vector3 mPoint;
 		internal float mDistance;
 		internal Collider mCollider;
-
-		public Vector3 point
-		{
-			get { return mPoint; }
-		}
 
 		public float distance
 		{
@@ -20,11 +14,6 @@ namespace UnityEngine
 		public Collider collider
 		{
 			get { return mCollider; }
-		}
-
-		public Transform transform
-		{
-			get { return mCollider != null ? mCollider.transform : null; }
 		}
 	}
 }

@@ -1,10 +1,9 @@
 // Part of the stand-in for the Unity engine: position, rotation and scale of a GameObject, local to its parent.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform mParent;
 		internal readonly List<Transform> mChildren = new List<Transform>();
@@ -68,16 +67,6 @@ namespace UnityEngine
 			get { return rotation * Vector3.forward; }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-		}
-
-		public Vector3 up
-		{
-			get { return rotation * Vector3.up; }
-		}
-
 		public Matrix4x4 localToWorldMatrix
 		{
 			get
@@ -103,44 +92,12 @@ namespace UnityEngine
 			get { return mParent == null ? this : mParent.root; }
 		}
 
-		// Finds a child by name, or by a path of names such as "a/b".
-		public Transform Find(string aName)
-		{
-			Transform current = this;
-			foreach (string part in aName.Split('/'))
-			{
-				current = current.mChildren.Find(aChild => aChild.name == part);
-				if (current == null)
-				{
-					return null;
-				}
-			}
-			return current;
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return new List<Transform>(mChildren).GetEnumerator();
-		}
-
-		public void SetParent(Transform aParent)
-		{
-			SetParent(aParent, true);
-		}
-
 		public void SetParent(Transform aParent, bool aWorldPositionStays)
 		{
 			if (aParent == mParent)
 			{
 				return;
 			}
-			Attach(aParent, aWorldPositionStays);
-			Engine.ParentChanged(gameObject);
-		}
-
-		// Links the parent without running any message.
-		internal void Attach(Transform aParent, bool aWorldPositionStays)
-		{
 			Vector3 worldPosition = position;
 			Quaternion worldRotation = rotation;
 			Vector3 worldScale = lossyScale;
@@ -159,6 +116,7 @@ namespace UnityEngine
 				rotation = worldRotation;
 				mLocalScale = aParent == null ? worldScale : Divide(worldScale, aParent.lossyScale);
 			}
+			Engine.ParentChanged(gameObject);
 		}
 
 		public Vector3 TransformPoint(Vector3 aPoint)
@@ -173,11 +131,6 @@ namespace UnityEngine
 			return Divide(Quaternion.Inverse(mLocalRotation) * (point - mLocalPosition), mLocalScale);
 		}
 
-		public Vector3 TransformDirection(Vector3 aDirection)
-		{
-			return rotation * aDirection;
-		}
-
 		// Like InverseTransformPoint for a vector: rotation and scale, no position.
 		internal Vector3 InverseTransformVector(Vector3 aVector)
 		{
@@ -185,40 +138,24 @@ namespace UnityEngine
 			return Divide(Quaternion.Inverse(mLocalRotation) * vector, mLocalScale);
 		}
 
+		// Turns about the object's own axes.
 		public void Rotate(float aX, float aY, float aZ)
 		{
-			Rotate(new Vector3(aX, aY, aZ), Space.Self);
-		}
-
-		public void Rotate(Vector3 aEulers, Space aRelativeTo = Space.Self)
-		{
-			Quaternion turn = Quaternion.Euler(aEulers);
-			if (aRelativeTo == Space.Self)
-			{
-				mLocalRotation = mLocalRotation * turn;
-			}
-			else
-			{
-				rotation = turn * rotation;
-			}
+			mLocalRotation = mLocalRotation * Quaternion.Euler(aX, aY, aZ);
 		}
 
 		public void Translate(Vector3 aTranslation, Space aRelativeTo = Space.Self)
 		{
-			position += aRelativeTo == Space.Self ? TransformDirection(aTranslation) : aTranslation;
+			position += aRelativeTo == Space.Self ? rotation * aTranslation : aTranslation;
 		}
 
+		// Turns the object's forward toward the target, its up toward the world's.
 		public void LookAt(Transform aTarget)
 		{
-			LookAt(aTarget.position, Vector3.up);
-		}
-
-		public void LookAt(Vector3 aWorldPosition, Vector3 aWorldUp)
-		{
-			Vector3 direction = aWorldPosition - position;
-			if (direction != Vector3.zero)
+			Vector3 direction = aTarget.position - position;
+			if (direction.sqrMagnitude > 1e-10f)
 			{
-				rotation = Quaternion.LookRotation(direction, aWorldUp);
+				rotation = Quaternion.LookRotation(direction, Vector3.up);
 			}
 		}
 

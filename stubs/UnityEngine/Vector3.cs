@@ -173,16 +173,6 @@ namespace UnityEngine
 			return new Vector3(a.x / d, a.y / d, a.z / d);
 		}
 
-		public static bool operator ==(Vector3 lhs, Vector3 rhs)
-		{
-			return (lhs - rhs).sqrMagnitude < kEpsilon * kEpsilon;
-		}
-
-		public static bool operator !=(Vector3 lhs, Vector3 rhs)
-		{
-			return !(lhs == rhs);
-		}
-
 		public bool Equals(Vector3 other)
 		{
 			return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z);

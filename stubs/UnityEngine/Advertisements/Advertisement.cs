@@ -5,16 +5,6 @@ namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
 	{
-		public static void Initialize(string gameId, bool testMode)
-		{
-			Console.WriteLine("Advertisement: initialized " + gameId);
-		}
-
-		public static bool IsReady()
-		{
-			return true;
-		}
-
 		public static bool IsReady(string placementId)
 		{
 			return true;

@@ -24,15 +24,9 @@ namespace UnityEngine.SceneManagement
 			get { return mHandle == 0 ? -1 : mBuildIndex; }
 		}
 
-		public bool isLoaded
-		{
-			get { return SceneManager.IsLoaded(this); }
-		}
-
 		public bool IsValid()
 		{
 			return mHandle != 0;
 		}
-
 	}
 }
