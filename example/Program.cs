@@ -31,7 +31,8 @@ public static class Program
 	{
 		EngineHost.RegisterScene("Entrence", 0, () => new GameObject("Loader").AddComponent<GameLoader>());
 		EngineHost.RegisterScene("Menu", 1, BuildMenu);
-		EngineHost.RegisterScene(DRAVATROSingletone<GameScenario>.Instance.Level, 2, BuildRace);
+		EngineHost.RegisterScene("Highway", 2, BuildRace);
+		EngineHost.RegisterScene("Desert", 3, BuildRace);
 		foreach (string lModel in mModels)
 		{
 			EngineHost.RegisterPrefab(lModel, BuildTrafficCar);
@@ -47,6 +48,8 @@ public static class Program
 		Print("buy city", mMenu.NotEnoughCashMenu.Title);
 		mMenu.SendMessage("OnPurchaseDesertClicked");
 		Print("buy desert", mMenu.CashLabel);
+		mMenu.OnDesertClicked();
+		Console.WriteLine("{0,-16} {1}", "choose desert", DRAVATROSingletone<GameScenario>.Instance.Level);
 
 		mMenu.LoadGame();
 		while (mMenu != null)
@@ -180,6 +183,16 @@ public static class Program
 		MenuGameServices lServices = mMenu.gameObject.AddComponent<MenuGameServices>();
 		mMenu.SoundController = lPurchase.SoundController = lServices.SoundController = lSound.transform;
 		mMenu.CashLabel = Label("Cash");
+		mMenu.GoldLabel = Label("Gold");
+		mMenu.VehicleNameLabel = Label("Vehicle");
+		mMenu.TrafficDensityLabel = Label("TrafficDensity");
+		mMenu.TrackPriceLabels = Enumerable.Range(0, 8).Select(i => Label("TrackPrice" + i)).ToArray();
+		mMenu.StatePanels = Enumerable.Range(0, 7).Select(i => new GameObject("Panel" + i)).ToArray();
+		mMenu.TimeOfDayToggles = Toggles("TimeOfDay", 3);
+		mMenu.WayTypeToggles = Toggles("Way", 2);
+		mMenu.RaceModeToggles = Toggles("RaceMode", 3);
+		mMenu.MultiplayerTypeToggles = Toggles("MultiplayerType", 2);
+		mMenu.LevelToggles = Toggles("Level", 3);
 		lServices.LogInLabel = Label("LogIn");
 		mMenu.TrackLocks = Enumerable.Range(0, 8).Select(i => new GameObject("TrackLock" + i)).ToArray();
 		mMenu.NotEnoughCashMenu = Filled<NotEnoughCashMenu>();
@@ -188,7 +201,20 @@ public static class Program
 		Wake(mMenu.LoadingScene);
 		Wake(mMenu);
 		mLoading = Bound("LoadingPercent", OutputManager.EOutputChannel.TWENTY, "0", " %");
-		mMenuLabels = new[] { Localized("Track", 10), Localized("Highway", 18), Localized("Purchase", 7), lServices.LogInLabel };
+		mMenuLabels = new[] { Localized("Track", 10), Localized("Highway", 18), Localized("Purchase", 7), lServices.LogInLabel, mMenu.CashLabel, mMenu.GoldLabel,
+			mMenu.TrackPriceLabels[0], mMenu.TrafficDensityLabel };
+	}
+
+	// A group of the menu's choices, each with its sprite and no widgets to swap.
+	private static ToggleOnOff[] Toggles(string aName, int aCount)
+	{
+		return Enumerable.Range(0, aCount).Select(i =>
+		{
+			ToggleOnOff lToggle = Asleep<ToggleOnOff>(aName + i);
+			lToggle.ToggleSprite = lToggle.gameObject.AddComponent<UISprite>();
+			lToggle.DisableList = lToggle.EnableList = new UIWidget[0];
+			return Wake(lToggle);
+		}).ToArray();
 	}
 
 	private static Transform Part(Component aParent, string aName, float aX, float aY, float aZ)

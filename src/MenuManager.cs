@@ -104,8 +104,17 @@ public class MenuManager : MonoBehaviour, IMenuManager
 	public GameObject MultiplayerSearchPanel;
 	public UILabel MultiplayerSearchLabel;
 
+	/// <summary>
+	/// The race scenes, in the order of LevelToggles.
+	/// </summary>
+	private static readonly string[] mLevels = { "Highway", "Desert", "City" };
+
 	private int mShownGold;
 	private int mTimeOfDay = -1;
+	/// <summary>
+	/// MultiplayerTypeToggles' choice: 0 a random opponent (a quick game), 1 an invited one.
+	/// </summary>
+	private int mMultiplayerType;
 	private List<EventDelegate> mNextButtonClick;
 	private Action mOnVehicleInfoHide;
 
@@ -115,6 +124,121 @@ public class MenuManager : MonoBehaviour, IMenuManager
 		{
 			return mMenuState;
 		}
+	}
+
+	/// <summary>
+	/// The menu opens on the save: its cash, gold and bought tracks, the track prices and the
+	/// scenario as it stands.
+	/// </summary>
+	private void Start()
+	{
+		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
+		GameScenario lScenario = DRAVATROSingletone<GameScenario>.Instance;
+		SetCash(lPlayer.Cash, false, false);
+		SetGold(lPlayer.Gold, false, false);
+		SetTrackEnabled(lPlayer.DesertTrackEnabled, lPlayer.CityTrackEnabled, lPlayer.HighwayEveningEnabled, lPlayer.HighwayNightEnabled,
+			lPlayer.DesertEveningEnabled, lPlayer.DesertNightEnabled, lPlayer.CityEveningEnabled, lPlayer.CityNightEnabled);
+		SetTrackPrices(Config.Game.Prices.DesertTrackPrice, Config.Game.Prices.CityTrackPrice, Config.Game.Prices.HighwayEveningPrice, Config.Game.Prices.HighwayNightPrice,
+			Config.Game.Prices.DesertEveningPrice, Config.Game.Prices.DesertNightPrice, Config.Game.Prices.DesertEveningPrice, Config.Game.Prices.CityNightPrice);
+		// Nothing in the save names the garage's vehicle: its label keeps the scene's text.
+		InitializeToggles(VehicleNameLabel.text, (int)lScenario.TimeOfDayType - 1, (int)lScenario.WayType, (int)lScenario.ModeType, mMultiplayerType,
+			Array.IndexOf(mLevels, lScenario.Level), lScenario.TrafficDensity);
+		SetInitialState(EMenuState.eHOME);
+	}
+
+	/// <summary>
+	/// The labels follow the save while the menu is open, as a pack granted by the store adds to it.
+	/// </summary>
+	private void Update()
+	{
+		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
+		if (lPlayer.Cash != mShownCash)
+		{
+			SetCash(lPlayer.Cash, true, true);
+		}
+		if (lPlayer.Gold != mShownGold)
+		{
+			SetGold(lPlayer.Gold, true, true);
+		}
+	}
+
+	public void OnHighwayClicked()
+	{
+		ChooseScenario(mLevels[0], DRAVATROSingletone<GameScenario>.Instance.TimeOfDayType, DRAVATROSingletone<GameScenario>.Instance.WayType);
+	}
+
+	public void OnDesertClicked()
+	{
+		ChooseScenario(mLevels[1], DRAVATROSingletone<GameScenario>.Instance.TimeOfDayType, DRAVATROSingletone<GameScenario>.Instance.WayType);
+	}
+
+	public void OnCityClicked()
+	{
+		ChooseScenario(mLevels[2], DRAVATROSingletone<GameScenario>.Instance.TimeOfDayType, DRAVATROSingletone<GameScenario>.Instance.WayType);
+	}
+
+	public void OnMorningClicked()
+	{
+		ChooseScenario(DRAVATROSingletone<GameScenario>.Instance.Level, GameScenario.ETimeOfDayType.eMORNING, DRAVATROSingletone<GameScenario>.Instance.WayType);
+	}
+
+	public void OnEveningClicked()
+	{
+		ChooseScenario(DRAVATROSingletone<GameScenario>.Instance.Level, GameScenario.ETimeOfDayType.eEVENING, DRAVATROSingletone<GameScenario>.Instance.WayType);
+	}
+
+	public void OnNightClicked()
+	{
+		ChooseScenario(DRAVATROSingletone<GameScenario>.Instance.Level, GameScenario.ETimeOfDayType.eNIGHT, DRAVATROSingletone<GameScenario>.Instance.WayType);
+	}
+
+	public void OnOneWayClicked()
+	{
+		ChooseScenario(DRAVATROSingletone<GameScenario>.Instance.Level, DRAVATROSingletone<GameScenario>.Instance.TimeOfDayType, GameScenario.EWayType.eONE_WAY);
+	}
+
+	public void OnTwoWayClicked()
+	{
+		ChooseScenario(DRAVATROSingletone<GameScenario>.Instance.Level, DRAVATROSingletone<GameScenario>.Instance.TimeOfDayType, GameScenario.EWayType.eTWO_WAY);
+	}
+
+	/// <summary>
+	/// Takes the choice where the player owns it: a track not bought is refused, as is a time of
+	/// day not bought for the track chosen; another track chosen at such a time opens in its morning.
+	/// </summary>
+	private void ChooseScenario(string aLevel, GameScenario.ETimeOfDayType aTimeOfDay, GameScenario.EWayType aWayType)
+	{
+		GameScenario lScenario = DRAVATROSingletone<GameScenario>.Instance;
+		if (!IsBought(aLevel, GameScenario.ETimeOfDayType.eMORNING))
+		{
+			return;
+		}
+		if (!IsBought(aLevel, aTimeOfDay))
+		{
+			if (aLevel == lScenario.Level)
+			{
+				return;
+			}
+			aTimeOfDay = GameScenario.ETimeOfDayType.eMORNING;
+		}
+		lScenario.Level = aLevel;
+		lScenario.TimeOfDayType = aTimeOfDay;
+		lScenario.WayType = aWayType;
+		SetScenarioInfo((int)aTimeOfDay - 1, (int)aWayType, (int)lScenario.ModeType, mMultiplayerType, Array.IndexOf(mLevels, aLevel), true);
+	}
+
+	/// <summary>
+	/// The morning highway is always open; the other tracks and times of day are PlayerData's flags.
+	/// </summary>
+	private static bool IsBought(string aLevel, GameScenario.ETimeOfDayType aTimeOfDay)
+	{
+		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
+		bool[,] lBought = {
+			{ true, lPlayer.HighwayEveningEnabled, lPlayer.HighwayNightEnabled },
+			{ lPlayer.DesertTrackEnabled, lPlayer.DesertEveningEnabled, lPlayer.DesertNightEnabled },
+			{ lPlayer.CityTrackEnabled, lPlayer.CityEveningEnabled, lPlayer.CityNightEnabled } };
+		int lLevel = Array.IndexOf(mLevels, aLevel);
+		return lBought[lLevel, 0] && lBought[lLevel, (int)aTimeOfDay - 1];
 	}
 
 	/// <summary>

@@ -39,6 +39,30 @@ public abstract class MenuTest : WorldTest
 		}
 	}
 
+	// An asleep component whose empty object and component fields each hold a child of their own
+	// (eight for an array), with the toggles and the loading screen filled alike, as the scene sets them before Awake.
+	protected static T Filled<T>(T aTarget) where T : Component
+	{
+		foreach (FieldInfo field in aTarget.GetType().GetFields())
+		{
+			Type type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType;
+			if (field.GetValue(aTarget) != null || type.IsAbstract || (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)))
+			{
+				continue;
+			}
+			Array items = Array.CreateInstance(type, field.FieldType.IsArray ? 8 : 1);
+			for (int i = 0; i < items.Length; i++)
+			{
+				GameObject child = new GameObject(field.Name + i);
+				child.transform.SetParent(aTarget.transform, false);
+				object item = type == typeof(GameObject) ? child : type == typeof(Transform) ? child.transform : child.AddComponent(type);
+				items.SetValue(item is ToggleOnOff || item is UILoadingScene ? Filled((Component)item) : item, i);
+			}
+			field.SetValue(aTarget, field.FieldType.IsArray ? items : items.GetValue(0));
+		}
+		return aTarget;
+	}
+
 	protected static string Log(Action aAction)
 	{
 		TextWriter console = Console.Out;

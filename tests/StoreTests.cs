@@ -7,7 +7,7 @@ using Xunit;
 /// Buying tracks in the menu: GameLoader opens the "Menu" scene with the device store; the menu's
 /// object holds MenuManager and MenuPurchaseManager, with the sounds and the not-enough-cash dialog.
 /// </summary>
-public class StoreMenuTests : WorldTest
+public class StoreMenuTests : MenuTest
 {
 	private MenuPurchaseManager mPurchase;
 	private MenuManager mMenu;
@@ -25,15 +25,9 @@ public class StoreMenuTests : WorldTest
 		mSound = Make<SoundController>("Sound");
 		mSound.CashRegisterSound = mSound.gameObject.AddComponent<AudioSource>();
 		mSound.CashSound = mSound.gameObject.AddComponent<AudioSource>();
-		mMenu = Make<MenuManager>("MenuManager");
+		mMenu = Asleep<MenuManager>("MenuManager");
 		mPurchase = mMenu.gameObject.AddComponent<MenuPurchaseManager>();
 		mPurchase.SoundController = mMenu.SoundController = mSound.transform;
-		mMenu.CashLabel = Make<UILabel>("Cash");
-		mMenu.TrackLocks = new GameObject[8];
-		for (int i = 0; i < 8; i++)
-		{
-			mMenu.TrackLocks[i] = new GameObject("Lock" + i);
-		}
 		NotEnoughCashMenu dialog = Make<NotEnoughCashMenu>("NotEnoughCash");
 		dialog.NotEnoughCashRetreivingStoreItemsLabel = Make<UILabel>("Retreiving");
 		dialog.NotEnoughCashLabel = Make<UILabel>("Text");
@@ -44,6 +38,7 @@ public class StoreMenuTests : WorldTest
 		dialog.Button = Make<UIButton>("Button");
 		dialog.gameObject.SetActive(false);
 		mMenu.NotEnoughCashMenu = dialog;
+		Wake(Filled(mMenu));
 	}
 
 	private static bool[] Tracks()
@@ -127,6 +122,8 @@ public class StoreMenuTests : WorldTest
 		InAppRecomender.Instance.PurchaseLastRecomendedItem();
 		EngineHost.RunFor(1.1f);
 		Assert.Equal(price - 1 + 25000, PlayerData.Instance.Cash);
+		EngineHost.RunFor(1.1f);
+		Assert.Equal((price - 1 + 25000).ToString(), mMenu.CashLabel.text);
 	}
 
 	[Fact]
@@ -139,8 +136,60 @@ public class StoreMenuTests : WorldTest
 	}
 
 	[Fact]
+	public void TheMenuOpensOnTheSave()
+	{
+		PlayerData.Instance.Cash = 1234;
+		PlayerData.Instance.Gold = 7;
+		PlayerData.Instance.DesertTrackEnabled = PlayerData.Instance.HighwayNightEnabled = true;
+		GameScenario.Instance.TimeOfDayType = GameScenario.ETimeOfDayType.eNIGHT;
+		SceneManager.LoadScene("Menu");
+		EngineHost.Step();
+
+		Assert.Equal("1234", mMenu.CashLabel.text);
+		Assert.Equal("7", mMenu.GoldLabel.text);
+		Assert.Equal(new[] { false, true, true, false, true, true, true, true }, Array.ConvertAll(mMenu.TrackLocks, aLock => aLock.activeSelf));
+		Assert.Equal(Config.Game.Prices.CityTrackPrice.ToString(), mMenu.TrackPriceLabels[1].text);
+		Assert.True(mMenu.TimeOfDayToggles[2].Checked);
+		Assert.True(mMenu.LevelToggles[0].Checked);
+		Assert.True(mMenu.StatePanels[0].activeSelf);
+		Assert.False(mMenu.StatePanels[1].activeSelf);
+	}
+
+	[Fact]
+	public void TheChosenTrackTimeAndWayAreTheRaces()
+	{
+		PlayerData.Instance.DesertTrackEnabled = PlayerData.Instance.DesertEveningEnabled = true;
+		string raced = null;
+		EngineHost.RegisterScene("Desert", 3, () => raced = GameScenario.Instance.TimeOfDayType + " " + GameScenario.Instance.WayType);
+		mMenu.OnDesertClicked();
+		mMenu.OnEveningClicked();
+		mMenu.OnTwoWayClicked();
+		EngineHost.RunFor(0.5f);
+		Assert.True(mMenu.LevelToggles[1].Checked && mMenu.TimeOfDayToggles[1].Checked && mMenu.WayTypeToggles[1].Checked);
+		Assert.False(mMenu.LevelToggles[0].Checked);
+
+		mMenu.LoadGame();
+		EngineHost.Steps(5);
+		Assert.Equal("Desert", SceneManager.GetActiveScene().name);
+		Assert.Equal("eEVENING eTWO_WAY", raced);
+	}
+
+	[Fact]
+	public void ALockedTrackOrTimeOfDayIsNotTaken()
+	{
+		mMenu.OnCityClicked();
+		mMenu.OnNightClicked();
+		EngineHost.RunFor(0.5f);
+		Assert.Equal("Highway", GameScenario.Instance.Level);
+		Assert.Equal(GameScenario.ETimeOfDayType.eMORNING, GameScenario.Instance.TimeOfDayType);
+		Assert.True(mMenu.LevelToggles[0].Checked && mMenu.TimeOfDayToggles[0].Checked);
+		Assert.False(mMenu.LevelToggles[2].Checked || mMenu.TimeOfDayToggles[2].Checked);
+	}
+
+	[Fact]
 	public void SetCashCountsToTheNewCashWithTheCashSound()
 	{
+		PlayerData.Instance.Cash = 500;
 		mMenu.SetCash(500, true, true, 1f);
 		Assert.True(mSound.CashSound.isPlaying);
 		EngineHost.RunFor(1.2f);
