@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using Config;
 using UnityEngine;
@@ -28,6 +29,10 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	private const string GameOverText = "GAME OVER";
 
 	public PlayerVehicleController PlayerVehicle;
+	/// <summary>
+	/// The other player's car of a two-player race; a race of one has none.
+	/// </summary>
+	public OpponentVehicleController OpponentVehicle;
 	public VehicleManager VehicleManager;
 	public CameraController CameraController;
 	public UIManager UIManager;
@@ -55,6 +60,10 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	/// Cash a quit from a multiplayer race costs.
 	/// </summary>
 	public int MultiplayerQuitPenalty = 500;
+	/// <summary>
+	/// Seconds between two PlayerState messages of the player's car in a two-player race.
+	/// </summary>
+	public float PlayerStateInterval = 0.1f;
 
 	public event Action<int> OnScoreMultiplied;
 
@@ -74,6 +83,10 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	private RtmInterface mRtm;
 	private bool mRaceAgainSent;
 	private bool mOpponentRaceAgain;
+	private bool mMultiplayer;
+	private bool mReady;
+	private bool mOpponentReady;
+	private float mPlayerStateTime;
 
 	/// <summary>
 	/// An endless race has no time limit.
@@ -121,12 +134,28 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		}
 	}
 
+	/// <summary>
+	/// A two-player race's roads and traffic come out alike on both sides: they are seeded with
+	/// the race's seed before they are made.
+	/// </summary>
+	private void Awake()
+	{
+		mMultiplayer = RaceMode == (int)GameScenario.EModeType.eMULTIPLAYER;
+		if (mMultiplayer)
+		{
+			int lSeed = DRAVATROSingletone<GameScenario>.Instance.MultiplayerSeed;
+			ObviousRandomVehicleID.Seed(lSeed);
+			ObviousRandomVehiclePositions.Seed(lSeed);
+			ObviousRandomRoadSequence.Seed(lSeed);
+		}
+	}
+
 	private void Start()
 	{
 		int lCameraMode = DRAVATROSingletone<PlayerData>.Instance.CameraMode;
 		mVehicle = PlayerVehicle;
 
-		VehicleManager.Init(PlayerVehicle.transform, mVehicle, null);
+		VehicleManager.Init(PlayerVehicle.transform, mVehicle, OpponentVehicle);
 		VehicleManager.SetCameraMode(lCameraMode);
 		CameraController.Init(mVehicle.GetTopCamTransform(), mVehicle.GetDriverTransform(), mVehicle.GetHoodTransform(), mVehicle.GetBackTransform(), mVehicle);
 		CameraController.SetCameraFollowData(mVehicle.GetCameraFollowData());
@@ -149,8 +178,86 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		mVehicle.OnNitroAvailableEvent += OnNitroAvailable;
 		mVehicle.OnCrashEvent += OnCrash;
 
+		if (mMultiplayer)
+		{
+			StartCoroutine(_ShowLobby());
+			return;
+		}
 		StartRace();
 		OnNitroAvailable(mVehicle.GetNitroLevel() > 0f);
+	}
+
+	/// <summary>
+	/// A two-player race waits in the lobby, opened once its screens have started, until both
+	/// players are ready; the start countdown then starts the race.
+	/// </summary>
+	private IEnumerator _ShowLobby()
+	{
+		yield return null;
+		UIMultiplayerStartMenu lLobby = UIManager.MultiplayerStartMenu;
+		GameScenario lScenario = DRAVATROSingletone<GameScenario>.Instance;
+		ShowPlayerInLobby(lLobby.PlayerLabel, lLobby.PlayerAvatar, lLobby.PlayerPerformanceRating, lLobby.PlayerMultiplayerRaceWins, lLobby.PlayerDriverScore, mRtm.GetSelf(), lScenario.PlayerRoomSetup);
+		ShowPlayerInLobby(lLobby.OpponentLabel, lLobby.OpponentAvatar, lLobby.OpponentPerformanceRating, lLobby.OpponentMultiplayerRaceWins, lLobby.OpponentDriverScore, mRtm.GetOpponent(), lScenario.OpponentRoomSetup);
+		lLobby.SetPlayerState(false);
+		lLobby.SetOpponentState(mOpponentReady);
+		lLobby.SetPlayerNitro(mVehicle.GetNitroLevel() > 0f, DRAVATROSingletone<PlayerData>.Instance.Gold >= NitroGoldPrice);
+		lLobby.Show(delegate
+		{
+			BuyNitro();
+			lLobby.SetPlayerNitro(true, false);
+		}, OnReady, delegate (bool aFreeQuit)
+		{
+			lLobby.Hide();
+			EndMultiplayerGame(!aFreeQuit, true, false);
+		}, null);
+	}
+
+	private static void ShowPlayerInLobby(UILabel aName, UITexture aAvatar, UILabel aPerformance, UILabel aWins, UILabel aDriverScore, RtmParticipant aParticipant, RtmMessages.RoomSetup aSetup)
+	{
+		aName.text = aParticipant.DisplayName;
+		aAvatar.mainTexture = aParticipant.Avatar;
+		aPerformance.text = aSetup.VehiclePerformanceIndex.ToString();
+		aWins.text = aSetup.MultiplayerRaceWins.ToString();
+		aDriverScore.text = aSetup.DriverScore.ToString();
+	}
+
+	/// <summary>
+	/// The player is ready (the lobby's button or its time-out): the opponent is told.
+	/// </summary>
+	private void OnReady()
+	{
+		mReady = true;
+		UIManager.MultiplayerStartMenu.SetPlayerState(true);
+		RtmMessages.ReadyInfo lReady = new RtmMessages.ReadyInfo();
+		lReady.Ready = 1;
+		mRtm.SendMessageToAll(true, lReady);
+		StartCountdown();
+	}
+
+	private void StartCountdown()
+	{
+		if (mReady && mOpponentReady)
+		{
+			UIManager.MultiplayerStartMenu.SetStartingRaceState(true, StartRace);
+		}
+	}
+
+	/// <summary>
+	/// Where the player's car is, how it leans and how fast it goes, for the opponent's copy of it.
+	/// </summary>
+	private void SendPlayerState()
+	{
+		RtmMessages.PlayerState lState = new RtmMessages.PlayerState();
+		Vector3 lPosition = PlayerVehicle.transform.position;
+		lState.PositionX = lPosition.x;
+		lState.LateralPositionY = lPosition.y;
+		lState.PositionZ = lPosition.z;
+		lState.LongitudalRotationX = PlayerVehicle.LongitudalRotationPoint.localEulerAngles.x;
+		lState.SteeringRotationY = PlayerVehicle.SteeringRotationPoint.localEulerAngles.y;
+		lState.LateralRotationZ = PlayerVehicle.LateralRotationPoint.localEulerAngles.z;
+		lState.SpeedMs = mVehicle.GetSignedSpeed() / 3.6f;
+		lState.LateralSpeedMs = mVehicle.GetLateralSpeedMs();
+		mRtm.SendMessageToAll(false, lState);
 	}
 
 	private void Update()
@@ -176,6 +283,20 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		lOutput.SetData(GearChannel, mVehicle.GetGearStr());
 		lOutput.SetData(DistanceChannel, lMeters / 1000f / lUnit);
 		lOutput.SetData(ScoreChannel, Score);
+
+		// A two-player race: the first car to cover its distance wins and tells the opponent.
+		if (mMultiplayer && mRunning && lMeters >= Game.Multiplayer.RaceDistance)
+		{
+			RtmMessages.FinishInfo lFinish = new RtmMessages.FinishInfo();
+			lFinish.Time = mRaceTime;
+			mRtm.SendMessageToAll(true, lFinish);
+			EndMultiplayerGame(false, false, true);
+		}
+		else if (mMultiplayer && mRunning && (mPlayerStateTime += Time.deltaTime) >= PlayerStateInterval)
+		{
+			mPlayerStateTime = 0f;
+			SendPlayerState();
+		}
 	}
 
 	/// <summary>
@@ -226,6 +347,12 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	/// </summary>
 	public void LoadMainMenu(bool aCarrierContinue = false)
 	{
+		// The two-player race's room is left with it; the menu's next race is a race of one.
+		if (mMultiplayer)
+		{
+			mRtm.LeaveRoom();
+			DRAVATROSingletone<GameScenario>.Instance.ModeType = GameScenario.EModeType.eENDLESS;
+		}
 		SceneManager.LoadScene("Menu");
 	}
 
@@ -267,6 +394,14 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		}
 
 		FillRaceFigures(true);
+		RtmParticipant lSelf = mRtm.GetSelf();
+		RtmParticipant lOpponent = mRtm.GetOpponent();
+		Game.GameOverInfo.PlayerName = lSelf.DisplayName;
+		Game.GameOverInfo.PlayerAvatar = lSelf.Avatar;
+		Game.GameOverInfo.PlayerVehicleName = PlayerVehicle.name;
+		Game.GameOverInfo.OpponentName = lOpponent.DisplayName;
+		Game.GameOverInfo.OpponentAvatar = lOpponent.Avatar;
+		Game.GameOverInfo.OpponentVehicleName = OpponentVehicle.name;
 		Game.GameOverInfo.MultiplayerWin = aWin;
 		Game.GameOverInfo.MultiplayerCancelled = aCancelled;
 		Game.GameOverInfo.DistanceTravelledMoney = Game.GameOverInfo.SpeedingMoney = Game.GameOverInfo.CloseOvertakeMoney = Game.GameOverInfo.OppositeLineMoney = 0;
@@ -299,6 +434,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		if (mRtm != null)
 		{
 			mRtm.OnMessageIncomeEvent += OnMessageIncome;
+			mRtm.OnParticipantLeftEvent += OnParticipantLeft;
 		}
 	}
 
@@ -307,12 +443,35 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		if (mRtm != null)
 		{
 			mRtm.OnMessageIncomeEvent -= OnMessageIncome;
+			mRtm.OnParticipantLeftEvent -= OnParticipantLeft;
 		}
 	}
 
+	/// <summary>
+	/// The opponent leaving the room ends the race as cancelled.
+	/// </summary>
+	private void OnParticipantLeft(RtmParticipant aParticipant)
+	{
+		EndMultiplayerGame(false, true, false);
+	}
+
+	/// <summary>
+	/// The opponent's ReadyInfo sets its state in the lobby; a FinishInfo that comes first means
+	/// the race is lost.
+	/// </summary>
 	private void OnMessageIncome(bool aReliable, string aSenderId, RtmMessages.Message aMessage)
 	{
-		if (aMessage is RtmMessages.RaceAgain)
+		if (aMessage is RtmMessages.ReadyInfo)
+		{
+			mOpponentReady = true;
+			UIManager.MultiplayerStartMenu.SetOpponentState(true);
+			StartCountdown();
+		}
+		else if (aMessage is RtmMessages.FinishInfo)
+		{
+			EndMultiplayerGame(false, false, false);
+		}
+		else if (aMessage is RtmMessages.RaceAgain)
 		{
 			mOpponentRaceAgain = true;
 			UIManager.GameOverManager.SetOpponentStatus(DRAVATROSingleManager<LocalizedStringBuilder>.Instance.Ready());
@@ -405,15 +564,21 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		{
 			return;
 		}
-		UIManager.BuyNitro.ShowBuyNitroMenu(BuyNitroTimeOut, delegate
-		{
-			DRAVATROSingletone<PlayerData>.Instance.Gold -= NitroGoldPrice;
-			mVehicle.SetNitroLevel(1f);
-		}, null);
+		UIManager.BuyNitro.ShowBuyNitroMenu(BuyNitroTimeOut, BuyNitro, null);
+	}
+
+	private void BuyNitro()
+	{
+		DRAVATROSingletone<PlayerData>.Instance.Gold -= NitroGoldPrice;
+		mVehicle.SetNitroLevel(1f);
 	}
 
 	private void OnCrash(Vector3 aPosition, List<CollisionInfo> aCollisions, bool aOncoming)
 	{
+		if (mMultiplayer)
+		{
+			EndMultiplayerGame(false, false, false);
+		}
 		if (mGameOver)
 		{
 			return;
@@ -490,9 +655,9 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	}
 
 	/// <summary>
-	/// The driver's points from the totals, as the stats menu counts them.
+	/// The driver's points from the totals, as the stats menu counts them; the menu's room sends them.
 	/// </summary>
-	private static float DriverScore(PlayerData aPlayer)
+	public static float DriverScore(PlayerData aPlayer)
 	{
 		PlayerData.CarrierInfo lStage = PlayerData.CarrierInfo.GetCarrierInfoByName(aPlayer.CurrentCarrierStage);
 		return GameUtils.DrivePoint.CalculateDriverPoint(aPlayer.GameStat.TotalDistanceTravelled, aPlayer.GameStat.TotalOvertakesTaken,

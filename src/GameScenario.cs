@@ -37,4 +37,20 @@ public class GameScenario : DRAVATROSingletone<GameScenario>
 	/// Vehicles per 400 metres of road.
 	/// </summary>
 	public float TrafficDensity = 6f;
+	/// <summary>
+	/// Each side's RoomSetup of a two-player race, as the menu's room exchanged them.
+	/// </summary>
+	public RtmMessages.RoomSetup PlayerRoomSetup;
+	public RtmMessages.RoomSetup OpponentRoomSetup;
+
+	/// <summary>
+	/// The two-player race's seed: the sum of both sides' seeds, the same number on both sides.
+	/// </summary>
+	public int MultiplayerSeed
+	{
+		get
+		{
+			return PlayerRoomSetup.RandomSeed + OpponentRoomSetup.RandomSeed;
+		}
+	}
 }

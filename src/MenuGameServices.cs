@@ -1,3 +1,4 @@
+using RtmMessages;
 using UnityEngine;
 
 using UnityEngine.Advertisements;
@@ -13,6 +14,13 @@ public class MenuGameServices : MonoBehaviour
 {
     public Transform SoundController;
     public UILabel LogInLabel;
+
+    /// <summary>
+    /// Both players must run the same race; a VersionInfo that differs cancels the search.
+    /// </summary>
+    public const int MultiplayerVersion = 1;
+
+    private bool mInRoom;
 
     private IMenuManager mMenuManagerInterface;
     private IMenuSoundInterface mSound;
@@ -55,6 +63,10 @@ public class MenuGameServices : MonoBehaviour
         // The handler is added only in Start but removed in OnDestroy, so the panel follows
         // authentication changes for its whole lifetime.
         GameServiceInterface.OnAuthenticatedEvent += OnAuthenticated;
+        GameServiceInterface.OnRoomConnectedEvent += OnRoomConnected;
+        GameServiceInterface.OnMessageIncomeEvent += OnMessageIncome;
+        MenuManagerInterface.OnSearchMultiplayerGameEvent += OnSearchMultiplayerGame;
+        MenuManagerInterface.OnCancelMultiplayerSearchEvent += OnCancelMultiplayerSearch;
         if (SoundController != null)
         {
             mSound = SoundController.GetComponent<IMenuSoundInterface>();
@@ -74,6 +86,86 @@ public class MenuGameServices : MonoBehaviour
     void OnDestroy()
     {
         GameServiceInterface.OnAuthenticatedEvent -= OnAuthenticated;
+        GameServiceInterface.OnRoomConnectedEvent -= OnRoomConnected;
+        GameServiceInterface.OnMessageIncomeEvent -= OnMessageIncome;
+    }
+
+    /// <summary>
+    /// Signed out, the search signs in first, as the leaderboard button does, then looks for an
+    /// opponent.
+    /// </summary>
+    void OnSearchMultiplayerGame(int aMultiplayerType)
+    {
+        if (GameServiceInterface.IsAuthenticated())
+        {
+            GameServiceInterface.CreateQuickGame(aMultiplayerType);
+            return;
+        }
+        GameServiceInterface.SignIn(delegate (bool aSuccess)
+        {
+            if (aSuccess)
+            {
+                GameServiceInterface.CreateQuickGame(aMultiplayerType);
+            }
+            else
+            {
+                MenuManagerInterface.CancelMultiplayerGame();
+            }
+        }, false);
+    }
+
+    void OnCancelMultiplayerSearch()
+    {
+        mInRoom = false;
+        GameServiceInterface.LeaveRoom();
+    }
+
+    /// <summary>
+    /// In the room each side sends its version and its RoomSetup; the race's seed is agreed from
+    /// both RoomSetups (GameScenario.MultiplayerSeed). The menu has no car to name, so the car and
+    /// its colours are not sent.
+    /// </summary>
+    void OnRoomConnected(bool aSuccess)
+    {
+        if (!aSuccess)
+        {
+            MenuManagerInterface.CancelMultiplayerGame();
+            return;
+        }
+        mInRoom = true;
+        PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
+        RoomSetup lSetup = new RoomSetup();
+        lSetup.MultiplayerRaceWins = lPlayer.MultiplayerRaceWins;
+        lSetup.VehiclePerformanceIndex = Config.Game.PlayerVehiclePerformancedata.PerformanceRating;
+        lSetup.DriverScore = (int)GameManager.DriverScore(lPlayer);
+        lSetup.RandomSeed = Random.Range(0, 10000);
+        DRAVATROSingletone<GameScenario>.Instance.PlayerRoomSetup = lSetup;
+        VersionInfo lVersion = new VersionInfo();
+        lVersion.Version = MultiplayerVersion;
+        GameServiceInterface.SendMessageToAll(true, lVersion);
+        GameServiceInterface.SendMessageToAll(true, lSetup);
+    }
+
+    /// <summary>
+    /// The opponent's RoomSetup, after its version, starts the two-player race.
+    /// </summary>
+    void OnMessageIncome(bool aReliable, string aSenderId, Message aMessage)
+    {
+        if (!mInRoom)
+        {
+            return;
+        }
+        if (aMessage is VersionInfo && ((VersionInfo)aMessage).Version != MultiplayerVersion)
+        {
+            MenuManagerInterface.CancelMultiplayerGame();
+        }
+        else if (aMessage is RoomSetup)
+        {
+            mInRoom = false;
+            DRAVATROSingletone<GameScenario>.Instance.OpponentRoomSetup = (RoomSetup)aMessage;
+            DRAVATROSingletone<GameScenario>.Instance.ModeType = GameScenario.EModeType.eMULTIPLAYER;
+            MenuManagerInterface.LoadGame();
+        }
     }
 
     void OnAuthenticated(bool success)

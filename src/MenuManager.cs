@@ -568,6 +568,18 @@ public class MenuManager : MonoBehaviour, IMenuManager
 		}
 	}
 
+	/// <summary>
+	/// The multiplayer button: shows the search and asks for an opponent of the chosen type.
+	/// </summary>
+	public void OnMultiplayerButtonClicked()
+	{
+		SetMultiplayerSearching(DRAVATROSingleManager<LocalizedStringBuilder>.Instance.Waiting(), true);
+		if (OnSearchMultiplayerGameEvent != null)
+		{
+			OnSearchMultiplayerGameEvent(mMultiplayerType);
+		}
+	}
+
 	public void CancelMultiplayerGame()
 	{
 		MultiplayerSearchPanel.SetActive(false);

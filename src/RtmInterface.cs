@@ -1,6 +1,6 @@
 /// <summary>
-/// The game services as the game sees them: signing in and out, and their leaderboard and
-/// achievement screens.
+/// The game services as the game sees them: signing in and out, their leaderboard and
+/// achievement screens, and the room of a two-player race.
 /// </summary>
 public interface RtmInterface
 {
@@ -30,4 +30,22 @@ public interface RtmInterface
 	/// Sends aMessage to the other player; a reliable one is sure to come, and in order.
 	/// </summary>
 	void SendMessageToAll(bool aReliable, RtmMessages.Message aMessage);
+
+	/// <summary>
+	/// Looks for one opponent of aVariant; OnRoomConnectedEvent tells when the room is full.
+	/// </summary>
+	void CreateQuickGame(int aVariant);
+
+	void LeaveRoom();
+
+	event BoolParameterHandler OnRoomConnectedEvent;
+
+	event ParticipantParameterHandler OnParticipantLeftEvent;
+
+	RtmParticipant GetSelf();
+
+	/// <summary>
+	/// The other player of the room, the last one paired.
+	/// </summary>
+	RtmParticipant GetOpponent();
 }

@@ -12,6 +12,10 @@ public class UIManager : MonoBehaviour
 	public UIOvertakeCombo OvertakeCombo;
 	public ScoreMultipliedHandler ScoreMultiplied;
 	public UIBuyNitro BuyNitro;
+	/// <summary>
+	/// The lobby of a two-player race.
+	/// </summary>
+	public UIMultiplayerStartMenu MultiplayerStartMenu;
 	public Transform SoundControllerObject;
 
 	private void Start()

@@ -41,7 +41,7 @@ public abstract class MenuTest : WorldTest
 
 	// An asleep component whose empty object and component fields each hold a child of their own
 	// (eight for an array), with the toggles and the loading screen filled alike, as the scene sets them before Awake.
-	protected static T Filled<T>(T aTarget) where T : Component
+	public static T Filled<T>(T aTarget) where T : Component
 	{
 		foreach (FieldInfo field in aTarget.GetType().GetFields())
 		{

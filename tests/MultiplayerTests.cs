@@ -15,7 +15,7 @@ public class MultiMessageTests : WorldTest
 	{
 		Message[] lMessages = { new RoomSetup { RandomSeed = 7, BodyColorRed = 200, CarSelection = "VW_Golf_VII_2013" },
 			new PlayerState { PositionZ = 120.5f, SpeedMs = 30f, ReservedInt2 = -3 }, new ReadyInfo { Ready = 1 }, new FinishInfo { Time = 61.25f },
-			new StartInfo { RandomSeed = 42, CountdownTime = 3.5f }, new RaceAgain(), new VersionInfo { Version = 3 },
+			new StartInfo(), new RaceAgain(), new VersionInfo { Version = 3 },
 			new QueryInt { QueryId = QueryInt.GameVariant_Query, Data1 = 2 } };
 		foreach (Message lMessage in lMessages)
 		{
@@ -26,8 +26,8 @@ public class MultiMessageTests : WorldTest
 	}
 
 	[Theory]
-	[InlineData(new byte[] { StartInfo.MESSAGEID }, 0)]
-	[InlineData(new byte[] { StartInfo.MESSAGEID, 4, 1, 2, 3, 4, 5, 6, 7 }, 4)]
+	[InlineData(new byte[] { FinishInfo.MESSAGEID }, 0)]
+	[InlineData(new byte[] { FinishInfo.MESSAGEID, 4, 1, 2, 3 }, 4)]
 	[InlineData(new byte[] { 200, 5, 1, 2, 3, 4, 5, 6, 7, 8 }, 5)]
 	public void AShortOrUnknownMessageIsNotRead(byte[] aData, byte aView)
 	{
@@ -212,8 +212,40 @@ public class MultiRaceTests : RaceTest
 	public MultiRaceTests()
 	{
 		NetworkUtils.Rtm = mServices;
+		mServices.Opponent = new RtmParticipant("p1", "Rival");
 		GameScenario.Instance.ModeType = GameScenario.EModeType.eMULTIPLAYER;
 		Race();
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void TheFirstToCoverTheDistanceWinsAndTheOtherLoses(bool aWin)
+	{
+		Config.Game.GameOverInfo.isMultiplayerRace = false;
+		mServices.ReceiveMessage(true, "p1", RtmDataManipulator.SerializeMessage(new ReadyInfo { Ready = 1 }, 0));
+		EngineHost.Step();
+		mGame.UIManager.MultiplayerStartMenu.OnReadyButtonClicked();
+		EngineHost.RunFor(4.5f);
+		Assert.True(mGame.RaceTime > 0f);
+		mHud.OnThrottlePressed();
+		if (!aWin)
+		{
+			EngineHost.RunFor(10f, 0.1f);
+			mServices.ReceiveMessage(true, "p1", RtmDataManipulator.SerializeMessage(new FinishInfo { Time = 9f }, 0));
+		}
+		for (int i = 0; i < 200 && !Config.Game.GameOverInfo.isMultiplayerRace; i++)
+			EngineHost.RunFor(1f, 0.1f);
+
+		byte lView = 0;
+		List<Message> lSent = mServices.SentMessages.ConvertAll(m => RtmDataManipulator.DeserializeMessage(m, ref lView));
+		Assert.Contains(lSent, m => m is PlayerState);
+		Assert.Equal(aWin, lSent.Exists(m => m is FinishInfo));
+		Assert.Equal(aWin, mCar.GetDistanceMeters() >= Config.Game.Multiplayer.RaceDistance);
+		Assert.Equal(aWin, Config.Game.GameOverInfo.MultiplayerWin);
+		Assert.Equal(aWin ? 1 : 0, PlayerData.Instance.MultiplayerRaceWins);
+		Assert.Equal("Rival", Config.Game.GameOverInfo.OpponentName);
+		Assert.Equal("Player", Config.Game.GameOverInfo.PlayerName);
 	}
 
 	[Fact]
@@ -259,5 +291,79 @@ public class MultiRaceTests : RaceTest
 			Assert.True(mGame == null);
 		}
 		Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameManager>());
+	}
+}
+
+/// <summary>
+/// The two-player race from the menu's search: GameLoader's game services pair the player with the
+/// test's opponent, and the race scene holds the lobby.
+/// </summary>
+public class MultiJoinTests : MenuTest
+{
+	private MenuManager mMenu;
+	private readonly GameServices mServices;
+
+	public MultiJoinTests()
+	{
+		GameScenario.Instance.TrafficDensity = 0f;
+		foreach (string lName in TrafficTests.Models)
+			EngineHost.RegisterPrefab(lName, TrafficTests.Car);
+		EngineHost.RegisterScene("Highway", 2, RaceTest.BuildRace);
+		EngineHost.RegisterScene("Menu", 1, () =>
+		{
+			mMenu = Asleep<MenuManager>("Menu");
+			mMenu.gameObject.AddComponent<MenuGameServices>();
+			Wake(Filled(mMenu));
+			Filled(mMenu.GetComponent<MenuGameServices>());
+		});
+		Make<GameLoader>("Loader");
+		EngineHost.Steps(2);
+		mServices = (GameServices)NetworkUtils.Rtm;
+		mServices.Opponent = new RtmParticipant("p1", "Rival");
+		mMenu.OnMultiplayerButtonClicked();
+	}
+
+	private void Receive(Message aMessage)
+	{
+		mServices.ReceiveMessage(true, "p1", RtmDataManipulator.SerializeMessage(aMessage, 0));
+	}
+
+	[Fact]
+	public void TheSearchSignsInPairsAndOpensTheLobbyWithTheRaceHeld()
+	{
+		Assert.True(mServices.IsAuthenticated());
+		Assert.True(mMenu.MultiplayerSearchPanel.activeSelf);
+		byte lView = 0;
+		Assert.Equal(new byte[] { VersionInfo.MESSAGEID, RoomSetup.MESSAGEID }, mServices.SentMessages.ConvertAll(m => m[0]));
+		RoomSetup lOurs = (RoomSetup)RtmDataManipulator.DeserializeMessage(mServices.SentMessages[1], ref lView);
+
+		Receive(new VersionInfo { Version = MenuGameServices.MultiplayerVersion });
+		Receive(new RoomSetup { RandomSeed = 5, MultiplayerRaceWins = 3 });
+		EngineHost.Steps(6);
+		Assert.Equal("Highway", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.Equal(GameScenario.EModeType.eMULTIPLAYER, GameScenario.Instance.ModeType);
+		Assert.Equal(lOurs.RandomSeed + 5, GameScenario.Instance.MultiplayerSeed);
+		GameManager lGame = UnityEngine.Object.FindObjectOfType<GameManager>();
+		UIMultiplayerStartMenu lLobby = lGame.UIManager.MultiplayerStartMenu;
+		Assert.True(lLobby.MainWidget.gameObject.activeSelf);
+		Assert.Equal("Rival", lLobby.OpponentLabel.text);
+		Assert.Equal("3", lLobby.OpponentMultiplayerRaceWins.text);
+		Assert.Same(lGame.OpponentVehicle, VehicleManager.OpponontVehicleController);
+
+		EngineHost.RunFor(7f);
+		Assert.Equal(0f, lGame.RaceTime);
+		Assert.Equal(LocalizedStringBuilder.Instance.Ready(), lLobby.PlayerReadyLabel.text);
+		Assert.Contains(mServices.SentMessages, m => m[0] == ReadyInfo.MESSAGEID);
+	}
+
+	[Fact]
+	public void AnotherVersionCancelsTheSearch()
+	{
+		Receive(new VersionInfo { Version = MenuGameServices.MultiplayerVersion + 1 });
+		Receive(new RoomSetup { RandomSeed = 5 });
+		EngineHost.Steps(6);
+		Assert.False(mMenu.MultiplayerSearchPanel.activeSelf);
+		Assert.Equal("Menu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.Equal(GameScenario.EModeType.eENDLESS, GameScenario.Instance.ModeType);
 	}
 }

@@ -60,7 +60,10 @@ public abstract class RaceTest : WorldTest
 		mSpeedLabel = UnityEngine.Object.FindObjectOfType<OutputNode>().GetComponent<UILabel>();
 	}
 
-	private static void BuildRace()
+	/// <summary>
+	/// A two-player race's scene also holds the lobby, hidden, and the opponent's car.
+	/// </summary>
+	public static void BuildRace()
 	{
 		PlayerVehicleController lCar = Make<PlayerVehicleController>("Car");
 		lCar.transform.position = new Vector3(1.8f, 0f, 0f);
@@ -69,6 +72,7 @@ public abstract class RaceTest : WorldTest
 		lCar.MainCollider.size = new Vector3(2f, 1.5f, 4.5f);
 		lCar.MainCollider.isTrigger = true;
 		lCar.DriverTransform = lCar.HoodTransform = lCar.BackTransform = lCar.TopCamTransform = lCar.transform;
+		lCar.LateralRotationPoint = lCar.LongitudalRotationPoint = lCar.SteeringRotationPoint = new GameObject("Body").transform;
 		CameraController lCamera = new GameObject("Camera", typeof(Camera)).AddComponent<CameraController>();
 		lCamera.LensFlare = new GameObject("Flare").transform;
 		lCamera.AudioListnerObject = new GameObject("Listener").transform;
@@ -94,6 +98,12 @@ public abstract class RaceTest : WorldTest
 		lGame.VehicleManager = Make<VehicleManager>("Traffic");
 		lGame.CameraController = lCamera;
 		lGame.UIManager = lUI;
+		if (GameScenario.Instance.ModeType == GameScenario.EModeType.eMULTIPLAYER)
+		{
+			lUI.MultiplayerStartMenu = Filled<UIMultiplayerStartMenu>();
+			lUI.MultiplayerStartMenu.MainWidget.gameObject.SetActive(false);
+			lGame.OpponentVehicle = Asleep<OpponentVehicleController>("Opponent", o => o.LateralRotationPoint = o.LongitudalRotationPoint = o.SteeringRotationPoint = o.transform);
+		}
 	}
 
 	protected static T Asleep<T>(string aName, Action<T> aSetup) where T : Component

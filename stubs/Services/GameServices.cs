@@ -1,5 +1,6 @@
 // Stand-in for the game services (sign-in, leaderboards, achievements, real-time multiplayer):
-// signing in succeeds on this machine; their screens are only written to the log.
+// signing in succeeds on this machine; their screens are only written to the log. Its room holds
+// the signed-in player and the one opponent the host supplies; no server is reached.
 using UnityEngine;
 
 /// <summary>
@@ -86,6 +87,55 @@ public class GameServices : RtmInterface
 		if (lMessage != null && OnMessageIncomeEvent != null)
 		{
 			OnMessageIncomeEvent(aReliable, aSenderId, lMessage);
+		}
+	}
+
+	public event BoolParameterHandler OnRoomConnectedEvent;
+
+	public event ParticipantParameterHandler OnParticipantLeftEvent;
+
+	/// <summary>
+	/// The signed-in player, and the opponent that the host (the example or a test) supplies
+	/// before a quick game.
+	/// </summary>
+	public RtmParticipant Self = new RtmParticipant("p0", "Player");
+	public RtmParticipant Opponent;
+
+	/// <summary>
+	/// Pairs the player with Opponent at once; with none supplied the search goes on.
+	/// </summary>
+	public void CreateQuickGame(int aVariant)
+	{
+		Debug.Log("GameServices: quick game " + aVariant);
+		if (Opponent != null && OnRoomConnectedEvent != null)
+		{
+			OnRoomConnectedEvent(true);
+		}
+	}
+
+	public void LeaveRoom()
+	{
+		Debug.Log("GameServices: left the room");
+	}
+
+	public RtmParticipant GetSelf()
+	{
+		return Self;
+	}
+
+	public RtmParticipant GetOpponent()
+	{
+		return Opponent;
+	}
+
+	/// <summary>
+	/// The host's opponent leaves the room.
+	/// </summary>
+	public void OpponentLeaves()
+	{
+		if (OnParticipantLeftEvent != null)
+		{
+			OnParticipantLeftEvent(Opponent);
 		}
 	}
 }
