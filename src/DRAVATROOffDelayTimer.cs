@@ -10,7 +10,8 @@ public class DRAVATROOffDelayTimer
 		this.mOldState = false;
 	}
 	/// <summary>
-	/// Output stays true after the input falls until the delay has elapsed, then returns to false.
+	/// Output stays true after the input falls until the delay has elapsed, then returns to false;
+	/// the input coming back starts the delay afresh.
 	/// </summary>
 	public bool Run(bool aInput, float aDT)
 	{
@@ -35,6 +36,7 @@ public class DRAVATROOffDelayTimer
 		}
 		else
 		{
+			this.mCurrentValue = this.mInitialValue;
 			return true;
 		}
 	}

@@ -95,6 +95,9 @@ public class BuildTests : WorldTest
 		Assert.Equal("000110", Feed("011110", aIn => lOn.Run(aIn, 0.2f)));
 		DRAVATROOffDelayTimer lOff = new DRAVATROOffDelayTimer(0.5f);
 		Assert.Equal("011100", Feed("010000", aIn => lOff.Run(aIn, 0.2f)));
+		// The input coming back during the countdown starts the delay afresh.
+		lOff = new DRAVATROOffDelayTimer(0.25f);
+		Assert.Equal("1111111100", Feed("1011110000", aIn => lOff.Run(aIn, 0.1f)));
 		SBKREdge lEdge = new SBKREdge();
 		Assert.Equal("010001", Feed("011101", lEdge.IsRised));
 	}
