@@ -71,7 +71,18 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 	/// Seconds a full nitro level lasts.
 	/// </summary>
 	private const float NitroSeconds = 5f;
+	/// <summary>
+	/// Degrees the steering point turns at full steer; the body's roll and pitch in degrees per
+	/// m/s² of sideways and forward acceleration.
+	/// </summary>
+	private const float SteeringDegrees = 60f;
+	private const float RollDegreesPerMs2 = 0.5f;
+	private const float PitchDegreesPerMs2 = 0.3f;
 
+	/// <summary>
+	/// Turned as the car drives: the roll about z, the pitch about x, the steer about y, as
+	/// OpponentVehicleController turns them from the other player's state.
+	/// </summary>
 	public Transform LateralRotationPoint;
 	public Transform LongitudalRotationPoint;
 	public Transform SteeringRotationPoint;
@@ -206,6 +217,8 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 		mSetup.Load(VehicleInfo, true);
 		mEntity.IsLocal = true;
 		CameraMode = DRAVATROSingletone<PlayerData>.Instance.CameraMode;
+		// As the traffic's, the lamps are on but in the morning; the tunnels switch them after.
+		SetLights(DRAVATROSingletone<GameScenario>.Instance.TimeOfDayType != GameScenario.ETimeOfDayType.eMORNING);
 		mEngine.Tick(mSpeed, mSetup.WheelRadius, mGear + 1, 0f);
 		Game.PlayerVehiclePerformancedata = CarrierPerformanceSimulation(PerformanceDT);
 	}
@@ -308,8 +321,9 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 	}
 
 	/// <summary>
-	/// Moves the car by its speeds, kept on the road between the outer lanes' edges, and turns it
-	/// to its heading.
+	/// Moves the car by its speeds, kept on the road between the outer lanes' edges, turns it to
+	/// its heading and turns its steering, roll and pitch points: the body leans out of a turn,
+	/// back when speeding up and forward when slowing down.
 	/// </summary>
 	private void Move(float aDT)
 	{
@@ -332,6 +346,15 @@ public class PlayerVehicleController : MonoBehaviour, IVehicleControlInterface
 		mEntity.Speed = Mathf.Abs(mSpeed);
 		mEntity.LocalVelocity = localVelocity;
 		mEntity.LocalAcceleration = mAcceleration;
+		Turn(SteeringRotationPoint, new Vector3(0f, mSteer * SteeringDegrees, 0f));
+		Turn(LateralRotationPoint, new Vector3(0f, 0f, mAcceleration.x * RollDegreesPerMs2));
+		Turn(LongitudalRotationPoint, new Vector3(-mAcceleration.z * PitchDegreesPerMs2, 0f, 0f));
+	}
+
+	private static void Turn(Transform aPoint, Vector3 aEuler)
+	{
+		if (aPoint != null)
+			aPoint.localRotation = Quaternion.Euler(aEuler);
 	}
 
 	/// <summary>

@@ -88,6 +88,9 @@ public class TimeOfDayManager : DRAVATROSingleManager<TimeOfDayManager>
                 }
                 mLerpVal = 0;
                 float duration = 3;
+                // The state flips as the transition starts, so an exit during the entry's
+                // transition turns the light back.
+                mInTunnel = tunnelIn;
 
                 // Cancels a transition still running from a previous entry or exit before starting
                 // the new one.
@@ -125,9 +128,6 @@ public class TimeOfDayManager : DRAVATROSingleManager<TimeOfDayManager>
                         RenderSettings.ambientSkyColor = AmbientColor[mCurrentIndex];
                         Sun.intensity = DirectionalLightIntensity[mCurrentIndex];
                     }
-                    // The state flips only when the transition finishes, so a repeated call during
-                    // a transition still counts as a change.
-                    mInTunnel = tunnelIn;
                 });
             }
         }

@@ -228,7 +228,8 @@ public class TrafficTests : WorldTest
 		Switch(lCar.transform.position.z).switchOn = !lLamps;
 		EngineHost.Step();
 		Assert.Equal(aSwitched ? !lLamps : lLamps, lCar.LampState());
-		Assert.Equal(aSwitched, lPlayer.LampState() && lPlayer.Lights[0].activeSelf);
+		// The player's lamps start as the traffic's and switch with them.
+		Assert.Equal(lCar.LampState(), lPlayer.LampState() && lPlayer.Lights[0].activeSelf);
 	}
 
 	private static LightSwitcher Switch(float aZ)
@@ -255,8 +256,11 @@ public class TrafficTests : WorldTest
 		return lDay;
 	}
 
-	[Fact]
-	public void TunnelTriggersDimTheLightAtDuskAndRestoreIt()
+	// Left within the entry's 3.2 s transition (a 40 m tunnel at 168 km/h), the light turns back.
+	[Theory]
+	[InlineData(4f)]
+	[InlineData(0.9f)]
+	public void TunnelTriggersDimTheLightAtDuskAndRestoreIt(float aInside)
 	{
 		GameScenario.Instance.TimeOfDayType = GameScenario.ETimeOfDayType.eEVENING;
 		TimeOfDayManager lDay = Lighting();
@@ -270,8 +274,8 @@ public class TrafficTests : WorldTest
 		lPlayer.layer = Config.Layers.PlayerVehicleLayer;
 		lPlayer.AddComponent<BoxCollider>();
 		lPlayer.transform.position = new Vector3(0f, 0f, 100f);
-		EngineHost.RunFor(4f);
-		Assert.Equal(0.2f, lDay.Sun.intensity);
+		EngineHost.RunFor(aInside);
+		Assert.Equal(aInside > 3.2f, lDay.Sun.intensity == 0.2f);
 		lPlayer.transform.position = new Vector3(0f, 0f, 300f);
 		EngineHost.RunFor(4f);
 		Assert.Equal(lDay.DirectionalLightIntensity[lIndex], lDay.Sun.intensity);

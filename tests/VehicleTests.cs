@@ -310,7 +310,7 @@ public class VehicleTests : WorldTest
 		Assert.True(mBody.activeSelf);
 	}
 
-	private static EngineSound Sound(PlayerVehicleController aCar)
+	internal static EngineSound Sound(PlayerVehicleController aCar)
 	{
 		EngineSound sound = aCar.gameObject.AddComponent<EngineSound>();
 		sound.RPMNoise = 0f;
@@ -322,6 +322,29 @@ public class VehicleTests : WorldTest
 		sound.EngineThrottleMinVol = sound.EngineLowRPMMinVol = sound.EngineHighRPMMinVol = 0.2f;
 		sound.EngineThrottleMaxVol = sound.EngineLowRPMMaxVol = sound.EngineHighRPMMaxVol = 1f;
 		return sound;
+	}
+
+	[Fact]
+	public void Steer_turns_the_wheel_and_the_body_leans_out_of_the_turn_back_and_forward()
+	{
+		Car();
+		CarEntity entity = mCar.GetComponent<CarEntity>();
+		mCar.SteeringRotationPoint = Child(mCar.transform, Vector3.zero);
+		mCar.LateralRotationPoint = Child(mCar.transform, Vector3.zero);
+		mCar.LongitudalRotationPoint = Child(mCar.transform, Vector3.zero);
+		mCar.StartRace();
+		mCar.SetThrottle(1f);
+		mCar.SetSteer(1f);
+		EngineHost.RunFor(1f);
+		Assert.Equal(60f, entity.SteeringRotationPoint.localEulerAngles.y, 3);
+		Assert.InRange(entity.LateralRotationPoint.localEulerAngles.z, 0.1f, 10f);
+		Assert.InRange(entity.LongitudalRotationPoint.localEulerAngles.x, 350f, 359.5f);
+		mCar.SetSteer(0f);
+		mCar.SetThrottle(0f);
+		mCar.SetBrake(1f);
+		EngineHost.RunFor(0.2f);
+		Assert.Equal(0f, entity.SteeringRotationPoint.localEulerAngles.y);
+		Assert.InRange(entity.LongitudalRotationPoint.localEulerAngles.x, 0.5f, 10f);
 	}
 
 	[Fact]
