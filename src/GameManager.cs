@@ -74,6 +74,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	private RtmInterface mRtm;
 	private bool mRaceAgainSent;
 	private bool mOpponentRaceAgain;
+	private bool mVideoPaid;
 
 	/// <summary>
 	/// An endless race has no time limit.
@@ -195,6 +196,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		mVehicle.StartRace(!mStarted);
 		mStarted = true;
 		mRunning = !mGameOver;
+		DRAVATROSingleManager<EnvManager>.Instance.SetSoundLevelSmoothly(1f, 1f);
 		VehicleManager.SetPausedState(false);
 		CameraController.SetPausedState(false);
 	}
@@ -208,6 +210,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		}
 		mVehicle.PauseRace();
 		mRunning = false;
+		DRAVATROSingleManager<EnvManager>.Instance.SetSoundLevelSmoothly(0f, 0.5f);
 		VehicleManager.SetPausedState(true);
 		CameraController.SetPausedState(true);
 	}
@@ -325,10 +328,11 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 
 	private void OnVideoResult(ShowResult aResult)
 	{
-		if (aResult != ShowResult.Finished)
+		if (aResult != ShowResult.Finished || mVideoPaid)
 		{
 			return;
 		}
+		mVideoPaid = true;
 		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
 		lPlayer.Cash += Game.GameOverInfo.TotalMoneyEarned;
 		lPlayer.GameStat.MoneyEarned += Game.GameOverInfo.TotalMoneyEarned;
@@ -420,6 +424,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		}
 		mGameOver = true;
 		mRunning = false;
+		DRAVATROSingleManager<EnvManager>.Instance.SetSoundLevelSmoothly(0f, 0.5f);
 		FillGameOverInfo();
 
 		CameraController.GameOver(GameOverFlyVelocity, GameOverFlyDuration, delegate

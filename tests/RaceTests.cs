@@ -214,7 +214,8 @@ public class RaceShareTests : RaceTest
 }
 
 /// <summary>
-/// The pause menu's buttons through UIEventForwarder: pause, continue, restart, main menu.
+/// The pause menu's buttons through UIEventForwarder: pause, continue, restart, main menu; the
+/// engine's sound fades out on pause and back in.
 /// </summary>
 public class RacePauseTests : RaceTest
 {
@@ -222,17 +223,21 @@ public class RacePauseTests : RaceTest
 	public void PauseHoldsTheRaceContinueResumesRestartAndMenuLoadTheirScenes()
 	{
 		Race();
+		AudioSource lEngine = VehicleTests.Sound(mCar).EngineHighRPMSource;
 		mHud.OnThrottlePressed();
 		EngineHost.RunFor(1f);
+		Assert.True(lEngine.volume > 0.1f);
 		mHud.OnPauseButtonClicked();
 		float lZ = mCar.transform.position.z;
-		EngineHost.RunFor(0.5f);
+		EngineHost.RunFor(1f);
 		Assert.True(mGame.UIManager.PauseMenu.gameObject.activeSelf);
 		Assert.Equal(lZ, mCar.transform.position.z);
+		Assert.Equal(0f, lEngine.volume);
 
 		mHud.OnPauseContinueButtonClicked();
 		EngineHost.RunFor(0.5f);
 		Assert.False(mGame.UIManager.PauseMenu.gameObject.activeSelf);
+		Assert.True(lEngine.volume > 0f);
 		Assert.True(mCar.transform.position.z > lZ + 1f);
 		Assert.InRange(mCar.GetDistanceMeters(), (int)lZ, (int)mCar.transform.position.z);
 
@@ -284,7 +289,8 @@ public class RaceScoreTests : RaceTest
 }
 
 /// <summary>
-/// A crash ends the race: the results and their money, the game over screen, the rewarded video.
+/// A crash ends the race: the results and their money, the game over screen, the engine's sound
+/// faded out, the rewarded video paying once.
 /// </summary>
 public class RaceGameOverTests : RaceTest
 {
@@ -326,6 +332,7 @@ public class RaceGameOverTests : RaceTest
 		Assert.Equal("--", lScreen.OppositeLineLabel.text);
 		Assert.True(lScreen.MainButtonGroup.gameObject.activeSelf && lScreen.HomeButton.gameObject.activeSelf);
 		Assert.True(lScreen.GameOverWatchVideoButton.gameObject.activeSelf);
+		Assert.Equal(0f, EnvManager.Instance.GetSmoothSoundLevel());
 	}
 
 	[Fact]
@@ -333,6 +340,9 @@ public class RaceGameOverTests : RaceTest
 	{
 		Crash();
 		int lEarned = Config.Game.GameOverInfo.TotalMoneyEarned;
+		mHud.OnGameOverWatchVideoButtonClicked();
+		// A second tap while the button slides away pays nothing more.
+		EngineHost.Step();
 		mHud.OnGameOverWatchVideoButtonClicked();
 		EngineHost.RunFor(2f);
 		Assert.Equal(2 * lEarned, PlayerData.Instance.Cash);
