@@ -87,6 +87,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	private bool mReady;
 	private bool mOpponentReady;
 	private float mPlayerStateTime;
+	private bool mVideoPaid;
 
 	/// <summary>
 	/// An endless race has no time limit.
@@ -316,6 +317,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		mVehicle.StartRace(!mStarted);
 		mStarted = true;
 		mRunning = !mGameOver;
+		DRAVATROSingleManager<EnvManager>.Instance.SetSoundLevelSmoothly(1f, 1f);
 		VehicleManager.SetPausedState(false);
 		CameraController.SetPausedState(false);
 	}
@@ -329,6 +331,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		}
 		mVehicle.PauseRace();
 		mRunning = false;
+		DRAVATROSingleManager<EnvManager>.Instance.SetSoundLevelSmoothly(0f, 0.5f);
 		VehicleManager.SetPausedState(true);
 		CameraController.SetPausedState(true);
 	}
@@ -484,10 +487,11 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 
 	private void OnVideoResult(ShowResult aResult)
 	{
-		if (aResult != ShowResult.Finished)
+		if (aResult != ShowResult.Finished || mVideoPaid)
 		{
 			return;
 		}
+		mVideoPaid = true;
 		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
 		lPlayer.Cash += Game.GameOverInfo.TotalMoneyEarned;
 		lPlayer.GameStat.MoneyEarned += Game.GameOverInfo.TotalMoneyEarned;
@@ -585,6 +589,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		}
 		mGameOver = true;
 		mRunning = false;
+		DRAVATROSingleManager<EnvManager>.Instance.SetSoundLevelSmoothly(0f, 0.5f);
 		FillGameOverInfo();
 
 		CameraController.GameOver(GameOverFlyVelocity, GameOverFlyDuration, delegate
