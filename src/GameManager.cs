@@ -265,6 +265,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		{
 			lPlayer.MultiplayerRaceWins++;
 		}
+		lPlayer.Save();
 
 		FillRaceFigures(true);
 		Game.GameOverInfo.MultiplayerWin = aWin;
@@ -333,6 +334,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		lPlayer.Cash += Game.GameOverInfo.TotalMoneyEarned;
 		lPlayer.GameStat.MoneyEarned += Game.GameOverInfo.TotalMoneyEarned;
 		Game.GameOverInfo.TotalMoneyEarned *= 2;
+		lPlayer.Save();
 		UIManager.GameOverManager.DuplicateEarning(GameOverMenuDuration);
 		UIManager.GameOverManager.HideWatchVideoButton(GameOverMenuDuration);
 	}
@@ -408,6 +410,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		UIManager.BuyNitro.ShowBuyNitroMenu(BuyNitroTimeOut, delegate
 		{
 			DRAVATROSingletone<PlayerData>.Instance.Gold -= NitroGoldPrice;
+			DRAVATROSingletone<PlayerData>.Instance.Save();
 			mVehicle.SetNitroLevel(1f);
 		}, null);
 	}
@@ -448,7 +451,8 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 
 	/// <summary>
 	/// The results of a single-player race and their money at Config.Game.MoneyRates; the
-	/// earnings go to the player's cash (doubled with the cash doubler) and the race to GameStat.
+	/// earnings go to the player's cash (doubled with the cash doubler) and the race to GameStat,
+	/// and the player is saved.
 	/// </summary>
 	private void FillGameOverInfo()
 	{
@@ -484,6 +488,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		{
 			lStat.AverageSpeed = lStat.TotalDistanceTravelled / (lStat.TotalRaceTime / 3600f);
 		}
+		lPlayer.Save();
 
 		Game.GameOverInfo.DriverScore = DriverScore(lPlayer);
 		Game.GameOverInfo.DriverScoreForRace = Game.GameOverInfo.DriverScore - lDriverScoreBefore;

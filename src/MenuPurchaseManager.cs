@@ -51,6 +51,7 @@ public class MenuPurchaseManager : MonoBehaviour
         // is expected to be at most the current cash.
         DRAVATROSingletone<PlayerData>.Instance.Cash -= cost;
         DRAVATROSingletone<PlayerData>.Instance.GameStat.MoneySpend += cost;
+        DRAVATROSingletone<PlayerData>.Instance.Save();
         // The display is refreshed with the already reduced balance.
         MenuManagerInterface.SetCash(DRAVATROSingletone<PlayerData>.Instance.Cash, false, false, 1f);
         PlayCashRegisterSound();

@@ -2,8 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// What the player owns, has set and has done: money, settings, unlocked tracks, carrier stages
-/// and statistics. A new player starts with the defaults below.
+/// and statistics. A new player starts with the defaults below. It is the player's save: Load at
+/// the start, Save when it changes.
 /// </summary>
+[System.Serializable]
 public class PlayerData : DRAVATROSingletone<PlayerData>, IPlayerPurchaseData
 {
 	/// <summary>
@@ -28,6 +30,7 @@ public class PlayerData : DRAVATROSingletone<PlayerData>, IPlayerPurchaseData
 	/// <summary>
 	/// Totals over all races. Distances are kilometres, speeds km/h and times seconds.
 	/// </summary>
+	[System.Serializable]
 	public class GameStatInfo
 	{
 		public float TotalDistanceTravelled = 0f;
@@ -86,6 +89,13 @@ public class PlayerData : DRAVATROSingletone<PlayerData>, IPlayerPurchaseData
 		}
 	}
 
+	/// <summary>
+	/// The save is this object's fields as JSON, encoded with SavePassword, under the PlayerPrefs
+	/// key SaveKey.
+	/// </summary>
+	public const string SaveKey = "PlayerData";
+	private const string SavePassword = "t4ilL1ght5";
+
 	public int Cash = 0;
 	/// <summary>
 	/// Column of the localization tables, 0 to 7.
@@ -143,6 +153,7 @@ public class PlayerData : DRAVATROSingletone<PlayerData>, IPlayerPurchaseData
 		{
 			Gold += aAmount;
 		}
+		Save();
 	}
 
 	public void PurchaseNonConsumable(string aItem)
@@ -151,6 +162,21 @@ public class PlayerData : DRAVATROSingletone<PlayerData>, IPlayerPurchaseData
 		{
 			OwnedItems.Add(aItem);
 		}
+		Save();
+	}
+
+	/// <summary>
+	/// Reads the save over the defaults; a missing save, or one that doesn't decode, leaves them.
+	/// </summary>
+	public void Load()
+	{
+		JsonUtility.FromJsonOverwrite(Cryp.Decrypt(PlayerPrefs.GetString(SaveKey), SavePassword, "{}"), this);
+	}
+
+	public void Save()
+	{
+		PlayerPrefs.SetString(SaveKey, Cryp.Encrypt(JsonUtility.ToJson(this), SavePassword));
+		PlayerPrefs.Save();
 	}
 
 	public int GetLanguageIndex()

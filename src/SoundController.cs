@@ -99,6 +99,7 @@ public class SoundController : DRAVATROSingleManager<SoundController>, IMenuSoun
             // silence. Effects use >= 0.05, so exactly 0.05 disables music but enables effects.
             SetMusicEnabledState(val > 0.05f);
         }
+        DRAVATROSingletone<PlayerData>.Instance.Save();
     }
 
     public void SetSoundEffectLevel(float val)
@@ -109,6 +110,7 @@ public class SoundController : DRAVATROSingleManager<SoundController>, IMenuSoun
         // data while the runtime level becomes 0.
         DRAVATROSingletone<PlayerData>.Instance.SoundLevel = mSoundEffectLevel;
         DRAVATROSingletone<PlayerData>.Instance.SoundEnabled = mSoundEffectEnabled;
+        DRAVATROSingletone<PlayerData>.Instance.Save();
         if (!mSoundEffectEnabled)
         {
             // Below the threshold every effect volume becomes 0, and the Play methods below return

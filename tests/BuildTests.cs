@@ -223,6 +223,14 @@ public class BuildTests : WorldTest
 	}
 
 	[Fact]
+	public void ADamagedSaveStartsWithTheDefaults()
+	{
+		PlayerPrefs.SetString(PlayerData.SaveKey, "#damaged#");
+		Make<GameLoader>("Loader");
+		Assert.Equal(JsonUtility.ToJson(new PlayerData()), JsonUtility.ToJson(PlayerData.Instance));
+	}
+
+	[Fact]
 	public void PerformanceDataWritesEveryDistanceInOrder()
 	{
 		VehiclePerformanceData lData = new VehiclePerformanceData();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -326,6 +327,33 @@ public class RaceGameOverTests : RaceTest
 		Assert.Equal("--", lScreen.OppositeLineLabel.text);
 		Assert.True(lScreen.MainButtonGroup.gameObject.activeSelf && lScreen.HomeButton.gameObject.activeSelf);
 		Assert.True(lScreen.GameOverWatchVideoButton.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void WhatARaceAPurchaseAndAMusicLevelSaveTheNextStartLoads()
+	{
+		PlayerData.Instance.Cash = Config.Game.Prices.DesertTrackPrice;
+		Crash();
+		string[] lSaves = new string[3];
+		lSaves[0] = PlayerPrefs.GetString(PlayerData.SaveKey);
+		MenuManager lMenu = Make<MenuManager>("Menu");
+		lMenu.CashLabel = Make<UILabel>("Cash");
+		lMenu.TrackLocks = Array.ConvertAll(new int[8], i => new GameObject("Lock"));
+		lMenu.gameObject.AddComponent<MenuPurchaseManager>().OnPurchaseDesertClicked();
+		lSaves[1] = PlayerPrefs.GetString(PlayerData.SaveKey);
+		Make<SoundController>("Sound").SetMusicLevel(0.25f);
+		lSaves[2] = PlayerPrefs.GetString(PlayerData.SaveKey);
+		Assert.DoesNotContain(string.Empty, lSaves);
+		Assert.Equal(3, lSaves.Distinct().Count());
+
+		string lPlayer = JsonUtility.ToJson(PlayerData.Instance);
+		Restart();
+		Make<GameLoader>("Loader");
+		Assert.Equal(lPlayer, JsonUtility.ToJson(PlayerData.Instance));
+		Assert.Equal(Config.Game.GameOverInfo.TotalMoneyEarned, PlayerData.Instance.Cash);
+		Assert.True(PlayerData.Instance.DesertTrackEnabled);
+		Assert.Equal(0.25f, PlayerData.Instance.MusicLevel);
+		Assert.Equal(1, PlayerData.Instance.GameStat.NumberOfGamesPlayed);
 	}
 
 	[Fact]

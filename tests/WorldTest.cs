@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -7,11 +8,28 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Base of the tests: each starts from an empty world and fresh game singletons.
+/// Base of the tests: each starts from an empty world and fresh game singletons, with a save
+/// folder of its own.
 /// </summary>
-public abstract class WorldTest
+public abstract class WorldTest : IDisposable
 {
+	private readonly string mSaveFolder = Directory.CreateTempSubdirectory("save").FullName;
+
 	protected WorldTest()
+	{
+		EngineHost.SetPersistentDataPath(mSaveFolder);
+		Restart();
+	}
+
+	public void Dispose()
+	{
+		Directory.Delete(mSaveFolder, true);
+	}
+
+	/// <summary>
+	/// A start of the program: an empty world and fresh game singletons; the save stays.
+	/// </summary>
+	protected static void Restart()
 	{
 		EngineHost.Reset();
 		foreach (Type type in typeof(PlayerData).Assembly.GetTypes())

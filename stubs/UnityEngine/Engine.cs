@@ -349,6 +349,7 @@ namespace UnityEngine
 			Physics.Reset();
 			SceneManager.Reset();
 			Time.Reset();
+			PlayerPrefs.Reset();
 		}
 	}
 }

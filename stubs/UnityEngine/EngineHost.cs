@@ -5,10 +5,18 @@ namespace UnityEngine
 {
 	public static class EngineHost
 	{
-		// Destroys every object (no messages run), forgets the registered scenes and prefabs; no scene is active; the clock starts again.
+		// Destroys every object (no messages run), forgets the registered scenes and prefabs; no scene is active; the clock starts again;
+		// PlayerPrefs reads its file again, as at a start of the program.
 		public static void Reset()
 		{
 			Engine.Reset();
+		}
+
+		// Points Application.persistentDataPath, and so PlayerPrefs' file, at aPath.
+		public static void SetPersistentDataPath(string aPath)
+		{
+			Application.sPersistentDataPath = aPath;
+			PlayerPrefs.Reset();
 		}
 
 		// aBuild creates the scene's objects with new GameObject(...) and AddComponent when SceneManager loads it.
