@@ -37,16 +37,22 @@ public static class Program
 			EngineHost.RegisterPrefab(lModel, BuildTrafficCar);
 		}
 
+		bool lNewPlayer = PlayerPrefs.GetString(PlayerData.SaveKey) == string.Empty;
 		SceneManager.LoadScene("Entrence");
 		EngineHost.Steps(2);
 		Print("menu", mMenuLabels);
+		PrintSave(lNewPlayer ? "new player" : "saved player");
 
-		// The player's save: cash from earlier races, enough for the desert track, not the city.
-		DRAVATROSingletone<PlayerData>.Instance.Cash = 60000;
-		mMenu.SendMessage("OnPurchaseCityClicked");
-		Print("buy city", mMenu.NotEnoughCashMenu.Title);
-		mMenu.SendMessage("OnPurchaseDesertClicked");
-		Print("buy desert", mMenu.CashLabel);
+		// With no save yet, the player starts with cash from earlier races, enough for the desert
+		// track, not the city; a later run goes on with what the save holds.
+		if (lNewPlayer)
+		{
+			DRAVATROSingletone<PlayerData>.Instance.Cash = 60000;
+			mMenu.SendMessage("OnPurchaseCityClicked");
+			Print("buy city", mMenu.NotEnoughCashMenu.Title);
+			mMenu.SendMessage("OnPurchaseDesertClicked");
+			Print("buy desert", mMenu.CashLabel);
+		}
 
 		mMenu.LoadGame();
 		while (mMenu != null)
@@ -94,6 +100,13 @@ public static class Program
 		}
 		EngineHost.Step();
 		Print("back in the " + SceneManager.GetActiveScene().name, mMenuLabels);
+		PrintSave("saved");
+	}
+
+	private static void PrintSave(string aStep)
+	{
+		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
+		Console.WriteLine("{0,-16} Cash: {1}  Desert: {2}  Games: {3}", aStep, lPlayer.Cash, lPlayer.DesertTrackEnabled, lPlayer.GameStat.NumberOfGamesPlayed);
 	}
 
 	private static void Print(string aStep, params UILabel[] aLabels)
