@@ -395,6 +395,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		{
 			lPlayer.MultiplayerRaceWins++;
 		}
+		lPlayer.Save();
 
 		FillRaceFigures(true);
 		RtmParticipant lSelf = mRtm.GetSelf();
@@ -496,6 +497,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		lPlayer.Cash += Game.GameOverInfo.TotalMoneyEarned;
 		lPlayer.GameStat.MoneyEarned += Game.GameOverInfo.TotalMoneyEarned;
 		Game.GameOverInfo.TotalMoneyEarned *= 2;
+		lPlayer.Save();
 		UIManager.GameOverManager.DuplicateEarning(GameOverMenuDuration);
 		UIManager.GameOverManager.HideWatchVideoButton(GameOverMenuDuration);
 	}
@@ -574,6 +576,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	private void BuyNitro()
 	{
 		DRAVATROSingletone<PlayerData>.Instance.Gold -= NitroGoldPrice;
+		DRAVATROSingletone<PlayerData>.Instance.Save();
 		mVehicle.SetNitroLevel(1f);
 	}
 
@@ -618,7 +621,8 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 
 	/// <summary>
 	/// The results of a single-player race and their money at Config.Game.MoneyRates; the
-	/// earnings go to the player's cash (doubled with the cash doubler) and the race to GameStat.
+	/// earnings go to the player's cash (doubled with the cash doubler) and the race to GameStat,
+	/// and the player is saved.
 	/// </summary>
 	private void FillGameOverInfo()
 	{
@@ -654,6 +658,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		{
 			lStat.AverageSpeed = lStat.TotalDistanceTravelled / (lStat.TotalRaceTime / 3600f);
 		}
+		lPlayer.Save();
 
 		Game.GameOverInfo.DriverScore = DriverScore(lPlayer);
 		Game.GameOverInfo.DriverScoreForRace = Game.GameOverInfo.DriverScore - lDriverScoreBefore;

@@ -225,6 +225,18 @@ public class BuildTests : WorldTest
 		Assert.Equal("0", Cryp.Decrypt(string.Empty, "key", "0"));
 	}
 
+	[Theory]
+	[InlineData("#damaged#")]
+	[InlineData("AAAA")]
+	public void ADamagedSaveStartsWithTheDefaults(string aSave)
+	{
+		PlayerPrefs.SetString(PlayerData.SaveKey, aSave);
+		DRAVATROPurchaseManager.Instance = null;
+		Make<GameLoader>("Loader");
+		Assert.NotNull(DRAVATROPurchaseManager.Instance);
+		Assert.Equal(JsonUtility.ToJson(new PlayerData()), JsonUtility.ToJson(PlayerData.Instance));
+	}
+
 	[Fact]
 	public void PerformanceDataWritesEveryDistanceInOrder()
 	{
