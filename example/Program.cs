@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using RtmMessages;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -26,8 +27,12 @@ public static class Program
 	private static UILabel[] mHudLabels;
 	private static UILabel mPaused;
 	private static UIGameOverManager mOver;
+	private static UIMultiplayerStartMenu mLobby;
 
-	public static void Main()
+	/// <summary>
+	/// With "multiplayer" it plays a two-player race instead, as the other player's side too.
+	/// </summary>
+	public static void Main(string[] aArgs)
 	{
 		EngineHost.RegisterScene("Entrence", 0, () => new GameObject("Loader").AddComponent<GameLoader>());
 		EngineHost.RegisterScene("Menu", 1, BuildMenu);
@@ -43,6 +48,11 @@ public static class Program
 		EngineHost.Steps(2);
 		Print("menu", mMenuLabels);
 		PrintSave(lNewPlayer ? "new player" : "saved player");
+		if (aArgs.Contains("multiplayer"))
+		{
+			PlayMultiplayer();
+			return;
+		}
 
 		// With no save yet, the player starts with cash from earlier races, enough for the desert
 		// track, not the city; a later run goes on with what the save holds.
@@ -104,6 +114,66 @@ public static class Program
 		EngineHost.Step();
 		Print("back in the " + SceneManager.GetActiveScene().name, mMenuLabels);
 		PrintSave("saved");
+	}
+
+	// The opponent's side of a two-player race, through the game services stand-in: its participant
+	// and its messages go in; ours are read from what the stand-in sent.
+	private static void PlayMultiplayer()
+	{
+		GameServices lServices = (GameServices)NetworkUtils.Rtm;
+		lServices.Opponent = new RtmParticipant("p1", "Rival");
+		mMenu.OnMultiplayerButtonClicked();
+		Print("search", mMenu.MultiplayerSearchLabel);
+		RoomSetup lOurs = (RoomSetup)Read(lServices.SentMessages[1]);
+		Console.WriteLine("{0,-16} seed: {1}  wins: {2}  driver score: {3}", "our room setup", lOurs.RandomSeed, lOurs.MultiplayerRaceWins, lOurs.DriverScore);
+		Send(lServices, new VersionInfo { Version = MenuGameServices.MultiplayerVersion });
+		Send(lServices, new RoomSetup { RandomSeed = 7, MultiplayerRaceWins = 4, DriverScore = 1200, VehiclePerformanceIndex = 60 });
+		while (mMenu != null)
+		{
+			EngineHost.Step();
+		}
+		EngineHost.Steps(2);
+		Print("lobby " + SceneManager.GetActiveScene().name, mLobby.PlayerLabel, mLobby.OpponentLabel, mLobby.OpponentMultiplayerRaceWins, mLobby.OpponentDriverScore,
+			mLobby.PlayerReadyLabel, mLobby.OpponentReadyLabel);
+		Send(lServices, new ReadyInfo { Ready = 1 });
+		mLobby.OnReadyButtonClicked();
+		Print("both ready", mLobby.PlayerReadyLabel, mLobby.OpponentReadyLabel, mLobby.StartingLabel);
+		EngineHost.RunFor(4.5f);
+		Print("race", mHudLabels);
+
+		// The opponent drives at 45 m/s in the right lane and tells its finish.
+		mHud.OnThrottlePressed();
+		for (int i = 1; i <= 120 && !Config.Game.GameOverInfo.isMultiplayerRace; i++)
+		{
+			EngineHost.RunFor(1f);
+			float lZ = 45f * i;
+			Send(lServices, new PlayerState { PositionX = Config.Game.Lines[3], PositionZ = lZ, SpeedMs = 45f });
+			if (lZ >= Config.Game.Multiplayer.RaceDistance)
+			{
+				Send(lServices, new FinishInfo { Time = i });
+			}
+			if (i % 10 == 0)
+			{
+				PlayerState lState = (PlayerState)Read(lServices.SentMessages.Last(m => m[0] == PlayerState.MESSAGEID));
+				Console.WriteLine("{0,-16} {1}  our state z: {2:0}  opponent z: {3:0}", "race " + i + " s", string.Join("  ", mHudLabels.Select(l => l.name + ": " + l.text)), lState.PositionZ, lZ);
+			}
+		}
+		EngineHost.RunFor(2f);
+		Print("game over", mOver.PlayerNameLabel, mOver.PlayerWinnerLabel, mOver.OpponentNameLabel, mOver.OpponentWinnerLabel, mOver.TotalMoneyEarnedLabel);
+		mHud.OnGameOverMainMenuButtonClicked();
+		EngineHost.Step();
+		Print("back in the " + SceneManager.GetActiveScene().name, mMenuLabels);
+	}
+
+	private static void Send(GameServices aServices, Message aMessage)
+	{
+		aServices.ReceiveMessage(true, "p1", RtmDataManipulator.SerializeMessage(aMessage, 0));
+	}
+
+	private static Message Read(byte[] aData)
+	{
+		byte lView = 0;
+		return RtmDataManipulator.DeserializeMessage(aData, ref lView);
 	}
 
 	private static void PrintSave(string aStep)
@@ -196,6 +266,8 @@ public static class Program
 		MenuGameServices lServices = mMenu.gameObject.AddComponent<MenuGameServices>();
 		mMenu.SoundController = lPurchase.SoundController = lServices.SoundController = lSound.transform;
 		mMenu.CashLabel = Label("Cash");
+		mMenu.MultiplayerSearchPanel = new GameObject("MultiplayerSearch");
+		mMenu.MultiplayerSearchLabel = Label("Searching", mMenu.MultiplayerSearchPanel.transform);
 		mMenu.GoldLabel = Label("Gold");
 		mMenu.VehicleNameLabel = Label("Vehicle");
 		mMenu.TrafficDensityLabel = Label("TrafficDensity");
@@ -250,6 +322,9 @@ public static class Program
 		lCar.HoodTransform = Part(lCar, "Hood", 0f, 1.2f, 1.5f);
 		lCar.BackTransform = Part(lCar, "Back", 0f, 1f, -2f);
 		lCar.TopCamTransform = Part(lCar, "TopCam", 0f, 0f, 0f);
+		lCar.LateralRotationPoint = Part(lCar, "Lateral", 0f, 0f, 0f);
+		lCar.LongitudalRotationPoint = Part(lCar, "Longitudal", 0f, 0f, 0f);
+		lCar.SteeringRotationPoint = Part(lCar, "Steering", 0f, 0f, 0f);
 		GameObject lBody = Part(lCar, "Body", 0f, 0f, 0f).gameObject;
 		GameObject lCockpit = Part(lCar, "Cockpit", 0f, 0f, 0f).gameObject;
 		GameObject lBonnet = Part(lCar, "Bonnet", 0f, 0f, 0f).gameObject;
@@ -310,6 +385,17 @@ public static class Program
 		lGame.VehicleManager = new GameObject("Traffic").AddComponent<VehicleManager>();
 		lGame.CameraController = lCamera;
 		lGame.UIManager = lUI;
+		if (DRAVATROSingletone<GameScenario>.Instance.ModeType == GameScenario.EModeType.eMULTIPLAYER)
+		{
+			mLobby = lUI.MultiplayerStartMenu = Filled<UIMultiplayerStartMenu>();
+			mLobby.MainWidget.gameObject.SetActive(false);
+			Wake(mLobby);
+			OpponentVehicleController lOpponent = Asleep<OpponentVehicleController>("OpponentCar");
+			lOpponent.LateralRotationPoint = Part(lOpponent, "Lateral", 0f, 0f, 0f);
+			lOpponent.LongitudalRotationPoint = Part(lOpponent, "Longitudal", 0f, 0f, 0f);
+			lOpponent.SteeringRotationPoint = Part(lOpponent, "Steering", 0f, 0f, 0f);
+			lGame.OpponentVehicle = Wake(lOpponent);
+		}
 	}
 
 	// A plain traffic model: a root on the AI layer with AIVehicle and its main BoxCollider, and

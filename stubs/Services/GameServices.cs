@@ -73,7 +73,10 @@ public class GameServices : RtmInterface
 	public void SendMessageToAll(bool aReliable, RtmMessages.Message aMessage)
 	{
 		SentMessages.Add(RtmDataManipulator.SerializeMessage(aMessage, 0));
-		Debug.Log("GameServices: sent message " + aMessage.MessageId);
+		if (aReliable)
+		{
+			Debug.Log("GameServices: sent message " + aMessage.MessageId);
+		}
 	}
 
 	/// <summary>
