@@ -217,17 +217,45 @@ public class MultiRaceTests : RaceTest
 		Race();
 	}
 
+	// Both players ready in the lobby, and its countdown run.
+	private void StartTogether()
+	{
+		mServices.ReceiveMessage(true, "p1", RtmDataManipulator.SerializeMessage(new ReadyInfo { Ready = 1 }, 0));
+		EngineHost.Step();
+		mGame.UIManager.MultiplayerStartMenu.OnReadyButtonClicked();
+		EngineHost.RunFor(4.5f);
+		Assert.True(mGame.RaceTime > 0f);
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void ACrashLosesAndTheOpponentLeavingCancelsInTheTwoPlayerGameOver(bool aLeave)
+	{
+		StartTogether();
+		if (aLeave)
+		{
+			mServices.OpponentLeaves();
+		}
+		else
+		{
+			Standing(1.8f, 40f);
+			mHud.OnThrottlePressed();
+		}
+		EngineHost.RunFor(8f);
+		UIGameOverManager lOver = mGame.UIManager.GameOverManager;
+		Assert.True(lOver.RaceAgainButton.gameObject.activeSelf);
+		Assert.False(lOver.RestartButton.gameObject.activeSelf);
+		Assert.Equal(aLeave ? LocalizedStringBuilder.Instance.Cancelled() : LocalizedStringBuilder.Instance.Winner(), lOver.OpponentWinnerLabel.text);
+	}
+
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
 	public void TheFirstToCoverTheDistanceWinsAndTheOtherLoses(bool aWin)
 	{
 		Config.Game.GameOverInfo.isMultiplayerRace = false;
-		mServices.ReceiveMessage(true, "p1", RtmDataManipulator.SerializeMessage(new ReadyInfo { Ready = 1 }, 0));
-		EngineHost.Step();
-		mGame.UIManager.MultiplayerStartMenu.OnReadyButtonClicked();
-		EngineHost.RunFor(4.5f);
-		Assert.True(mGame.RaceTime > 0f);
+		StartTogether();
 		mHud.OnThrottlePressed();
 		if (!aWin)
 		{
