@@ -74,6 +74,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	private RtmInterface mRtm;
 	private bool mRaceAgainSent;
 	private bool mOpponentRaceAgain;
+	private RoadInfo[] mRoads;
 
 	/// <summary>
 	/// An endless race has no time limit.
@@ -134,7 +135,8 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		mVehicle.CameraMode = lCameraMode;
 		DRAVATROSingleManager<DRAVATROAchievementManager>.Instance.Run(this, mVehicle);
 
-		foreach (RoadInfo lRoad in FindObjectsOfType<RoadInfo>())
+		mRoads = FindObjectsOfType<RoadInfo>();
+		foreach (RoadInfo lRoad in mRoads)
 		{
 			VehicleManager.OnRoadCreated(lRoad);
 		}
@@ -164,6 +166,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		{
 			mRaceTime += Time.deltaTime;
 		}
+		MoveRoadLeftBehind();
 		// The distance is counted by the car, so a paused car adds nothing.
 		int lMeters = mVehicle.GetDistanceMeters();
 		mScore += (lMeters - mLastMeters) * PointsPerMeter * Multiplier;
@@ -176,6 +179,39 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		lOutput.SetData(GearChannel, mVehicle.GetGearStr());
 		lOutput.SetData(DistanceChannel, lMeters / 1000f / lUnit);
 		lOutput.SetData(ScoreChannel, Score);
+	}
+
+	/// <summary>
+	/// The road goes on with the scene's own pieces: one that the player has passed by more than its
+	/// length, drawn from those left behind (by ObviousRandomRoadSequence in a two-player race), is
+	/// moved on to the front piece's offset, and its traffic is placed again. The onset pose leads
+	/// from a piece's onset to its centre, the offset pose from its centre to its offset.
+	/// </summary>
+	private void MoveRoadLeftBehind()
+	{
+		List<RoadInfo> lBehind = new List<RoadInfo>();
+		RoadInfo lFront = null;
+		float lZ = PlayerVehicle.transform.position.z;
+		foreach (RoadInfo lRoad in mRoads)
+		{
+			if (lZ - lRoad.transform.position.z - lRoad.OffsetPose.position.z > lRoad.Length)
+			{
+				lBehind.Add(lRoad);
+			}
+			if (lFront == null || lRoad.transform.position.z > lFront.transform.position.z)
+			{
+				lFront = lRoad;
+			}
+		}
+		if (lBehind.Count == 0)
+		{
+			return;
+		}
+		bool lMultiplayer = DRAVATROSingletone<GameScenario>.Instance.ModeType == GameScenario.EModeType.eMULTIPLAYER;
+		RoadInfo lNext = lBehind[lMultiplayer ? ObviousRandomRoadSequence.Range(0, lBehind.Count) : UnityEngine.Random.Range(0, lBehind.Count)];
+		VehicleManager.OnRoadWillDelete(lNext);
+		lNext.transform.position = lFront.transform.position + lFront.OffsetPose.position + lNext.OnsetPose.position;
+		VehicleManager.OnRoadCreated(lNext);
 	}
 
 	/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -40,17 +41,18 @@ public abstract class RaceTest : WorldTest
 	/// <summary>
 	/// Loads the race scene "Highway" (build index 2), with "Menu" beside it, and runs its first
 	/// frame: the player's car as tests/VehicleTests.cs builds it at x 1.8, the traffic's models
-	/// of tests/TrafficTests.cs on a road with no traffic of its own, the camera, the HUD (a label
-	/// bound to the speed channel) and its screens as the scene holds them, hidden.
+	/// of tests/TrafficTests.cs on a road of aPieces with no traffic of their own, the front one
+	/// built first, the camera, the HUD (a label bound to the speed channel) and its screens as the
+	/// scene holds them, hidden.
 	/// </summary>
-	protected void Race()
+	protected void Race(int aPieces = 1, float aLength = 2000f)
 	{
 		GameScenario.Instance.Level = "Highway";
 		GameScenario.Instance.TrafficDensity = 0f;
 		foreach (string lName in TrafficTests.Models)
 			EngineHost.RegisterPrefab(lName, TrafficTests.Car);
 		EngineHost.RegisterScene("Menu", 1, () => { });
-		EngineHost.RegisterScene("Highway", 2, BuildRace);
+		EngineHost.RegisterScene("Highway", 2, () => BuildRace(aPieces, aLength));
 		UnityEngine.SceneManagement.SceneManager.LoadScene("Highway");
 		EngineHost.Step();
 		mGame = UnityEngine.Object.FindObjectOfType<GameManager>();
@@ -60,7 +62,7 @@ public abstract class RaceTest : WorldTest
 		mSpeedLabel = UnityEngine.Object.FindObjectOfType<OutputNode>().GetComponent<UILabel>();
 	}
 
-	private static void BuildRace()
+	private static void BuildRace(int aPieces, float aLength)
 	{
 		PlayerVehicleController lCar = Make<PlayerVehicleController>("Car");
 		lCar.transform.position = new Vector3(1.8f, 0f, 0f);
@@ -72,7 +74,8 @@ public abstract class RaceTest : WorldTest
 		CameraController lCamera = new GameObject("Camera", typeof(Camera)).AddComponent<CameraController>();
 		lCamera.LensFlare = new GameObject("Flare").transform;
 		lCamera.AudioListnerObject = new GameObject("Listener").transform;
-		Asleep<RoadInfo>("Road", r => r.Length = 2000f).transform.position = new Vector3(0f, 0f, 1000f);
+		for (int i = 0; i < aPieces; i++)
+			Asleep<RoadInfo>("Road", r => r.Length = aLength).transform.position = new Vector3(0f, 0f, aLength * (aPieces - i - 0.5f));
 		new GameObject("UI Root", typeof(UIRoot), typeof(UIRootUtils));
 		Asleep<OutputNode>("Speed", n => { n.gameObject.AddComponent<UILabel>(); n.componentName = "UILabel"; n.PropertyName = "text"; n.stringFormat = "0"; });
 
@@ -161,6 +164,31 @@ public abstract class RaceTest : WorldTest
 			Console.SetOut(lOld);
 		}
 		return lOut.ToString();
+	}
+}
+
+/// <summary>
+/// The endless race's road goes on with its pieces, each moved to the front with new traffic.
+/// </summary>
+public class RaceRoadTests : RaceTest
+{
+	[Fact]
+	public void PassedPiecesMoveToTheFrontWithTrafficPlacedAgain()
+	{
+		Race(3, 400f);
+		RoadInfo[] lRoads = UnityEngine.Object.FindObjectsOfType<RoadInfo>();
+		// A car of the front piece, held where it is until the piece moves (it may be placed again);
+		// the pieces moved get traffic, which the car drives through.
+		AIVehicle lHeld = Standing(-5.4f, 1000f);
+		GameScenario.Instance.TrafficDensity = 6f;
+		mCar.MainCollider.enabled = false;
+		mHud.OnThrottlePressed();
+		EngineHost.RunFor(38f);
+		float lZ = mCar.transform.position.z;
+		Assert.Equal(new[] { 1400f, 1800f, 2200f }, lRoads.Select(r => r.transform.position.z).OrderBy(z => z));
+		Assert.Contains(lRoads, r => Math.Abs(r.transform.position.z - lZ) < r.Length / 2f);
+		Assert.NotEqual(1000f, lHeld.transform.position.z);
+		Assert.Contains(UnityEngine.Object.FindObjectsOfType<AIVehicle>(), c => c.transform.position.z > lZ);
 	}
 }
 
