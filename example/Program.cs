@@ -71,12 +71,18 @@ public static class Program
 		Print("paused 1 s", mHudLabels.Append(mPaused).ToArray());
 		mHud.OnPauseContinueButtonClicked();
 
+		Transform lCar = UnityEngine.Object.FindObjectOfType<PlayerVehicleController>().transform;
 		for (int i = 1; i <= 90 && mOver.GameOverLabel.text == string.Empty; i++)
 		{
-			EngineHost.RunFor(1f);
+			for (int k = 0; k < 60; k++)
+			{
+				Steer(lCar);
+				EngineHost.Step();
+			}
 			if (i % 5 == 0)
 			{
 				Print("drive on " + i + " s", mHudLabels);
+				Console.WriteLine("{0,-16} cars ahead: {1}", "", UnityEngine.Object.FindObjectsOfType<AIVehicle>().Count(c => c.transform.position.z > lCar.position.z));
 			}
 		}
 		if (mOver.GameOverLabel.text == string.Empty)
@@ -94,6 +100,41 @@ public static class Program
 		}
 		EngineHost.Step();
 		Print("back in the " + SceneManager.GetActiveScene().name, mMenuLabels);
+	}
+
+	// Up to z 2.5 km, past the end of the scene's road pieces at 1.8 km, the player steers round
+	// the traffic: into the lane beside or its own with the most room ahead (its own by 20 m more),
+	// a turn button held until half way there, the brake held while the room there is short. Then
+	// it lets go.
+	private static void Steer(Transform aCar)
+	{
+		AIVehicle[] lCars = UnityEngine.Object.FindObjectsOfType<AIVehicle>();
+		float lX = aCar.position.x;
+		bool lSteer = aCar.position.z < 2500f;
+		Func<float, float> lRoom = x => lCars.Where(c => Mathf.Abs(c.transform.position.x - x) < 2.5f && c.transform.position.z > aCar.position.z - 6f)
+			.Select(c => c.transform.position.z - aCar.position.z).DefaultIfEmpty(1000f).Min();
+		float lLane = Config.Game.Lines.Where(x => Mathf.Abs(x - lX) < 5f).OrderByDescending(x => lRoom(x) + (Mathf.Abs(x - lX) < 1.8f ? 20f : 0f)).First();
+		if (lSteer && Mathf.Min(lRoom(lLane), lRoom(lX)) < 150f)
+		{
+			mHud.OnBrakePressed();
+		}
+		else
+		{
+			mHud.OnBrakeReleased();
+		}
+		if (lSteer && lLane - lX > 1.8f)
+		{
+			mHud.OnTurnRightPressed();
+		}
+		else if (lSteer && lX - lLane > 1.8f)
+		{
+			mHud.OnTurnLeftPressed();
+		}
+		else
+		{
+			mHud.OnTurnRightReleased();
+			mHud.OnTurnLeftReleased();
+		}
 	}
 
 	private static void Print(string aStep, params UILabel[] aLabels)
