@@ -90,12 +90,18 @@ public static class Program
 		Print("paused 1 s", mHudLabels.Append(mPaused).ToArray());
 		mHud.OnPauseContinueButtonClicked();
 
+		Transform lCar = UnityEngine.Object.FindObjectOfType<PlayerVehicleController>().transform;
 		for (int i = 1; i <= 90 && mOver.GameOverLabel.text == string.Empty; i++)
 		{
-			EngineHost.RunFor(1f);
+			for (int k = 0; k < 60; k++)
+			{
+				Steer(lCar);
+				EngineHost.Step();
+			}
 			if (i % 5 == 0)
 			{
 				Print("drive on " + i + " s", mHudLabels);
+				Console.WriteLine("{0,-16} cars ahead: {1}", "", UnityEngine.Object.FindObjectsOfType<AIVehicle>().Count(c => c.transform.position.z > lCar.position.z));
 			}
 		}
 		if (mOver.GameOverLabel.text == string.Empty)
@@ -141,13 +147,19 @@ public static class Program
 		EngineHost.RunFor(4.5f);
 		Print("race", mHudLabels);
 
-		// The opponent drives at 45 m/s in the right lane and tells its finish.
+		// The opponent drives at 30 m/s in the right lane and tells its finish; the player steers
+		// round the traffic to the end.
 		mHud.OnThrottlePressed();
-		for (int i = 1; i <= 120 && !Config.Game.GameOverInfo.isMultiplayerRace; i++)
+		Transform lCar = UnityEngine.Object.FindObjectOfType<PlayerVehicleController>().transform;
+		for (int i = 1; i <= 150 && !Config.Game.GameOverInfo.isMultiplayerRace; i++)
 		{
-			EngineHost.RunFor(1f);
-			float lZ = 45f * i;
-			Send(lServices, new PlayerState { PositionX = Config.Game.Lines[3], PositionZ = lZ, SpeedMs = 45f });
+			for (int k = 0; k < 60; k++)
+			{
+				Steer(lCar, Config.Game.Multiplayer.RaceDistance);
+				EngineHost.Step();
+			}
+			float lZ = 30f * i;
+			Send(lServices, new PlayerState { PositionX = Config.Game.Lines[3], PositionZ = lZ, SpeedMs = 30f });
 			if (lZ >= Config.Game.Multiplayer.RaceDistance)
 			{
 				Send(lServices, new FinishInfo { Time = i });
@@ -180,6 +192,41 @@ public static class Program
 	{
 		PlayerData lPlayer = DRAVATROSingletone<PlayerData>.Instance;
 		Console.WriteLine("{0,-16} Cash: {1}  Desert: {2}  Games: {3}", aStep, lPlayer.Cash, lPlayer.DesertTrackEnabled, lPlayer.GameStat.NumberOfGamesPlayed);
+	}
+
+	// Up to aUntilZ (2.5 km, past the end of the scene's road pieces at 1.8 km), the player steers
+	// round the traffic: into the lane beside or its own with the most room ahead (its own by 20 m more),
+	// a turn button held until half way there, the brake held while the room there is short. Then
+	// it lets go.
+	private static void Steer(Transform aCar, float aUntilZ = 2500f)
+	{
+		AIVehicle[] lCars = UnityEngine.Object.FindObjectsOfType<AIVehicle>();
+		float lX = aCar.position.x;
+		bool lSteer = aCar.position.z < aUntilZ;
+		Func<float, float> lRoom = x => lCars.Where(c => Mathf.Abs(c.transform.position.x - x) < 2.5f && c.transform.position.z > aCar.position.z - 6f)
+			.Select(c => c.transform.position.z - aCar.position.z).DefaultIfEmpty(1000f).Min();
+		float lLane = Config.Game.Lines.Where(x => Mathf.Abs(x - lX) < 5f).OrderByDescending(x => lRoom(x) + (Mathf.Abs(x - lX) < 1.8f ? 20f : 0f)).First();
+		if (lSteer && Mathf.Min(lRoom(lLane), lRoom(lX)) < 150f)
+		{
+			mHud.OnBrakePressed();
+		}
+		else
+		{
+			mHud.OnBrakeReleased();
+		}
+		if (lSteer && lLane - lX > 1.8f)
+		{
+			mHud.OnTurnRightPressed();
+		}
+		else if (lSteer && lX - lLane > 1.8f)
+		{
+			mHud.OnTurnLeftPressed();
+		}
+		else
+		{
+			mHud.OnTurnRightReleased();
+			mHud.OnTurnLeftReleased();
+		}
 	}
 
 	private static void Print(string aStep, params UILabel[] aLabels)

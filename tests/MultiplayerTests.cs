@@ -336,7 +336,7 @@ public class MultiJoinTests : MenuTest
 		GameScenario.Instance.TrafficDensity = 0f;
 		foreach (string lName in TrafficTests.Models)
 			EngineHost.RegisterPrefab(lName, TrafficTests.Car);
-		EngineHost.RegisterScene("Highway", 2, RaceTest.BuildRace);
+		EngineHost.RegisterScene("Highway", 2, () => RaceTest.BuildRace(1, 2000f));
 		EngineHost.RegisterScene("Menu", 1, () =>
 		{
 			mMenu = Asleep<MenuManager>("Menu");
