@@ -175,8 +175,11 @@ public class TrafficTests : WorldTest
 		float[] lZ = Zs(lCars);
 		lTraffic.ShiftVehicles(-1000f);
 		Assert.Equal(lZ.Select(z => z - 1000f), Zs(lCars));
-		bool[] lGone = lCars.Select(c => c.LineIndex >= 2 && c.transform.position.z < 0f).ToArray();
-		lTraffic.DeleteVehicles(Vector3.zero, new List<int> { 2, 3 }, 0, 300);
+		// The first car's lane up to a metre before it: that car goes, those ahead of it stay.
+		AIVehicle lFirst = lCars[0];
+		Vector3 lAt = lFirst.transform.position + new Vector3(0f, 0f, 1f);
+		bool[] lGone = lCars.Select(c => c.LineIndex == lFirst.LineIndex && c.transform.position.z < lAt.z).ToArray();
+		lTraffic.DeleteVehicles(lAt, new List<int> { lFirst.LineIndex }, 0, 1000);
 		Assert.Equal(lGone, lCars.Select(c => !c.gameObject.activeSelf));
 		Assert.Contains(true, lGone);
 		Assert.Equal(3.5f, lCars[0].FrontOvertakeColliderTransform.GetComponent<BoxCollider>().size.x);
