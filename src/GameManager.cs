@@ -289,14 +289,18 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 		lOutput.SetData(ScoreChannel, Score);
 
 		// A two-player race: the first car to cover its distance wins and tells the opponent.
-		if (mMultiplayer && mRunning && lMeters >= Game.Multiplayer.RaceDistance)
+		if (!mMultiplayer || !mRunning)
+		{
+			return;
+		}
+		if (lMeters >= Game.Multiplayer.RaceDistance)
 		{
 			RtmMessages.FinishInfo lFinish = new RtmMessages.FinishInfo();
 			lFinish.Time = mRaceTime;
 			mRtm.SendMessageToAll(true, lFinish);
 			EndMultiplayerGame(false, false, true);
 		}
-		else if (mMultiplayer && mRunning && (mPlayerStateTime += Time.deltaTime) >= PlayerStateInterval)
+		else if ((mPlayerStateTime += Time.deltaTime) >= PlayerStateInterval)
 		{
 			mPlayerStateTime = 0f;
 			SendPlayerState();
@@ -617,9 +621,11 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 
 	private void OnCrash(Vector3 aPosition, List<CollisionInfo> aCollisions, bool aOncoming)
 	{
+		// A crash ends a two-player race as lost.
 		if (mMultiplayer)
 		{
 			EndMultiplayerGame(false, false, false);
+			return;
 		}
 		if (mGameOver)
 		{
