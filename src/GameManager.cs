@@ -491,10 +491,12 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	}
 
 	/// <summary>
-	/// The opponent leaving the room ends the race as cancelled.
+	/// The opponent leaving the room closes the lobby, as its quit does, and ends the race as
+	/// cancelled.
 	/// </summary>
 	private void OnParticipantLeft(RtmParticipant aParticipant)
 	{
+		UIManager.MultiplayerStartMenu.Hide();
 		EndMultiplayerGame(false, true, false);
 	}
 

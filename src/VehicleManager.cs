@@ -488,11 +488,6 @@ public class VehicleManager : MonoBehaviour
 
     public void OnRoadWillDelete(RoadInfo aInfo)
     {
-        // The vehicles still placed on a piece that goes away go back to the pool.
-        foreach (AIVehicle lVeh in new List<AIVehicle>(mAIVehcilesOnRoad.Values))
-            if (lVeh.mCurrentRoad == aInfo)
-                DeleteVehicle(lVeh);
-
         aInfo.mVehiclesOnThisByID[0].Clear();
         aInfo.mVehiclesOnThisByID[1].Clear();
     }

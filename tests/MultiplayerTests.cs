@@ -249,6 +249,23 @@ public class MultiRaceTests : RaceTest
 		Assert.Equal(aLeave ? LocalizedStringBuilder.Instance.Cancelled() : LocalizedStringBuilder.Instance.Winner(), lOver.OpponentWinnerLabel.text);
 	}
 
+	[Fact]
+	public void TheOpponentLeavingClosesTheLobbySoThatReadyStartsNoRace()
+	{
+		UIMultiplayerStartMenu lLobby = mGame.UIManager.MultiplayerStartMenu;
+		mServices.ReceiveMessage(true, "p1", RtmDataManipulator.SerializeMessage(new ReadyInfo { Ready = 1 }, 0));
+		EngineHost.RunFor(1f);
+		Assert.True(lLobby.MainWidget.gameObject.activeSelf);
+		mServices.OpponentLeaves();
+		EngineHost.RunFor(1f);
+		Assert.False(lLobby.MainWidget.gameObject.activeSelf);
+		mHud.OnThrottlePressed();
+		lLobby.OnReadyButtonClicked();
+		EngineHost.RunFor(6f);
+		Assert.Equal(Vector3.zero, mCar.transform.position - new Vector3(1.8f, 0f, 0f));
+		Assert.Equal(0f, mCar.GetSpeed());
+	}
+
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]

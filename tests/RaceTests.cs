@@ -187,9 +187,10 @@ public class RaceRoadTests : RaceTest
 	{
 		Race(3, 400f);
 		RoadInfo[] lRoads = UnityEngine.Object.FindObjectsOfType<RoadInfo>();
-		// A car of the front piece, held where it is until the piece moves (it may be placed again);
-		// the pieces moved get traffic, which the car drives through.
-		AIVehicle lHeld = Standing(-5.4f, 1000f);
+		// A car placed on the back piece that has driven on ahead of the player, held there; the
+		// pieces moved get traffic, which the car drives through.
+		AIVehicle lHeld = Standing(-5.4f, 2100f);
+		lHeld.mCurrentRoad = lRoads.OrderBy(r => r.transform.position.z).First();
 		GameScenario.Instance.TrafficDensity = 6f;
 		mCar.MainCollider.enabled = false;
 		mHud.OnThrottlePressed();
@@ -197,7 +198,8 @@ public class RaceRoadTests : RaceTest
 		float lZ = mCar.transform.position.z;
 		Assert.Equal(new[] { 1400f, 1800f, 2200f }, lRoads.Select(r => r.transform.position.z).OrderBy(z => z));
 		Assert.Contains(lRoads, r => Math.Abs(r.transform.position.z - lZ) < r.Length / 2f);
-		Assert.NotEqual(1000f, lHeld.transform.position.z);
+		Assert.True(lHeld.gameObject.activeSelf);
+		Assert.Equal(2100f, lHeld.transform.position.z);
 		Assert.Contains(UnityEngine.Object.FindObjectsOfType<AIVehicle>(), c => c.transform.position.z > lZ);
 	}
 }
