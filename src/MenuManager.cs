@@ -406,6 +406,8 @@ public class MenuManager : MonoBehaviour, IMenuManager
 
 	private static void ShowAmount(UILabel aLabel, int aShown, int aAmount, bool aWithEffect, float aAnimationTime)
 	{
+		// A count still running on the label would end by writing its old amount.
+		aLabel.StopAllCoroutines();
 		if (aWithEffect)
 		{
 			new PointsCounter(string.Empty, aLabel, PointsCounter.EPointsCounterFormat.INTEGER, aShown, aAmount, aAnimationTime, null);

@@ -127,6 +127,22 @@ public class StoreMenuTests : MenuTest
 	}
 
 	[Fact]
+	public void ATrackBoughtWhileThePackIsCountedLeavesTheCashLeftShown()
+	{
+		StoreTestStore.LoadSimulation();
+		int price = Config.Game.Prices.CityNightPrice;
+		Click("City", "OnPurchaseNightClicked", price - 1);
+		InAppRecomender.Instance.PurchaseLastRecomendedItem();
+		for (int i = 0; i < 1000 && PlayerData.Instance.Cash == price - 1; i++)
+			EngineHost.Step();
+		EngineHost.RunFor(0.2f);
+		mPurchase.SendMessage("OnPurchaseNightClicked");
+		EngineHost.RunFor(2f);
+		Assert.Equal(25000 - 1, PlayerData.Instance.Cash);
+		Assert.Equal((25000 - 1).ToString(), mMenu.CashLabel.text);
+	}
+
+	[Fact]
 	public void EveningOnALevelWithoutVariantsDoesNothing()
 	{
 		Click("Multiplayer", "OnPurchaseEvenningClicked", 10000000);
