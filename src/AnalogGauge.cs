@@ -75,7 +75,7 @@ public class AnalogGauge : MonoBehaviour {
 			else
 			{
 				float angle;
-				angle = minAngle + mValue*mAngleToSpeedRatio;
+				angle = minAngle + (mValue - minValue)*mAngleToSpeedRatio;
 				needle.transform.localRotation = Quaternion.Euler(new Vector3(0, angle, 0));
 			}
         }

@@ -2,8 +2,9 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Runs an action every frame, or every delta seconds of real time, until runTime elapses or Cancel
-/// is called, then calls onLastTick once.
+/// Runs an action every frame, or every delta seconds of real time, until runTime elapses, then
+/// calls onLastTick once. Cancel stops it at once, without onLastTick, so that a new run can
+/// replace it.
 /// </summary>
 public class CoroutineThread
 {
@@ -39,6 +40,7 @@ public class CoroutineThread
 	public void Cancel()
 	{
 		mCancelled = true;
+		mIsRunning = false;
 
 		if (mBehaviour != null && mRoutine != null)
 		{

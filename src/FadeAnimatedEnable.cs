@@ -96,7 +96,8 @@ public class FadeAnimatedEnable
 			return;
 		}
 		
-		if (!Rect.gameObject.activeInHierarchy)
+		// A widget still fading out is shown again too.
+		if (!Rect.gameObject.activeInHierarchy || mState == 2)
 		{
 			if (mState == 1)
 			{

@@ -602,8 +602,7 @@ public class GameManager : DRAVATROSingleManager<GameManager>, IGameManagerInter
 	}
 
 	/// <summary>
-	/// With no nitro left, a refill is offered where the player has the gold (once a race: the
-	/// menu shows once).
+	/// With no nitro left, a refill is offered where the player has the gold.
 	/// </summary>
 	private void OnNitroAvailable(bool aAvailable)
 	{

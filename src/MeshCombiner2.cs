@@ -136,9 +136,9 @@ public class MeshCombiner2 : MonoBehaviour
 			mf.mesh.CombineMeshes(combines, true, true);
 			mrenderer.materials = kvp.Key;
 
-			// Uses the target's own world-to-local matrix so the combined mesh, baked in world
-			// space, lines up under the target.
-			Matrix4x4 m = mf.transform.worldToLocalMatrix;
+			// The combiner's world-to-local matrix undoes the combiner's own placement, so the
+			// combined mesh, baked in world space, lines up under a target that is its child.
+			Matrix4x4 m = transform.worldToLocalMatrix;
 
 			go.transform.localPosition = DRAVATROSingletone<DRAVATROUtils>.Instance.GetPosition(m);
 			go.transform.localRotation = DRAVATROSingletone<DRAVATROUtils>.Instance.GetRotation(m);

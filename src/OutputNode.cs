@@ -56,6 +56,7 @@ public class OutputNode : MonoBehaviour
 		if(null != mPropertyInfo) {
 			mOutputPropertyType = mPropertyInfo.PropertyType;
 			mOutputMethod = mPropertyInfo.GetSetMethod();
+			if(null == mOutputMethod) return;
 
 			if (mOutputPropertyType == typeof(string)) {
 				mStringOutputDelegate = (Action<string>)Delegate.CreateDelegate(typeof(Action<string>), mComponent, mOutputMethod);

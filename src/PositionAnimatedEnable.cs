@@ -65,9 +65,9 @@ public class PositionAnimatedEnable
 			return;
 		}
 		
-		// Only an inactive widget is animated in; if it is already active the callback runs at
-		// once.
-		if (!Rect.gameObject.activeInHierarchy)
+		// Only an inactive or hiding widget is animated in; if it is already active the callback
+		// runs at once.
+		if (!Rect.gameObject.activeInHierarchy || mHiding)
 		{
 			if (mShowing)
 			{
@@ -128,10 +128,12 @@ public class PositionAnimatedEnable
 			mShowing = false;
 			new TweenedPositionTransition(Rect, mStartPosition + HideOffset, aDuration, aDelay, () => 
 				{
+					// A Show since has taken the widget over.
+					if (!mHiding) {return;}
 					mHiding = false;
 					Rect.gameObject.SetActive(false);
 					if (onComplete != null) {onComplete();}
-				}, null, type,  isLocal);
+				}, onStart, type,  isLocal);
 		}
 		else
 		{

@@ -56,7 +56,7 @@ public class RPMMeter : MonoBehaviour
 	{
 		if (needle != null)
 		{
-			float angle = minAngle + mValue*mAngleToSpeedRatio;
+			float angle = minAngle + (mValue - minValue)*mAngleToSpeedRatio;
 			needle.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, angle));
 		}
 		

@@ -37,7 +37,7 @@ public class RPMMeterLinear : MonoBehaviour
 		{
 			// Here the angle is a fill fraction. With defaults 0..1 over 0..105, a value of 52.5
 			// fills half the bar.
-			float angle = minAngle + mValue*mAngleToSpeedRatio;
+			float angle = minAngle + (mValue - minValue)*mAngleToSpeedRatio;
 			needle.fillAmount = angle;
 		}
 	}

@@ -19,7 +19,7 @@ public class ScaleAnimatedEnable
 	{
 		Duration = -1;
 		Delay = -1;
-		HideScale = new Vector3(-2000, 0, 0);
+		HideScale = Vector3.zero;
 		
 		Rect = aRect;
 		mShowing = false;

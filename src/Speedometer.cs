@@ -30,7 +30,7 @@ public class Speedometer : MonoBehaviour
 		if (gross != null)
 		{
 			// With defaults, 0 maps to 135°, 105 maps to -135°, at about -2.57° per speed unit.
-			float angle = minAngle + mSpeed*mAngleToSpeedRatio;
+			float angle = minAngle + (mSpeed - minSpeed)*mAngleToSpeedRatio;
 			gross.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, angle));
 		}
 	}

@@ -74,8 +74,7 @@ public class UIBuyNitro : MonoBehaviour
     /// <param name="timeOut">Time out.</param>
     public void ShowBuyNitroMenu(float timeOut, Action onAccept, Action onTimeOut)
     {
-		// Ignored while shown; mShowed is never cleared in this class, so the menu can show only
-		// once per instance.
+		// Ignored while shown; hiding clears mShowed.
 		if(mShowed)
 		return;
 		
@@ -105,8 +104,9 @@ public class UIBuyNitro : MonoBehaviour
 			mTimeOutAnimation = new CoroutineThread();
 		}
 		
-		// The countdown starts 0.33 seconds late, and that amount was taken off timeOut above.
-		new DelayedInvoke( this, 0.33f, () =>
+		// The countdown starts 0.33 seconds late, and that amount was taken off timeOut above; a
+		// hide before then cancels the start.
+		mTimeOutDelayedInvoke = new DelayedInvoke( this, 0.33f, () =>
 		{
 			
 			
@@ -151,6 +151,12 @@ public class UIBuyNitro : MonoBehaviour
 		// Callbacks are cleared first, so a late accept or timeout after hiding does nothing.
 		mOnAccept = null;
 		mOnTimeOut = null;
+		mShowed = false;
+		
+		if(mTimeOutAnimation != null)
+		{
+			mTimeOutAnimation.Cancel();
+		}
 		
 		if(mTimeOutDelayedInvoke != null)
 		{

@@ -208,7 +208,8 @@ public class UIGameOverManager : MonoBehaviour
 
 					// In the effect path the buttons wait for the typewriter to finish instead of
 					// the money count. The branch at the end of CountMoney skips them when
-					// withEffect is set.
+					// withEffect is set. The handler of an earlier Show is dropped first.
+					GameOverTypeWriterEffect.onFinished.Clear();
 					GameOverTypeWriterEffect.onFinished.Add(new EventDelegate(delegate {
 
 						mMainButtonGroupAE.Show(duration, delay*2, onComplete, null, tweenType, true);

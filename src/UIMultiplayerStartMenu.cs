@@ -195,8 +195,8 @@ public class UIMultiplayerStartMenu : MonoBehaviour
 				mReadyTimeOutAnimation = new CoroutineThread();
 			}
 			// Both countdowns begin 0.33 s after Show, which gives the menu's scale-in time to
-			// finish first.
-			new DelayedInvoke(this, 0.33f, delegate
+			// finish first; a ready or a hide before then cancels the ready countdown's start.
+			mReadyTimeOutDelayedInvoke = new DelayedInvoke(this, 0.33f, delegate
 			{
 				// The per-frame drain is clamped to between 0.01 and 0.032 seconds' worth of the
 				// timeout. With a 6 s timeout, that is about 0.0017 to 0.0053 of fill per frame,

@@ -47,8 +47,8 @@ public class UIScrolClickItem : MonoBehaviour
 			mTotalItemLength = mManager.GetTotalItemLength();
 			
 			// With total length 1000 and panel width 400, maxMove is -600. Clamping x to [-600, 0]
-			// stops the panel scrolling past either end.
-			float maxMove = -(mTotalItemLength - panel.width);
+			// stops the panel scrolling past either end; a list shorter than the panel stays at 0.
+			float maxMove = Mathf.Min(0.0f, -(mTotalItemLength - panel.width));
 			
 			if (local.x > 0.0f)
 			{

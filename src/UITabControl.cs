@@ -128,9 +128,9 @@ public class UITabControl : MonoBehaviour
             }
         }
 
-        int completeCount = 0;
-        // Hide completion counts to 2: one from the panel and one from the highlight. If the
-        // highlight hide is not started, the count stops at 1 and onComplete does not run.
+        // Hide completion counts to 2: one from the panel and one from the highlight. A highlight
+        // whose hide is not started here counts as done from the start.
+        int completeCount = (CurrentActiveSprite != null && !mCurrentActiveSpriteAE.IsHiding) ? 0 : 1;
         mWidgetsAEs[index].Hide(aDuration, aDelay, () => { mActiveWidgets[index] = false; completeCount++; if(onComplete != null && completeCount == 2){onComplete();}}, null, 0, true, false);
 
         if (CurrentActiveSprite != null)

@@ -362,6 +362,7 @@ public class BuildTests : WorldTest
 		lThread.Tick(lHost, 10f, () => lCounts[0]++, () => lCounts[1]++);
 		EngineHost.Steps(2, 0.1f);
 		lThread.Cancel();
+		Assert.False(lThread.IsRunning);
 		EngineHost.RunFor(11f, 0.1f);
 		Assert.Equal(new[] { 8, 1 }, lCounts[..2]);
 	}

@@ -259,6 +259,12 @@ public class MenuScrollListTest : MenuTest
 
 		manager.SelectItem("Item2", false);
 		Assert.Equal(-400f, panel.transform.localPosition.x, 3);
+
+		// A list shorter than the panel stays at its start.
+		panel.width = 1200f;
+		items[2].gameObject.SendMessage("OnClick");
+		EngineHost.RunFor(3f);
+		Assert.Equal(0f, panel.transform.localPosition.x, 3);
 	}
 }
 

@@ -418,6 +418,23 @@ public class RaceGameOverTests : RaceTest
 		Assert.Equal((2 * lEarned).ToString(), lScreen.TotalMoneyEarnedLabel.text);
 		Assert.False(lScreen.GameOverWatchVideoButton.gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void TheScreenShownAgainEndsItsShowOnce()
+	{
+		Crash();
+		UIGameOverManager lScreen = mGame.UIManager.GameOverManager;
+		int lShown = 0;
+		for (int i = 1; i <= 2; i++)
+		{
+			lScreen.Hide(0.2f, 0f);
+			EngineHost.RunFor(0.5f);
+			lScreen.Show(0.2f, 0.1f, false, true, () => lShown++);
+			EngineHost.RunFor(5f);
+			Assert.Equal(i, lShown);
+		}
+		Assert.True(lScreen.MainButtonGroup.gameObject.activeSelf);
+	}
 }
 
 /// <summary>
@@ -476,5 +493,10 @@ public class RaceBuyNitroTests : RaceTest
 		Assert.False(lOffer.IsActive());
 		Assert.Equal(aGold, PlayerData.Instance.Gold);
 		Assert.Equal(aNitro, mCar.GetNitroLevel());
+		// The nitro running out again offers it again.
+		mCar.SetNitroLevel(1f);
+		mCar.SetNitroLevel(0f);
+		EngineHost.RunFor(0.5f);
+		Assert.True(lOffer.IsActive());
 	}
 }

@@ -77,6 +77,23 @@ public class WidgetAnimatedEnableTests : WidgetTest
 		Run(0.3f);
 		Assert.False(On(lSprite) || lAE.IsRunning);
 		Assert.Equal("2sh", lLog);
+		// Shown again while it still fades out: it ends shown.
+		lAE.Show();
+		Run(0.3f);
+		lAE.Hide();
+		Run(0.1f);
+		lAE.Show(() => lLog += "b");
+		Run(0.5f);
+		Assert.True(On(lSprite));
+		Assert.Equal(1f, lSprite.alpha);
+		Assert.Equal("2shb", lLog);
+		// A hide cancelled on the way leaves the next hide free to run.
+		lAE.Hide();
+		lAE.Cancel(true);
+		lAE.Hide(() => lLog += "c");
+		Run(0.3f);
+		Assert.False(On(lSprite));
+		Assert.Equal("2shbc", lLog);
 	}
 
 	[Fact]
@@ -99,6 +116,14 @@ public class WidgetAnimatedEnableTests : WidgetTest
 		Run(0.3f);
 		Assert.Equal(new Vector3(10f, 0f, 0f), lSprite.transform.localPosition);
 		Assert.Equal("h2s", lLog);
+		// Shown again while it still slides out: it ends shown, in place.
+		lAE.Hide(() => lLog += "x");
+		Run(0.1f);
+		lAE.Show(() => lLog += "b");
+		Run(0.5f);
+		Assert.True(On(lSprite));
+		Assert.Equal(new Vector3(10f, 0f, 0f), lSprite.transform.localPosition);
+		Assert.Equal("h2sb", lLog);
 	}
 
 	[Fact]
@@ -189,6 +214,14 @@ public class WidgetToggleTests : WidgetTest
 		lTabs.OnButton2Clicked();
 		Run(0.3f);
 		Assert.False(On(lPanels[1]) || On(lMark));
+		// Without a highlight, the tapped tab still opens once the open one has closed.
+		UITabControl lPlain = Build<UITabControl>("plain", t => { t.Widgets = lPanels; t.ButtonTransforms = lButtons; });
+		EngineHost.Step();
+		lPlain.OnButton1Clicked();
+		Run(0.3f);
+		lPlain.OnButton2Clicked();
+		Run(0.5f);
+		Assert.True(!On(lPanels[0]) && On(lPanels[1]));
 	}
 
 	[Fact]
@@ -299,6 +332,9 @@ public class WidgetValueTests : WidgetTest
 	[Fact]
 	public void RPMMeterTurnsAndColoursAndBlinksAboveTheLastThreshold()
 	{
+		RPMMeter lFrom35 = Build<RPMMeter>("r35", m => { m.needle = Make<UIWidget>("n35"); m.minValue = 35f; });
+		lFrom35.Value = 35f;
+		NearAngle(135f, lFrom35.needle.transform.localEulerAngles.z, 0.1f);
 		Color lGreen = new Color(0f, 1f, 0f, 1f);
 		RPMMeter lMeter = Make<RPMMeter>("r");
 		lMeter.needle = Make<UIWidget>("n");
@@ -338,6 +374,9 @@ public class WidgetValueTests : WidgetTest
 		lGauge.gameObject.SetActive(true);
 		lGauge.Value = 25f;
 		NearAngle(67.5f, lNeedle.transform.localEulerAngles.y);
+		AnalogGauge lFrom20 = Build<AnalogGauge>("g20", g => { g.needle = lNeedle; g.minValue = 20f; g.maxValue = 100f; });
+		lFrom20.Value = 60f;
+		NearAngle(0f, lNeedle.transform.localEulerAngles.y);
 	}
 }
 
@@ -473,6 +512,25 @@ public class WidgetWorldTests : WidgetTest
 		{
 			Assert.False(lRenderer.enabled);
 		}
+	}
+
+	[Fact]
+	public void MeshCombinerAwayFromTheOriginLeavesTheMergedMeshWhereItsPartsWere()
+	{
+		GameObject lTarget = new GameObject("m");
+		Build<MeshCombiner2>("c", c =>
+		{
+			c.transform.position = new Vector3(10f, 0f, 0f);
+			c.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+			lTarget.transform.SetParent(c.transform, false);
+			lTarget.transform.localPosition = new Vector3(0f, 2f, 0f);
+			c.Enabled = true;
+			c.MergedObjects = new[] { lTarget };
+			Part(c, new Vector3(1f, 0f, 0f), new Material((Shader)null), true);
+		});
+		Vector3 lVertex = lTarget.GetComponent<MeshFilter>().mesh.vertices[0];
+		Near(new Vector3(10f, 0f, -1f), lVertex);
+		Near(lVertex, lTarget.transform.TransformPoint(lVertex));
 	}
 
 	private static void Part(Component aParent, Vector3 aPosition, Material aMaterial, bool aEnabled)
