@@ -29,8 +29,8 @@ public class LTBezier
 		Vector3 previousPoint = a;
 		float totalLength = 0f;
 		int i = 1;
-		while ((float)i <= len) {
-			Vector3 currentPoint = bezierPoint ((float)i * precision);
+		while (i <= len) {
+			Vector3 currentPoint = bezierPoint (i * precision);
 			totalLength += (previousPoint - currentPoint).magnitude;
 			arcLengths [i] = totalLength;
 			previousPoint = currentPoint;
@@ -49,7 +49,7 @@ public class LTBezier
 		int high = (int)this.len;
 		int index = 0;
 		while (low < high) {
-			index = low + (int)((float)(high - low) / 2f);
+			index = low + (int)((high - low) / 2f);
 			if (this.arcLengths [index] < targetLength) {
 				low = index + 1;
 			}else{
@@ -62,7 +62,7 @@ public class LTBezier
 		if (index < 0) {
 			index = 0;
 		}
-		return ((float)index + (targetLength - this.arcLengths [index]) / (this.arcLengths [index + 1] - this.arcLengths [index])) / this.len;
+		return (index + (targetLength - this.arcLengths [index]) / (this.arcLengths [index + 1] - this.arcLengths [index])) / this.len;
 	}
 
 	private Vector3 bezierPoint(float t){

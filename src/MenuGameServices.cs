@@ -192,7 +192,7 @@ public class MenuGameServices : MonoBehaviour
         else
         {
             // The short delay lets the button sound play before the platform UI takes over.
-            new DelayedInvoke(this as MonoBehaviour, 0.3f, () =>
+            new DelayedInvoke(this, 0.3f, () =>
             {
                 GameServiceInterface.ShowLeaderboardUI();
             });
@@ -208,7 +208,7 @@ public class MenuGameServices : MonoBehaviour
         }
         else
         {
-            new DelayedInvoke(this as MonoBehaviour, 0.3f, () =>
+            new DelayedInvoke(this, 0.3f, () =>
             {
                 GameServiceInterface.ShowAchievementsUI();
             });
@@ -229,7 +229,7 @@ public class MenuGameServices : MonoBehaviour
         }
         else
         {
-            new DelayedInvoke(this as MonoBehaviour, 0.3f, () =>
+            new DelayedInvoke(this, 0.3f, () =>
             {
                 // Sign-in is delayed like the other buttons; the label updates later through
                 // OnAuthenticated.

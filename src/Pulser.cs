@@ -62,8 +62,7 @@ public class Pulser
 	{
 		get
 		{
-			bool TRUE = true;
-	 		return ( mStart == TRUE );
+			return mStart;
 		}
 	}	
 
