@@ -31,8 +31,8 @@ public class EngineSound : MonoBehaviour
     private float mEngineSoundLevel;
     private bool mEngineSoundEnabled;
 
-    private float mOnRpm;
-    private float mEngineRPM;
+    private float mGeneratorRPM;
+    private float mOnEngineRPM;
 
     private float EngineRPM { get { return mEngineSimulator.RPM; } }
 
@@ -99,11 +99,11 @@ public class EngineSound : MonoBehaviour
 
         // Blending half with last frame's value smooths the jitter, so each frame's noise counts
         // half, the previous frame's a quarter, and so on.
-        generatorEngineRPM = Mathf.Lerp(mOnRpm, generatorEngineRPM, 0.5f);
-        onEngineRPM = Mathf.Lerp(onEngineRPM, mEngineRPM, 0.5f);
+        generatorEngineRPM = Mathf.Lerp(mGeneratorRPM, generatorEngineRPM, 0.5f);
+        onEngineRPM = Mathf.Lerp(onEngineRPM, mOnEngineRPM, 0.5f);
 
-        mEngineRPM = onEngineRPM;
-        mOnRpm = generatorEngineRPM;
+        mOnEngineRPM = onEngineRPM;
+        mGeneratorRPM = generatorEngineRPM;
 
         mMotorInput = mMotorInputDamp.SmoothDamp(mMotorInput, mEngineSimulator.GetMotorInput(), 0.2f);
 

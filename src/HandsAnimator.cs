@@ -18,8 +18,8 @@ public class HandsAnimator : MonoBehaviour
     public Transform rightHandFollow;
     public Transform leftElbow;
     public Transform rightElbow;
-    float ikWeightLeft1 = 1;
-    float ikWeightRight1 = 1;
+    float mIkWeightLeft = 1;
+    float mIkWeightRight = 1;
     int mCurrentGear;
     DelayedInvoke mGoToSteeringAfterShiftGearDelay;
 
@@ -234,16 +234,16 @@ public class HandsAnimator : MonoBehaviour
     /// </summary>
     void OnAnimatorIK()
     {
-        mAnimator.SetIKHintPositionWeight(AvatarIKHint.LeftElbow, ikWeightLeft1);
-        mAnimator.SetIKHintPositionWeight(AvatarIKHint.RightElbow, ikWeightRight1);
+        mAnimator.SetIKHintPositionWeight(AvatarIKHint.LeftElbow, mIkWeightLeft);
+        mAnimator.SetIKHintPositionWeight(AvatarIKHint.RightElbow, mIkWeightRight);
         mAnimator.SetIKHintPosition(AvatarIKHint.LeftElbow, leftElbow.position);
         mAnimator.SetIKHintPosition(AvatarIKHint.RightElbow, rightElbow.position);
-        mAnimator.SetIKPositionWeight(AvatarIKGoal.LeftHand, ikWeightLeft1);
-        mAnimator.SetIKPositionWeight(AvatarIKGoal.RightHand, ikWeightRight1);
+        mAnimator.SetIKPositionWeight(AvatarIKGoal.LeftHand, mIkWeightLeft);
+        mAnimator.SetIKPositionWeight(AvatarIKGoal.RightHand, mIkWeightRight);
         mAnimator.SetIKPosition(AvatarIKGoal.LeftHand, leftHandSteer.position);
         mAnimator.SetIKPosition(AvatarIKGoal.RightHand, rightHandFollow.position);
-        mAnimator.SetIKRotationWeight(AvatarIKGoal.LeftHand, ikWeightLeft1);
-        mAnimator.SetIKRotationWeight(AvatarIKGoal.RightHand, ikWeightRight1);
+        mAnimator.SetIKRotationWeight(AvatarIKGoal.LeftHand, mIkWeightLeft);
+        mAnimator.SetIKRotationWeight(AvatarIKGoal.RightHand, mIkWeightRight);
         mAnimator.SetIKRotation(AvatarIKGoal.LeftHand, leftHandSteer.rotation);
         mAnimator.SetIKRotation(AvatarIKGoal.RightHand, rightHandFollow.rotation);
     }

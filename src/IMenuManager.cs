@@ -114,7 +114,7 @@ public interface IMenuManager
 
     void SetDailyBonusAnimationEnabled(bool enabled);
 
-    void SetNextPrevChangeVehicleButtonsState(bool prevEnabbled, bool nextEnabled);
+    void SetNextPrevChangeVehicleButtonsState(bool prevEnabled, bool nextEnabled);
 
     void SetStarterKitEnabled(bool enabled);
 

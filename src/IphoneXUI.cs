@@ -6,7 +6,7 @@ public class IphoneXUI : MonoBehaviour {
 		private UIRoot mUIRoot;
 		private bool firstTick;
 		private int tickCount;
-		private bool isIphone8;
+		private bool isIphoneX;
 		// Use this for initialization
 		void Awake () {
 				firstTick = true;
@@ -24,9 +24,9 @@ public class IphoneXUI : MonoBehaviour {
 						}
 				}
 
-				isIphone8 = Config.Game.IsIphoneX;
+				isIphoneX = Config.Game.IsIphoneX;
 
-				if (isIphone8)
+				if (isIphoneX)
 				{
 						// Widens the reference width by the margin so content still fits after the
 						// left anchor is pushed inward.
@@ -39,7 +39,7 @@ public class IphoneXUI : MonoBehaviour {
 		}
 
 		void Start () {
-				if(isIphone8)
+				if(isIphoneX)
 				{
 						// The offset is set in Start, after Awake has resized the root, and
 						// anchors are refreshed again afterwards.

@@ -60,7 +60,7 @@ public class UIGameOverManager : MonoBehaviour
 
 	private PositionAnimatedEnable mBonusLabel1AE;
 	private PositionAnimatedEnable mBonusLabel2AE;
-	private PositionAnimatedEnable mCashDoublerLabel2AE;
+	private PositionAnimatedEnable mCashDoublerLabelAE;
 	
 	private ScaleAnimatedEnable mCarrierModeBonusLabelAE;
 	private IMenuSoundInterface mSound;
@@ -92,7 +92,7 @@ public class UIGameOverManager : MonoBehaviour
 		// The bonus and doubler labels slide off the right edge with a 20 margin.
 		mBonusLabel1AE = new PositionAnimatedEnable(this.BonusLabel1, new Vector3(UIRootUtils.Width/2 - Mathf.Abs(UIRootUtils.RootCoordinates(BonusLabel1.transform.position).x) + BonusLabel1.width/2+20, 0, 0));
 		mBonusLabel2AE = new PositionAnimatedEnable(this.BonusLabel2, new Vector3(UIRootUtils.Width/2 - Mathf.Abs(UIRootUtils.RootCoordinates(BonusLabel2.transform.position).x) + BonusLabel2.width/2+20, 0, 0));
-		mCashDoublerLabel2AE = new PositionAnimatedEnable(this.CashDoublerLabel, new Vector3(UIRootUtils.Width/2 - Mathf.Abs(UIRootUtils.RootCoordinates(CashDoublerLabel.transform.position).x) + CashDoublerLabel.width/2+20, 0, 0));
+		mCashDoublerLabelAE = new PositionAnimatedEnable(this.CashDoublerLabel, new Vector3(UIRootUtils.Width/2 - Mathf.Abs(UIRootUtils.RootCoordinates(CashDoublerLabel.transform.position).x) + CashDoublerLabel.width/2+20, 0, 0));
 
 		// A scale of (1,0,1) flattens the label vertically, so showing it grows it in height.
 		mCarrierModeBonusLabelAE = new ScaleAnimatedEnable(this.CarrierModeBonusLabel, new Vector3(1, 0, 1));
@@ -390,7 +390,7 @@ public class UIGameOverManager : MonoBehaviour
 		
 		mMoneyGroupAE.Hide (duration, delay, null, null, tweenType, true);
 
-		mCashDoublerLabel2AE.Hide (duration, delay, null, null, tweenType, true);
+		mCashDoublerLabelAE.Hide (duration, delay, null, null, tweenType, true);
 		
 		mBonusLabel1AE.Hide (duration, delay, null, null, tweenType, true);
 		
@@ -523,7 +523,7 @@ public class UIGameOverManager : MonoBehaviour
 									{
 										new DelayedInvoke(this, bonusDelay, delegate {
 
-											mCashDoublerLabel2AE.Show(duration, delay, null, null, tweenType, true);
+											mCashDoublerLabelAE.Show(duration, delay, null, null, tweenType, true);
 											
 											new DelayedInvoke(this, delay, delegate {
 												PlayCashSound(countTime/2);
@@ -557,7 +557,7 @@ public class UIGameOverManager : MonoBehaviour
 						{
 							new DelayedInvoke(this, bonusDelay, delegate {
 								
-								mCashDoublerLabel2AE.Show(duration, delay, null, null, tweenType, true);
+								mCashDoublerLabelAE.Show(duration, delay, null, null, tweenType, true);
 								
 								new DelayedInvoke(this, delay, delegate {
 									PlayCashSound(countTime/2);
@@ -588,7 +588,7 @@ public class UIGameOverManager : MonoBehaviour
 			{
 				new DelayedInvoke(this, bonusDelay, delegate {
 					
-					mCashDoublerLabel2AE.Show(duration, delay, null, null, tweenType, true);
+					mCashDoublerLabelAE.Show(duration, delay, null, null, tweenType, true);
 					
 					new DelayedInvoke(this, delay, delegate {
 						PlayCashSound(countTime/2);

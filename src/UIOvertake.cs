@@ -8,7 +8,7 @@ public class UIOvertake : MonoBehaviour
 
 	private FadeAnimatedEnable[] mOvertakeLabelsAE;
 
-	private int index;
+	private int mNextIndex;
 
 	private void Start()
 	{
@@ -18,7 +18,7 @@ public class UIOvertake : MonoBehaviour
 			OvertakeLabels[i].gameObject.SetActive(false);
 			mOvertakeLabelsAE[i] = new FadeAnimatedEnable(OvertakeLabels[i]);
 		}
-		index = 0;
+		mNextIndex = 0;
 	}
 
 	/// <summary>
@@ -29,32 +29,32 @@ public class UIOvertake : MonoBehaviour
 	{
 		if (aPosition > 0)
 		{
-			Containers[index].transform.localPosition = new Vector3(250f, 0f, 0f);
+			Containers[mNextIndex].transform.localPosition = new Vector3(250f, 0f, 0f);
 		}
 		else if (aPosition < 0)
 		{
-			Containers[index].transform.localPosition = new Vector3(-250f, 0f, 0f);
+			Containers[mNextIndex].transform.localPosition = new Vector3(-250f, 0f, 0f);
 		}
 		else
 		{
-			Containers[index].transform.localPosition = new Vector3(0f, 0f, 0f);
+			Containers[mNextIndex].transform.localPosition = new Vector3(0f, 0f, 0f);
 		}
-		OvertakeLabels[index].text = "+" + aText;
+		OvertakeLabels[mNextIndex].text = "+" + aText;
 		// A label still fading from an earlier overtake is cancelled and then reused. The labels
 		// act as a ring, so more popups than labels overwrite the oldest one.
-		if (mOvertakeLabelsAE[index].IsRunning)
+		if (mOvertakeLabelsAE[mNextIndex].IsRunning)
 		{
-			mOvertakeLabelsAE[index].Cancel(true);
-			_overtakeAnim(index);
+			mOvertakeLabelsAE[mNextIndex].Cancel(true);
+			_overtakeAnim(mNextIndex);
 		}
 		else
 		{
-			_overtakeAnim(index);
+			_overtakeAnim(mNextIndex);
 		}
-		index++;
-		if (index >= OvertakeLabels.Length)
+		mNextIndex++;
+		if (mNextIndex >= OvertakeLabels.Length)
 		{
-			index = 0;
+			mNextIndex = 0;
 		}
 	}
 
