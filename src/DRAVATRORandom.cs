@@ -16,18 +16,18 @@ public class ObviousRandomVehiclePositions
 	public static int Range(int from, int to)
 	{
 		to--;
-		float min = to - from;
-		if (min < 1)
+		float span = to - from;
+		if (span < 1)
 		{
 			return from;
 		}
-		float val = mWeights[mID];
+		float weight = mWeights[mID];
 		mID++;
 		if (mID >= mWeights.Length)
 		{
 			mID = 0;
 		}
-		float result = from + min * (val / 100.0f);
+		float result = from + span * (weight / 100.0f);
 		return Mathf.RoundToInt(result);
 	}
 	
@@ -53,18 +53,18 @@ public class ObviousRandomRoadSequence
 	public static int Range(int from, int to)
 	{
 		to--;
-		float min = to - from;
-		if (min < 1)
+		float span = to - from;
+		if (span < 1)
 		{
 			return from;
 		}
-		float val = msWeights[msID];
+		float weight = msWeights[msID];
 		msID++;
 		if (msID >= msWeights.Length)
 		{
 			msID = 0;
 		}
-		float result = from + min * (val / 100.0f);
+		float result = from + span * (weight / 100.0f);
 		return Mathf.RoundToInt(result);
 	}
 	

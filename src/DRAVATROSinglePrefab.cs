@@ -14,10 +14,10 @@ public abstract class DRAVATROSinglePrefab<T> : MonoBehaviour where T : MonoBeha
 				DRAVATROSinglePrefab<T>._instance = (UnityEngine.Object.FindObjectOfType(typeof(T)) as T);
 				if (DRAVATROSinglePrefab<T>._instance == null)
 				{
-					GameObject gameObject = DRAVATROSingletone<DRAVATROUtils>.Instance.LoadItem(typeof(T).Name, Vector3.zero, Vector3.zero);
+					GameObject prefabObject = DRAVATROSingletone<DRAVATROUtils>.Instance.LoadItem(typeof(T).Name, Vector3.zero, Vector3.zero);
 					// The loaded prefab must carry a T component, otherwise the next line fails on
 					// null.
-					DRAVATROSinglePrefab<T>._instance = gameObject.GetComponent<T>();
+					DRAVATROSinglePrefab<T>._instance = prefabObject.GetComponent<T>();
 					DRAVATROSinglePrefab<T>._instance.gameObject.name = DRAVATROSinglePrefab<T>._instance.GetType().Name;
 				}
 			}

@@ -23,9 +23,9 @@ public class EnvManager : DRAVATROSingleManager<EnvManager>
         {
             return;
         }
-        foreach (ILensFlareAdjust item in this.mLensFlareList)
+        foreach (ILensFlareAdjust adjuster in this.mLensFlareList)
         {
-            item.AdjustBrightness();
+            adjuster.AdjustBrightness();
         }
     }
 

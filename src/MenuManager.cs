@@ -353,10 +353,10 @@ public class MenuManager : MonoBehaviour, IMenuManager
 
 	public void SetTrackEnabled(bool aDesertEnabled, bool aCityEnabled, bool aHighwayEveningEnabled, bool aHighwayNightEnabled, bool aDesertEveningEnabled, bool aDesertNightEnabled, bool aCityEveningEnabled, bool aCityNightEnabled)
 	{
-		bool[] enabledTracks = new bool[] { aDesertEnabled, aCityEnabled, aHighwayEveningEnabled, aHighwayNightEnabled, aDesertEveningEnabled, aDesertNightEnabled, aCityEveningEnabled, aCityNightEnabled };
-		for (int i = 0; i < enabledTracks.Length; i++)
+		bool[] lEnabledTracks = new bool[] { aDesertEnabled, aCityEnabled, aHighwayEveningEnabled, aHighwayNightEnabled, aDesertEveningEnabled, aDesertNightEnabled, aCityEveningEnabled, aCityNightEnabled };
+		for (int i = 0; i < lEnabledTracks.Length; i++)
 		{
-			TrackLocks[i].SetActive(!enabledTracks[i]);
+			TrackLocks[i].SetActive(!lEnabledTracks[i]);
 		}
 	}
 

@@ -18,19 +18,19 @@ public class ObviousRandomVehicleID
 		// The upper bound is exclusive; ranges narrower than two values return from and do not
 		// advance the index.
 		to--;
-		float min = to - from;
-		if (min < 1)
+		float span = to - from;
+		if (span < 1)
 		{
 			return from;
 		}
-		float val = msWeights[msID];
+		float weight = msWeights[msID];
 		msID++;
 		if (msID >= msWeights.Length)
 		{
 			msID = 0;
 		}
 		// Example: Range(0, 11) with weight 35 gives 0 + 10 * 0.35 = 3.5, rounded to 4.
-		float result = from + min * (val / 100.0f);
+		float result = from + span * (weight / 100.0f);
 		return Mathf.RoundToInt(result);
 	}
 	

@@ -81,30 +81,30 @@ public class PlayerVehicleSetup : MonoBehaviour, IVehicleSetupInterface
 		
 		TuningFrictionCoefficient = mRideHeightAdjusment*0.00032f; 
 		
-		float frontLim = 4f; 
+		float limit = 4f; 
 		float offset = 0.5f;
 		
 		// Handling gain rises with camber up to the limit, then falls at the same rate. Front 5
 		// gives 5 - 0.5 - 2 = 2.5, while front 4 gives 3.5.
-		float effect = mFrontCamberAdjustment - offset;
+		float frontEffect = mFrontCamberAdjustment - offset;
 		
-		if(mFrontCamberAdjustment > frontLim)
+		if(mFrontCamberAdjustment > limit)
 		{
-			effect = mFrontCamberAdjustment - offset - 2f*(mFrontCamberAdjustment - frontLim);
+			frontEffect = mFrontCamberAdjustment - offset - 2f*(mFrontCamberAdjustment - limit);
 		}
 		// The rear reuses the same variables with its own limit 6 and offset 2.5; rear 8 gives 8 -
 		// 2.5 - 4 = 1.5.
-		frontLim = 6f; 
+		limit = 6f; 
 		offset = 2.5f;
-		float effect2 = mRearCamberAdjustment - offset;
+		float rearEffect = mRearCamberAdjustment - offset;
 		
-		if(mRearCamberAdjustment > frontLim)
+		if(mRearCamberAdjustment > limit)
 		{
-			effect2 = mRearCamberAdjustment - offset - 2f*(mRearCamberAdjustment - frontLim);
+			rearEffect = mRearCamberAdjustment - offset - 2f*(mRearCamberAdjustment - limit);
 		}
 		// Raising the car lowers handling by 0.002 per step; ride height 10 with front 4 and rear
 		// 6 gives -0.02 + 0.07 + 0.07 = 0.12.
-		TuningHandlingAcc = -mRideHeightAdjusment*0.002f + effect*0.02f + effect2*0.02f ;
+		TuningHandlingAcc = -mRideHeightAdjusment*0.002f + frontEffect*0.02f + rearEffect*0.02f ;
 		
 	}
 	

@@ -129,9 +129,9 @@ public class ReflectionVehicleSetup : MonoBehaviour {
         set
         {
 
-            foreach (var item in Plates)
+            foreach (var plate in Plates)
             {
-                item.text = value;
+                plate.text = value;
             }
 
         }

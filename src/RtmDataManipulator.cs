@@ -26,8 +26,8 @@ public class RtmDataManipulator
 
     private static void AddType<T>() where T : Message, new()
     {
-        T temp = new T();
-        mMessageTypes.Add(temp.MessageId, temp.GetType());
+        T instance = new T();
+        mMessageTypes.Add(instance.MessageId, instance.GetType());
     }
 
     /// <summary>
@@ -36,14 +36,14 @@ public class RtmDataManipulator
     /// </summary>
     public static byte[] SerializeMessage(Message message, byte targetViewId)
     {
-        Object obj = message;
-        int rawsize = Marshal.SizeOf(obj);
+        Object boxedMessage = message;
+        int rawsize = Marshal.SizeOf(boxedMessage);
         byte[] arr = new byte[rawsize + 2];
         arr[0] = message.MessageId;
         arr[1] = targetViewId;
 
         IntPtr buffer = Marshal.AllocHGlobal(rawsize);
-        Marshal.StructureToPtr(obj, buffer, true);
+        Marshal.StructureToPtr(boxedMessage, buffer, true);
         Marshal.Copy(buffer, arr, 2, rawsize);
         Marshal.FreeHGlobal(buffer);
 

@@ -77,11 +77,11 @@ public class StatsMenuManager : MonoBehaviour
 		// Carrier level stays 0 when the current stage name has no matching info, and its value
 		// label then keeps whatever text it already had.
 		PlayerData.CarrierInfo info = PlayerData.CarrierInfo.GetCarrierInfoByName(DRAVATROSingletone<PlayerData>.Instance.CurrentCarrierStage);
-		int CarrierLevel = 0;
+		int carrierLevel = 0;
 		if(info != null)
 		{
-			CarrierLevel = info.Index;
-			PointCarrierLevelValueLabel.text = CarrierLevel.ToString();
+			carrierLevel = info.Index;
+			PointCarrierLevelValueLabel.text = carrierLevel.ToString();
 		}
 		// The points column mirrors the already formatted stats text, so it inherits the unit
 		// scaling and the hour-based time strings.
@@ -103,7 +103,7 @@ public class StatsMenuManager : MonoBehaviour
 			DRAVATROSingletone<PlayerData>.Instance.MultiplayerRaceWins,
 			DRAVATROSingletone<PlayerData>.Instance.GameStat.MoneyEarned,
 			DRAVATROSingletone<PlayerData>.Instance.GameStat.GoldEarned,
-			CarrierLevel);
+			carrierLevel);
 		PointTotalDistanceLabel.text = points.TotalDistance.ToString();
 		PointTotalOvertakesLabel.text = points.TotalOvertake.ToString();
 		PointTotalComboLabel.text = points.MaxCombo.ToString();

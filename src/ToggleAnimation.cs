@@ -60,22 +60,22 @@ public class ToggleAnimation : MonoBehaviour
 	
 	void OnClick()
 	{
-		UnityEngine.Transform Par = ToggleSprite.gameObject.transform.parent;
+		UnityEngine.Transform parent = ToggleSprite.gameObject.transform.parent;
 		// With a parent the target is converted to its local space; ForceGlobelPositionAnimation
-		// also takes this branch, which needs Par to be non-null.
-		if(Par != null || ForceGlobelPositionAnimation)
+		// also takes this branch, which needs parent to be non-null.
+		if(parent != null || ForceGlobelPositionAnimation)
 		{
 			if(ReferenceWidgetTransform == null)
 			{
 				new TweenedPositionTransition(ToggleSprite, 
-					Par.InverseTransformPoint(gameObject.transform.position), 
+					parent.InverseTransformPoint(gameObject.transform.position), 
 					TranstitionTime, 
 					0f,null,null,0,true);
 			}
 			else
 			{
 				new TweenedPositionTransition(ToggleSprite, 
-					Par.InverseTransformPoint(ReferenceWidgetTransform.transform.position), 
+					parent.InverseTransformPoint(ReferenceWidgetTransform.transform.position), 
 					TranstitionTime, 
 					0f,null,null,0,true);
 			}

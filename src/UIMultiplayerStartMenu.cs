@@ -207,8 +207,8 @@ public class UIMultiplayerStartMenu : MonoBehaviour
 				// the fill to exactly 0 when the timeout ends.
 				mReadyTimeOutAnimation.Tick(this, Conf.ReadyTimeOut + 2.3f, delegate
 				{
-					float val = Mathf.Clamp(Time.unscaledDeltaTime / Conf.ReadyTimeOut, minDelta, maxDelta);
-					ReadyTimeOutSprite.fillAmount -= val;
+					float fillStep = Mathf.Clamp(Time.unscaledDeltaTime / Conf.ReadyTimeOut, minDelta, maxDelta);
+					ReadyTimeOutSprite.fillAmount -= fillStep;
 				});
 				// If the timer runs out, the player is treated as ready automatically.
 				mReadyTimeOutDelayedInvoke = new DelayedInvoke(this, Conf.ReadyTimeOut, delegate
@@ -232,8 +232,8 @@ public class UIMultiplayerStartMenu : MonoBehaviour
 				float minDelta = 0.01f / Conf.QuitTimeOut;
 				mQuitTimeOutAnimation.Tick(this, Conf.QuitTimeOut + 2.3f, delegate
 				{
-					float val = Mathf.Clamp(Time.unscaledDeltaTime / Conf.QuitTimeOut, minDelta, maxDelta);
-					QuitTimeOutSprite.fillAmount -= val;
+					float fillStep = Mathf.Clamp(Time.unscaledDeltaTime / Conf.QuitTimeOut, minDelta, maxDelta);
+					QuitTimeOutSprite.fillAmount -= fillStep;
 				});
 				mQuitTimeOutDelayedInvoke = new DelayedInvoke(this, Conf.QuitTimeOut, delegate
 				{

@@ -300,17 +300,17 @@ public class VehicleManager : MonoBehaviour
 
         for (int i = 0; i < lVehicleNames.Length; i++)
         {
-            int lVS = 2;
+            int lCopyCount = 2;
 
             // The first five names load only one copy in single player, other models two, and
             // every model four in multiplayer.
             if (i < 5)
-                lVS = 1;
+                lCopyCount = 1;
 
             if (mIsMultiplayer)
-                lVS = 4;
+                lCopyCount = 4;
 
-            for (int k = 0; k < lVS; k++)
+            for (int k = 0; k < lCopyCount; k++)
             {
                 GameObject lVehicle = DRAVATROSingletone<DRAVATROUtils>.Instance.LoadItem(lVehicleNames[i], mPoolPosition, Vector3.zero);
 
@@ -423,8 +423,8 @@ public class VehicleManager : MonoBehaviour
     {
         mCreatedRoadCount++;
 
-        float lMinDist = PlaceDistance;
-        float lMinDist2 = PlaceDistance / 2.5f;
+        float lMinDistFront = PlaceDistance;
+        float lMinDistBack = PlaceDistance / 2.5f;
 
         float lTrafficDensity = DRAVATROSingletone<GameScenario>.Instance.TrafficDensity;
 
@@ -452,8 +452,8 @@ public class VehicleManager : MonoBehaviour
         // as close as 50 to the player.
         if (!mIsMultiplayer && mCreatedRoadCount <= 2)
         {
-            lMinDist = 50;
-            lMinDist2 = 50;
+            lMinDistFront = 50;
+            lMinDistBack = 50;
             mVehicleCreationCount = Mathf.CeilToInt(mVehicleCreationCount / 2f);
         }
 
@@ -472,17 +472,17 @@ public class VehicleManager : MonoBehaviour
 
         if (mIsMultiplayer)
         {
-            lMinDist /= 4;
-            CreateVehicle(aInfo, mVehicleCreationCount, false, lMinDist, lMinDist2);
+            lMinDistFront /= 4;
+            CreateVehicle(aInfo, mVehicleCreationCount, false, lMinDistFront, lMinDistBack);
         }
         else  if (lDistance > 100)
         {
-            CreateVehicle(aInfo, mVehicleCreationCount, false, lMinDist, lMinDist2);
+            CreateVehicle(aInfo, mVehicleCreationCount, false, lMinDistFront, lMinDistBack);
         }
         else
         {
             // Pieces within 100 of the player skip the first spawn position.
-            CreateVehicle(aInfo, mVehicleCreationCount, true, lMinDist, lMinDist2);
+            CreateVehicle(aInfo, mVehicleCreationCount, true, lMinDistFront, lMinDistBack);
         }
     }
 
@@ -502,8 +502,6 @@ public class VehicleManager : MonoBehaviour
         Vector3[] lPosition = aInfo.GetVehicleCreationPosition(ignoreFirstLine, lineType);
         Vector3 lRayOffset = new Vector3(0, 6, 0);
         float lDistance = 20;
-
-        int lMask = Config.Layers.AIVehicleLayerMask;
 
         // i counts the vehicles placed, j the candidate positions. The loop stops when either runs
         // out, so fewer than aCount may be placed.
@@ -553,9 +551,9 @@ public class VehicleManager : MonoBehaviour
                 {
                     if (!mIsMultiplayer)
                     {
-                        int lWill = (j % 3);
+                        int lPosInThree = (j % 3);
 
-                        if (lWill == 0)
+                        if (lPosInThree == 0)
                         {
                             aCount--;
                             continue;
@@ -704,10 +702,10 @@ public class VehicleManager : MonoBehaviour
 
         if (mIsMultiplayer)
         {
-            int lRandom = ObviousRandomVehicleID.Range(0, mNumOfVehicles);
+            int lCandidateID = ObviousRandomVehicleID.Range(0, mNumOfVehicles);
 
-            if (mAIVehcilesInPool.ContainsKey(lRandom))
-                lRes = mAIVehcilesInPool[lRandom];
+            if (mAIVehcilesInPool.ContainsKey(lCandidateID))
+                lRes = mAIVehcilesInPool[lCandidateID];
             else
             {
                 // If the random ID is taken, IDs are scanned forward with wraparound until a
@@ -717,12 +715,12 @@ public class VehicleManager : MonoBehaviour
 
                 do
                 {
-                    lRandom++;
+                    lCandidateID++;
                     lAllChecks--;
-                    lRandom %= mNumOfVehicles;
+                    lCandidateID %= mNumOfVehicles;
 
-                    if (mAIVehcilesInPool.ContainsKey(lRandom))
-                        lRes = mAIVehcilesInPool[lRandom];
+                    if (mAIVehcilesInPool.ContainsKey(lCandidateID))
+                        lRes = mAIVehcilesInPool[lCandidateID];
                 }
                 while (lRes == null && lAllChecks >= 0);
             }
